@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using SyveRex;
 using ZaltaLix;
-using OxkBase;
 using ObneVel;
 
 namespace おこ助Community

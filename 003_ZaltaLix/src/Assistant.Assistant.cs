@@ -4,7 +4,6 @@ using System.Reflection;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using ZentalioBase;
 using SyveRex;
 using BrariDex;
 using SeldaVex;

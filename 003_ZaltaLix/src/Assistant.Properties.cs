@@ -8,7 +8,6 @@ using System.Security.Cryptography;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using ZentalioBase;
 using SyveRex;
 using BrariDex;
 using SeldaVex;

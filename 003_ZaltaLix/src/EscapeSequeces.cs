@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using Ionic.Zip;
 
-using ZentalioBase;
 using BrariDex;
 
 namespace ZaltaLix {

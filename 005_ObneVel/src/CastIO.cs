@@ -17,7 +17,7 @@ namespace ObneVel
 		/// </summary>
 		/// <param name="fileName">出力するファイル名を指定してください。</param>
 		/// <param name="data">字幕データを指定してください。</param>
-		public static void Export(string fileName, OxkData data)
+		public static void Export(string fileName, ZentalioData data)
 		{
 			try
 			{
@@ -84,12 +84,12 @@ namespace ObneVel
 		/// </summary>
 		/// <param name="fileName">読み込むファイルのパスを指定してください。</param>
 		/// <returns></returns>
-		public static OxkData Import(string fileName)
+		public static ZentalioData Import(string fileName)
 		{
 			try
 			{
 				// 出力用字幕データ
-				OxkData data = new OxkData();
+				ZentalioData data = new ZentalioData();
 
 				// 入力用StreamReaderを開く
 				StreamReader reader = new StreamReader(fileName, Encoding.GetEncoding("Shift-JIS"));

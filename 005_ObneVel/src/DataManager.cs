@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using Ionic.Zip;
 using Ionic.Zlib;
-using OxkBase;
 using ZaltaLix;
 using SyveRex;
 using BrariDex;
@@ -548,7 +547,7 @@ namespace ObneVel
 			}
 		}
 
-		public OxkData Data
+		public ZentalioData Data
 		{
 			get
 			{
@@ -573,7 +572,7 @@ namespace ObneVel
 				var mementoes = new Mementoes<IDataMemento>();
 				var memento = new SubGridMemento();
 				// 設定されている表示形式からメメントオブジェクトを生成し、初期化する
-				var data = new OxkData();
+				var data = new ZentalioData();
 				data.SubData.Add(new SubLineData());
 				data.GuideData.Add(new GuideLineData());
 				data.SignData.Add(new SignLineData());
@@ -627,7 +626,7 @@ namespace ObneVel
 		{
 			try
 			{
-				var serializer = new XmlSerializer(typeof(OxkData));
+				var serializer = new XmlSerializer(typeof(ZentalioData));
 				IDataMemento memento;
 				if (toolControl.SelectedEditingMode == EditingMode.Sub)
 				{
@@ -646,7 +645,7 @@ namespace ObneVel
 					memento = new SubGridMemento();
 				}
 
-				OxkData data;
+				ZentalioData data;
 				// The Short edition keeps project files encrypted. A file saved by one edition
 				// cannot be read by the other.
 				using (var fileStream = new FileStream(fileName, FileMode.Open))
@@ -657,12 +656,12 @@ namespace ObneVel
 						using (var decryptor = rijndael.CreateDecryptor())
 						using (var cryptStream = new CryptoStream(fileStream, decryptor, CryptoStreamMode.Read))
 						{
-							data = (OxkData)serializer.Deserialize(cryptStream);
+							data = (ZentalioData)serializer.Deserialize(cryptStream);
 						}
 					}
 					else
 					{
-						data = (OxkData) serializer.Deserialize(fileStream);
+						data = (ZentalioData) serializer.Deserialize(fileStream);
 					}
 				}
 				// Every list gets at least one row, so the grids always have a row to select.
@@ -790,7 +789,7 @@ namespace ObneVel
 					memento = new SubGridMemento();
 				}
 
-				var serializer = new XmlSerializer(typeof(OxkData));
+				var serializer = new XmlSerializer(typeof(ZentalioData));
 				var collection = fileNames.Select(fileName =>
 				{
 					using (var fileStream = new FileStream(fileName, FileMode.Open))
@@ -801,12 +800,12 @@ namespace ObneVel
 							using (var decryptor = rijndael.CreateDecryptor())
 							using (var cryptStream = new CryptoStream(fileStream, decryptor, CryptoStreamMode.Read))
 							{
-								return (OxkData) serializer.Deserialize(cryptStream);
+								return (ZentalioData) serializer.Deserialize(cryptStream);
 							}
 						}
 						else
 						{
-							return (OxkData)serializer.Deserialize(fileStream);
+							return (ZentalioData)serializer.Deserialize(fileStream);
 						}
 					}
 				}).ToArray();
@@ -829,7 +828,7 @@ namespace ObneVel
 
 				// Files are mixed pairwise from left to right. With files A, B and C, the result
 				// is Mix(Mix(A, B), C).
-				var data = collection.Aggregate((a, b) => OxkData.Mix(a, b));
+				var data = collection.Aggregate((a, b) => ZentalioData.Mix(a, b));
 				data.AddEmptyLineIfHasEmptyData();
 				// After merging, IDs from different files may collide, so every list is
 				// renumbered; subtitle IDs start at 1.
@@ -968,13 +967,13 @@ namespace ObneVel
 			{
 				using (var fileStream = new FileStream(fileName, FileMode.Create))
 				{
-					OxkData oxk = dataEditManager.GetData();
+					ZentalioData oxk = dataEditManager.GetData();
 
 					// Every line-break form, CRLF, LF or CR, is stored as the same reference. This
 					// order replaces CRLF first, so a CRLF pair is not turned into two breaks.
 					oxk.EditedText = this.writePanel.Text.Replace(Environment.NewLine, "&#xD;&#xA;").Replace("\n", "&#xD;&#xA;").Replace("\r", "&#xD;&#xA;");
 
-					var serializer = new XmlSerializer(typeof(OxkData));
+					var serializer = new XmlSerializer(typeof(ZentalioData));
 					if (EditorConfig.Current.Edition == EnumEdition.Short)
 					{
 						using (var rijndael = Cryptograph.CreateRijndael())
@@ -1221,7 +1220,7 @@ namespace ObneVel
 					if (data1 == null) return;
 					var data2 = LambdaIO.Import(fileName2, title2, data.TimeCode, data.ShiftedSpan, defaultArrangement, insertsIndent);
 					if (data2 == null) return;
-					data = OxkData.Mix(data1, data2);
+					data = ZentalioData.Mix(data1, data2);
 				}
 				data.AddEmptyLineIfHasEmptyData();
 				memento.Data = data;
@@ -1968,7 +1967,7 @@ namespace ObneVel
 		{
 			try
 			{
-				var serializer = new XmlSerializer(typeof(OxkData));
+				var serializer = new XmlSerializer(typeof(ZentalioData));
 				IDataMemento memento;
 				if (toolControl.SelectedEditingMode == EditingMode.Sub)
 				{
@@ -1987,10 +1986,10 @@ namespace ObneVel
 					memento = new SubGridMemento();
 				}
 
-				OxkData data;
+				ZentalioData data;
 				using (var fileStream = new FileStream(fileName, FileMode.Open))
 				{
-					data = (OxkData)serializer.Deserialize(fileStream);
+					data = (ZentalioData)serializer.Deserialize(fileStream);
 				}
 				foreach (SubLineData sub in data.SubData)
 				{
@@ -2069,7 +2068,7 @@ namespace ObneVel
 		{
 			try
 			{
-				var serializer = new XmlSerializer(typeof(OxkData));
+				var serializer = new XmlSerializer(typeof(ZentalioData));
 				IDataMemento memento;
 				if (toolControl.SelectedEditingMode == EditingMode.Sub)
 				{
@@ -2088,14 +2087,14 @@ namespace ObneVel
 					memento = new SubGridMemento();
 				}
 
-				OxkData data;
+				ZentalioData data;
 				using (var fileStream = new FileStream(fileName, FileMode.Open))
 				{
 					using (var rijndael = Cryptograph.CreateRijndael())
 					using (var decryptor = rijndael.CreateDecryptor())
 					using (var cryptStream = new CryptoStream(fileStream, decryptor, CryptoStreamMode.Read))
 					{
-						data = (OxkData)serializer.Deserialize(cryptStream);
+						data = (ZentalioData)serializer.Deserialize(cryptStream);
 					}
 				}
 				data.AddEmptyLineIfHasEmptyData();
@@ -2399,7 +2398,7 @@ namespace ObneVel
 				data.UseConfigFont = true;
 				data.MenuSub = String.Empty;
 				data.MenuSignImageFileName = String.Empty;
-				var serializer = new XmlSerializer(typeof(OxkData));
+				var serializer = new XmlSerializer(typeof(ZentalioData));
 
 				using (var fileStream = new FileStream(fileName, FileMode.Create))
 				{

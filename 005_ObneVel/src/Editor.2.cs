@@ -8,13 +8,9 @@ using System.Threading ;
 using System.Windows.Forms ;
 using System.Xml.Serialization ;
 
-using MultiLanguageForCS ;
 
 using ZaltaLix ;
 using BrariDex ;
-using OxkSubClip ;
-using OxkOfa ;
-using OxkDataGrid ;
 using SeldaVex ;
 
 using TimeSpan = SeldaVex.TimeSpan ;

@@ -7,7 +7,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using MultiLanguage;
-using OxkBase;
 using ZaltaLix;
 using SyveRex;
 using BrariDex;
@@ -18,14 +17,11 @@ namespace ObneVel {
 
         #region Variables
 
-            protected DataManager dataManager;
             public void control_Enter(object sender, System.EventArgs e) {
                 // Entering any wired control moves the data manager to edit-control mode.
                 dataManager.SelectEditControl();
             }
 
-            protected EqualizerForm equalizerForm;
-            protected bool isForbiddenUpdateMemento;
             public bool IsForbiddenUpdateMemento {
                 get {
                     try {
@@ -48,44 +44,8 @@ namespace ObneVel {
                 }
             }
 
-            protected bool isForbiddenPaint;
-            protected bool isForbiddenDrawGuide;
-            protected bool isUpdatingAssistant;
-            protected OxkData data;
 
-            protected System.Windows.Forms.SplitContainer  splitContainer;
-            protected System.Windows.Forms.SplitContainer  screenSplitContainer;
-            protected System.Windows.Forms.Button          speedRatioButton;
-            protected ObneVel.Grid subDataGridView;
-            protected System.Windows.Forms.DataGridViewTextBoxColumn subIdColumn;
-            protected System.Windows.Forms.DataGridViewTextBoxColumn subTitleColumn;
-            protected System.Windows.Forms.DataGridViewTextBoxColumn subStartColumn;
-            protected System.Windows.Forms.DataGridViewTextBoxColumn subEndColumn;
-            protected System.Windows.Forms.DataGridViewTextBoxColumn subDurationColumn;
-            protected System.Windows.Forms.DataGridViewTextBoxColumn subOriginalTextColumn;
-            protected System.Windows.Forms.DataGridViewTextBoxColumn subTextColumn;
-            protected System.Windows.Forms.DataGridViewTextBoxColumn subCommentColumn;
-            protected System.Windows.Forms.DataGridViewTextBoxColumn signIdColumn;
-            protected System.Windows.Forms.DataGridViewTextBoxColumn signTitleColumn;
-            protected System.Windows.Forms.DataGridViewTextBoxColumn signStartColumn;
-            protected System.Windows.Forms.DataGridViewTextBoxColumn signEndColumn;
-            protected System.Windows.Forms.DataGridViewTextBoxColumn signDurationColumn;
-            protected System.Windows.Forms.DataGridViewTextBoxColumn signStartInSignVideoColumn;
-            protected System.Windows.Forms.DataGridViewTextBoxColumn signFileNameColumn;
-            protected System.Windows.Forms.DataGridViewTextBoxColumn signCommentColumn;
-            protected System.Windows.Forms.DataGridViewTextBoxColumn guideMediaIdColumn;
-            protected System.Windows.Forms.DataGridViewTextBoxColumn guideMediaTitleColumn;
-            protected System.Windows.Forms.DataGridViewTextBoxColumn guideMediaStartColumn;
-            protected System.Windows.Forms.DataGridViewTextBoxColumn guideMediaFileNameColumn;
-            protected System.Windows.Forms.DataGridViewTextBoxColumn guideMediaPhoneticColumn;
-            protected System.Windows.Forms.DataGridViewComboBoxColumn guideMediaVoiceColumn;
-            protected System.Windows.Forms.DataGridViewTextBoxColumn guideMediaSpeedColumn;
-            protected System.Windows.Forms.DataGridViewTextBoxColumn guideMediaCommentColumn;
-            protected System.Windows.Forms.ToolStripMenuItem showWaveToolStripMenuItem;
-            protected System.Windows.Forms.ToolStripMenuItem hideWaveToolStripMenuItem;
 
-            protected System.Windows.Forms.SplitContainer waveSplitContainer;
-            protected System.Windows.Forms.Panel          soundWavePanel;
         #endregion
 
         #region General Functions

@@ -7,7 +7,6 @@ using System.ComponentModel;
 
 using Microsoft.Win32;
 using BrariDex;
-using ZentalioBase;
 using ZaltaLix;
 using SyveRex;
 using ObneVel.Properties;

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 
-using ZentalioBase;
 using ZaltaLix;
 using SyveRex;
 using BrariDex;

@@ -4,13 +4,10 @@ using System.IO.Ports;
 using System.Windows;
 using System.Windows.Forms;
 using System.Windows.Media.Animation;
-using OxkUtility;
-using OxkBase;
 using BrariDex;
 using ZaltaLix;
 using Ionic.Zip;
 using System.Threading;
-using Projection;
 using System.Runtime.Remoting.Messaging;
 
 namespace ObneVel {
@@ -77,7 +74,7 @@ namespace ObneVel {
         /// This stays null until data is loaded or created, so members that are called before that
         /// point must allow for null.
         /// </summary>
-        protected OxkData data;
+        protected ZentalioData data;
         /// <summary>
         /// The existing note says this guards against several operations running at once. It starts
         /// at 0, so any reading of it must treat 0 as the idle starting value.

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using OxkBase;
 using ZaltaLix;
 using BrariDex;
 using SyveRex;

@@ -1,5 +1,3 @@
-using ZentalioBase;
-using ZentalioSubtitle;
 using SeldaVex;
 using System;
 using System.Linq;

@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Xml.Serialization;
 using System.Reflection;
 
-using ZentalioBase;
 using SeldaVex;
 using SyveRex;
 

@@ -13,7 +13,7 @@ namespace ObneVel
 {
 	public class LambdaIO
 	{
-		public static OxkData Import(string fileName, int title, TimeCode timeCode, SeldaVex.TimeSpan shiftedSpan,
+		public static ZentalioData Import(string fileName, int title, TimeCode timeCode, SeldaVex.TimeSpan shiftedSpan,
 		                             EnumArrangement defaultArrangement, bool insertsIndent)
 		{
 			try
@@ -31,7 +31,7 @@ namespace ObneVel
 				var textRegex = new Regex(@"^(?<sp>\t| )\k<sp>*(?<text>.*)$");
 				var commentRegex = new Regex(@"^(?<sp>\t| )\k<sp>*＠［§?(?<text>.*)］$");
 
-				OxkData oxkData = new OxkData();
+				ZentalioData oxkData = new ZentalioData();
 
 				byte[] bytes = File.ReadAllBytes(fileName);
 				Encoding encoding = CodePageDetector.Detect(bytes);
@@ -237,7 +237,7 @@ namespace ObneVel
 			public Regex replaceRegex;
 		}
 
-		public static void Export(string fileName, OxkData data, bool outputComment, Encoding encoding, string styleSeparator)
+		public static void Export(string fileName, ZentalioData data, bool outputComment, Encoding encoding, string styleSeparator)
 		{
 			try
 			{

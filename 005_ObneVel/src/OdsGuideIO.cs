@@ -28,7 +28,7 @@ namespace ObneVel
         /// <param name="config">
         /// 実行コンテキスト。
         /// </param>
-        public static void Export(string fileName, OxkData data, EditorConfig config)
+        public static void Export(string fileName, ZentalioData data, EditorConfig config)
         {
             try
             {
@@ -789,12 +789,12 @@ namespace ObneVel
         /// <returns>
         /// OxKikiデータ。
         /// </returns>
-        public static OxkData Import(string fileName, int sheetIndex, EditorConfig config, int title, SeldaVex.TimeCode timeCode, SeldaVex.TimeSpan shiftedSpan)
+        public static ZentalioData Import(string fileName, int sheetIndex, EditorConfig config, int title, SeldaVex.TimeCode timeCode, SeldaVex.TimeSpan shiftedSpan)
         {
             try
             {
                 // データ作成
-                OxkData data = new OxkData();
+                ZentalioData data = new ZentalioData();
                 data.TimeCode = timeCode;
                 // The frame unit is always set to Pal on import, whatever the file used; only the
                 // time code comes from the caller.

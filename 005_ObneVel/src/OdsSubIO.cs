@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using SyveRex;
 using ZaltaLix;
 using SeldaVex;
-using MultiLanguageResource;
 using System.Drawing;
 using System.Reflection;
 using Ionic.Zip;
@@ -25,13 +24,13 @@ namespace ObneVel
 		/// columns whose configured 1-based index is above zero are written. Any error is reported
 		/// through ErrMsg instead of being thrown.
 		/// </summary>
-		public static void Export(string fileName, OxkData data, EditorConfig config)
+		public static void Export(string fileName, ZentalioData data, EditorConfig config)
 		{
 			
 			try{
 				// A split error aborts the export before any file is created. The split groups are
 				// used later only to work out the track letter of each line.
-				IList<OxkData> data_split = data.Split(out string errMsg);
+				IList<ZentalioData> data_split = data.Split(out string errMsg);
 				if (errMsg != null) {
 					MessageBox.Show(errMsg);
 					return;
@@ -979,11 +978,11 @@ namespace ObneVel
 		/// which no cell has a paragraph. Any error is reported, and null is returned instead of
 		/// partial data.
 		/// </summary>
-		public static OxkData Import(string fileName, int sheetIndex, EditorConfig config, int title, TimeCode timeCode, SeldaVex.TimeSpan shiftedSpan)
+		public static ZentalioData Import(string fileName, int sheetIndex, EditorConfig config, int title, TimeCode timeCode, SeldaVex.TimeSpan shiftedSpan)
 		{
 			
 			try {
-				OxkData data = new OxkData();
+				ZentalioData data = new ZentalioData();
 				data.TimeCode = timeCode;
 				// Times in the sheet are parsed with the given time code, and the frame unit of
 				// the result is always milliseconds.

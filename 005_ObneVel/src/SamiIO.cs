@@ -1,4 +1,3 @@
-using ZentalioBase;
 using SeldaVex;
 using System;
 using System.Linq;

@@ -6,9 +6,9 @@ namespace ObneVel
 {
     internal static class Srv3IO
     {
-        public static OxkData Import(string fileName)
+        public static ZentalioData Import(string fileName)
         {
-            var oxkData = new OxkData();
+            var oxkData = new ZentalioData();
             // DTDs are parsed, but with no resolver, external entities and DTD references are
             // never fetched.
             var readerSettings = new System.Xml.XmlReaderSettings { DtdProcessing = System.Xml.DtdProcessing.Parse, XmlResolver = null };
@@ -151,7 +151,7 @@ namespace ObneVel
             }
             return oxkData;
         }
-        public static void Export(string fileName, OxkData data)
+        public static void Export(string fileName, ZentalioData data)
         {
             var pens = new List<Pen>();
             var windowStyles = new List<WindowStyle>();

@@ -5,7 +5,6 @@ using System.Reflection;
 using SeldaVex;
 using BrariDex;
 using SyveRex;
-using ZentalioBase;
 using TimeSpan = SeldaVex.TimeSpan;
 
 namespace ObneVel

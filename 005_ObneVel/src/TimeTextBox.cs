@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using SyveRex;
 using BrariDex;
 using SeldaVex;
-using ZentalioXml;
 
 
 namespace ObneVel

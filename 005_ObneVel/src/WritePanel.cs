@@ -11,7 +11,6 @@ using System.Windows.Media;
 using System.Windows.Input;
 using System.Text.RegularExpressions;
 using ZaltaLix;
-using OxkBase;
 using BrariDex;
 using SeldaVex;
 using BRARITIX;

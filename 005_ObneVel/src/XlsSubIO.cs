@@ -1,6 +1,5 @@
 using ClosedXML.Excel;
 using Microsoft.Win32;
-using ZentalioBase;
 using ZaltaLix;
 using SyveRex;
 using ObneVel.Properties;

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using ZaltaLix;
 using SyveRex;
-using MultiLang;
 using SeldaVex;
 using TimeSpan = SeldaVex.TimeSpan;
 
