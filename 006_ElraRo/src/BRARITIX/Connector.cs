@@ -33,18 +33,19 @@ namespace BRARITIX
 
             string localHostName = Dns.GetHostName();
             string addressString = "";
-            string interfaceName;
+            // 設定 RoomTalkAddress があれば、最初のインターフェースの代わりにそのアドレスで待ち受けて告知する
+            string configuredAddress = System.Configuration.ConfigurationManager.AppSettings["RoomTalkAddress"];
 
             List<string> interfaces = RoomTalkServer.GetInterfaces();
-            if(interfaces.Count()==0) {
+            if(configuredAddress == null && interfaces.Count()==0) {
                 return false;
             }
 
-            interfaceName = interfaces[0];
-            System.Net.IPAddress ipAddress = RoomTalkServer.GetIPAddressWithInterface(interfaceName);
+            System.Net.IPAddress ipAddress = configuredAddress != null ? IPAddress.Parse(configuredAddress) : RoomTalkServer.GetIPAddressWithInterface(interfaces[0]);
             addressString = ipAddress.ToString();
 
             _roomTalkAdvertiser.DeleteAll();
+            if (configuredAddress != null) _roomTalkAdvertiser.Address = configuredAddress;
 
             _roomTalkServer = new RoomTalkServer();
             _roomTalkServer.Port = portNo;

@@ -31,6 +31,8 @@ namespace ElraRo
         System.Timers.Timer sendHostsTimer;
         string publishToken = "";
         public String Protocol = "";
+        // 告知の送り先（既定はマルチキャスト グループ）
+        public String Address = "239.0.0.0";
 
 		public void Start(System.Net.IPAddress ipAddress)
         {
@@ -53,7 +55,7 @@ namespace ElraRo
                 {
                     udpClient.JoinMulticastGroup(System.Net.IPAddress.Parse("239.0.0.0"));
                 }
-                else
+                else if (Address == "239.0.0.0")
                 {
                     udpClient.JoinMulticastGroup(System.Net.IPAddress.Parse("239.0.0.0"), ipAddress);
                 }
@@ -82,7 +84,7 @@ namespace ElraRo
 
                 byte[] data = CommandArchiver.archiveCommand(command);
 
-                udpClient.Send(data, data.Length, "239.0.0.0", 51947);
+                udpClient.Send(data, data.Length, Address, 51947);
                 udpClient.Close();
                 udpClient = null;
             }
@@ -101,7 +103,7 @@ namespace ElraRo
 
                 byte[] data = CommandArchiver.archiveCommand(command);
 
-                udpClient.Send(data, data.Length, "239.0.0.0", 51947);
+                udpClient.Send(data, data.Length, Address, 51947);
             }
         }
     }
