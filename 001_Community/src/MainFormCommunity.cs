@@ -53,7 +53,7 @@ namespace おこ助Community
                 //エディター
                 this.editor = new Editor
                 (
-                    EnumEdition.Community,
+                    EnumEdition.OkosukeCommunity,
                     0,
 
                     //メインフォーム
@@ -2324,7 +2324,7 @@ namespace おこ助Community
             this.toolControl.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
             this.toolControl.MoveUpSpan = default(ObneVel.SecondsAndFrames);
             this.toolControl.Name = "toolControl";
-            this.toolControl.SelectedEditingMode = ObneVel.EditingMode.EditingMode1;
+            this.toolControl.SelectedEditingMode = ObneVel.EditingMode.Sub;
             this.toolControl.Size = new System.Drawing.Size(630, 55);
             this.toolControl.TabIndex = 0;
             // 

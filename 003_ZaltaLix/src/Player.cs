@@ -2391,7 +2391,7 @@ namespace ZaltaLix
 				if (dshow.MediaKind == EnumMediaKind.None) return;
 				// Guide and sign are driven only while the graph is running, so a paused or
 				// stopped graph leaves them untouched.
-				if (dshow.FilterState != EnumFilterState.Run) return;
+				if (dshow.FilterState != EnumFilterState.Running) return;
 				if (dshow.MediaKind == EnumMediaKind.Dvd && dshow.DvdDomain != EnumDvdDomain.Title)
 				{
 					assistant.StopGuide ();
@@ -2426,7 +2426,7 @@ namespace ZaltaLix
 
 				if (isForbiddenUpdateSign) return;
 				if (dshow.MediaKind == EnumMediaKind.None) return;
-				if (dshow.FilterState != EnumFilterState.Run) return;
+				if (dshow.FilterState != EnumFilterState.Running) return;
 				if (dshow.MediaKind == EnumMediaKind.Dvd && dshow.DvdDomain != EnumDvdDomain.Title)
 				{
 					assistant.StopSign ();
@@ -2529,7 +2529,7 @@ namespace ZaltaLix
 						break;
 					case Keys.Space:
 						// Space toggles based on the graph state, not on isPlaying.
-						if (this.dshow.FilterState == EnumFilterState.Run)
+						if (this.dshow.FilterState == EnumFilterState.Running)
 						{
 							this.Pause (this, new EventArgs ());
 						}

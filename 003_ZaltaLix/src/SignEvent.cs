@@ -60,7 +60,7 @@ namespace ZaltaLix
             }
             catch (Exception e)
             {
-                e.Show(Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
+                ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
             }
         }
 
@@ -84,7 +84,7 @@ namespace ZaltaLix
                 }
                 catch (Exception e)
                 {
-                    e.Show(Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
+                    ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
                     return 0;
                 }
             }
@@ -96,7 +96,7 @@ namespace ZaltaLix
                 }
                 catch (Exception e)
                 {
-                    e.Show(Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
+                    ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
                 }
             }
         }
@@ -116,7 +116,7 @@ namespace ZaltaLix
                 }
                 catch (Exception e)
                 {
-                    e.Show(Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
+                    ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
                     return PlayTime.Empty;
                 }
             }
@@ -128,7 +128,7 @@ namespace ZaltaLix
                 }
                 catch (Exception e)
                 {
-                    e.Show(Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
+                    ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
                 }
             }
         }
@@ -148,7 +148,7 @@ namespace ZaltaLix
                 }
                 catch (Exception e)
                 {
-                    e.Show(Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
+                    ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
                     return null;
                 }
             }
@@ -162,7 +162,7 @@ namespace ZaltaLix
                 }
                 catch (Exception e)
                 {
-                    e.Show(Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
+                    ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
                 }
             }
         }
@@ -178,7 +178,7 @@ namespace ZaltaLix
             }
             catch (Exception e)
             {
-                e.Show(Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
+                ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
                 return false;
             }
         }
@@ -198,7 +198,7 @@ namespace ZaltaLix
                 }
                 catch (Exception e)
                 {
-                    e.Show(Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
+                    ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
                     return PlayTime.Empty;
                 }
             }
@@ -210,7 +210,7 @@ namespace ZaltaLix
                 }
                 catch (Exception e)
                 {
-                    e.Show(Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
+                    ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
                 }
             }
         }
@@ -230,7 +230,7 @@ namespace ZaltaLix
                 }
                 catch (Exception e)
                 {
-                    e.Show(Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
+                    ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
                     return null;
                 }
             }
@@ -244,7 +244,7 @@ namespace ZaltaLix
                 }
                 catch (Exception e)
                 {
-                    e.Show(Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
+                    ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
                 }
             }
         }
@@ -260,7 +260,7 @@ namespace ZaltaLix
             }
             catch (Exception e)
             {
-                e.Show(Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
+                ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
                 return false;
             }
         }
@@ -279,7 +279,7 @@ namespace ZaltaLix
                 }
                 catch (Exception e)
                 {
-                    e.Show(Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
+                    ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
                     return string.Empty;
                 }
             }
@@ -291,7 +291,7 @@ namespace ZaltaLix
                 }
                 catch (Exception e)
                 {
-                    e.Show(Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
+                    ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
                 }
             }
         }
@@ -319,7 +319,7 @@ namespace ZaltaLix
                 }
                 catch (Exception e)
                 {
-                    e.Show(Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
+                    ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
                     return string.Empty;
                 }
             }
@@ -340,7 +340,7 @@ namespace ZaltaLix
                 }
                 catch (Exception e)
                 {
-                    e.Show(Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
+                    ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
                     return PlayTime.Empty;
                 }
             }
@@ -352,7 +352,7 @@ namespace ZaltaLix
                 }
                 catch (Exception e)
                 {
-                    e.Show(Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
+                    ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
                 }
             }
         }
@@ -370,7 +370,7 @@ namespace ZaltaLix
                 }
                 catch (Exception e)
                 {
-                    e.Show(Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
+                    ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
                     return double.NaN;
                 }
             }
@@ -382,7 +382,7 @@ namespace ZaltaLix
                 }
                 catch (Exception e)
                 {
-                    e.Show(Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
+                    ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
                 }
             }
         }
@@ -405,7 +405,7 @@ namespace ZaltaLix
                 }
                 catch (Exception e)
                 {
-                    e.Show(Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
+                    ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
                     return false;
                 }
             }
@@ -425,7 +425,7 @@ namespace ZaltaLix
                 }
                 catch (Exception e)
                 {
-                    e.Show(Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
+                    ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
                     return false;
                 }
             }
@@ -445,7 +445,7 @@ namespace ZaltaLix
                 }
                 catch (Exception e)
                 {
-                    e.Show(Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
+                    ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
                     return TimeSpan.Zero;
                 }
             }
@@ -469,7 +469,7 @@ namespace ZaltaLix
                 }
                 catch (Exception e)
                 {
-                    e.Show(Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
+                    ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
                     return 1;
                 }
             }
@@ -487,7 +487,7 @@ namespace ZaltaLix
             }
             catch (Exception e)
             {
-                e.Show(Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
+                ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
             }
         }
 
@@ -499,7 +499,7 @@ namespace ZaltaLix
             }
             catch (Exception e)
             {
-                e.Show(Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
+                ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
             }
         }
 
@@ -511,7 +511,7 @@ namespace ZaltaLix
             }
             catch (Exception e)
             {
-                e.Show(Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
+                ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
             }
         }
 
@@ -537,7 +537,7 @@ namespace ZaltaLix
             }
             catch (Exception e)
             {
-                e.Show(Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
+                ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
             }
         }
 
@@ -562,7 +562,7 @@ namespace ZaltaLix
             }
             catch (Exception e)
             {
-                e.Show(Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
+                ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
             }
         }
 
@@ -601,7 +601,7 @@ namespace ZaltaLix
             }
             catch (Exception e)
             {
-                e.Show(Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
+                ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
             }
         }
 
@@ -622,7 +622,7 @@ namespace ZaltaLix
             }
             catch (Exception e)
             {
-                e.Show(Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
+                ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
             }
         }
 
@@ -644,7 +644,7 @@ namespace ZaltaLix
             }
             catch (Exception e)
             {
-                e.Show(Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
+                ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
             }
         }
 
@@ -673,7 +673,7 @@ namespace ZaltaLix
             }
             catch (Exception e)
             {
-                e.Show(Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
+                ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
             }
         }
     }

@@ -3,10 +3,10 @@ namespace ZaltaLix {
 	public static class AlignmentExtensions {
 		/// <summary>縦組みか判定する。</summary>
 		public static bool IsVertical(this EnumAlignment alignment) {
-			// Only the two half-shift-down middle alignments count as vertical writing; every
+			// Only the two top alignments (right and left) count as vertical writing; every
 			// other value is treated as horizontal.
-			if (alignment == EnumAlignment.middleLeftHalfShiftDown ||
-				alignment == EnumAlignment.middleRightHalfShiftDown) {
+			if (alignment == EnumAlignment.LEFT_TOP ||
+				alignment == EnumAlignment.RIGHT_TOP) {
 				return true;
 			}
 			return false;

@@ -57,8 +57,8 @@ namespace ObneVel
 						// pattern matches it on import; the number is zero-padded, e.g. 7 becomes
 						// "0007".
 						writer.WriteLine(lineCount.ToString("D4") + "\t" +
-							subData.StartTime.ToTimeString(SeldaVex.TimeCode.NtscNonDrop, data.FrameUnit) + "\t" +
-							subData.EndTime.ToTimeString(SeldaVex.TimeCode.NtscNonDrop, data.FrameUnit) + "\t" +
+							subData.StartTime.ToTimeString(SeldaVex.TimeCode.NonDropFrames29_97, data.FrameUnit) + "\t" +
+							subData.EndTime.ToTimeString(SeldaVex.TimeCode.NonDropFrames29_97, data.FrameUnit) + "\t" +
 							subData.StrippedText.Replace(Environment.NewLine, Environment.NewLine + "\t\t\t\t\t")
 						);
 						// Incremented only for written lines.
@@ -101,8 +101,8 @@ namespace ObneVel
 
 				// Every timecode in the file is read with these settings, whatever the header
 				// says.
-				data.TimeCode = SeldaVex.TimeCode.NtscNonDrop;
-				data.FrameUnit = SeldaVex.FrameUnit.PerSecond;
+				data.TimeCode = SeldaVex.TimeCode.NonDropFrames29_97;
+				data.FrameUnit = SeldaVex.FrameUnit.Second;
 					
 				// データ読み込み
 				while (reader.EndOfStream == false)

@@ -650,7 +650,7 @@ namespace ObneVel
 				// cannot be read by the other.
 				using (var fileStream = new FileStream(fileName, FileMode.Open))
 				{
-					if (EditorConfig.Current.Edition == EnumEdition.Short)
+					if (EditorConfig.Current.Edition == EnumEdition.OkosukeCommunity)
 					{
 						using (var rijndael = Cryptograph.CreateRijndael())
 						using (var decryptor = rijndael.CreateDecryptor())
@@ -668,7 +668,7 @@ namespace ObneVel
 				data.AddEmptyLineIfHasEmptyData();
 
 				// 制作が短編エディションなら、再構成する
-				if (EditorConfig.Current.Edition == EnumEdition.Short)
+				if (EditorConfig.Current.Edition == EnumEdition.OkosukeCommunity)
 				{
 					foreach (SubLineData sub in data.SubData)
 					{
@@ -689,8 +689,8 @@ namespace ObneVel
 					{
 						media.StartTime -= data.ShiftedSpan;
 					}
-					data.TimeCode = TimeCode.HHMMSSmm;
-					data.FrameUnit = FrameUnit._30p;
+					data.TimeCode = TimeCode.DeciSeconds;
+					data.FrameUnit = FrameUnit.Normal;
 					data.ShiftedSpan = TimeSpan.Zero;
 				}
 
@@ -753,7 +753,7 @@ namespace ObneVel
 
 				// Restoring the last editing mode can trigger a manager switch, so it happens
 				// after the data and controls are set up.
-				if (EditorConfig.Current.Edition != EnumEdition.Short) toolControl.SelectedEditingMode = data.EnumLastEditingMode;
+				if (EditorConfig.Current.Edition != EnumEdition.OkosukeCommunity) toolControl.SelectedEditingMode = data.EnumLastEditingMode;
 				this.IsSaved = !isBackupFile;
 			}
 			catch (Exception ex)
@@ -765,7 +765,7 @@ namespace ObneVel
 
 		/// <summary>
 		/// Merges several project files into one unsaved project. The files must agree on time
-		/// code, frame rate and shift span, except where every time code is HHMMSSmm or HHMMSSff.
+		/// code, frame rate and shift span, except where every time code is DeciSeconds or MilliSeconds.
 		/// </summary>
 		public void OpenOxkFiles(String[] fileNames, out TimeSpan shiftedSpan)
 		{
@@ -794,7 +794,7 @@ namespace ObneVel
 				{
 					using (var fileStream = new FileStream(fileName, FileMode.Open))
 					{
-						if (EditorConfig.Current.Edition == EnumEdition.Short)
+						if (EditorConfig.Current.Edition == EnumEdition.OkosukeCommunity)
 						{
 							using (var rijndael = Cryptograph.CreateRijndael())
 							using (var decryptor = rijndael.CreateDecryptor())
@@ -811,10 +811,10 @@ namespace ObneVel
 				}).ToArray();
 
 				var timecodes = collection.Select(oxk => oxk.TimeCode).Distinct().ToArray();
-				// Only applies when some file uses a time code other than HHMMSSmm or HHMMSSff. In
+				// Only applies when some file uses a time code other than DeciSeconds or MilliSeconds. In
 				// that case all files must share the same time code, frame rate and formatted
 				// shift span, or nothing is opened and the player's shift span is returned.
-				if (timecodes.Any(timecode => timecode != TimeCode.HHMMSSmm && timecode != TimeCode.HHMMSSff))
+				if (timecodes.Any(timecode => timecode != TimeCode.DeciSeconds && timecode != TimeCode.MilliSeconds))
 				{
 					if (timecodes.Length != 1 ||
 						collection.Select(oxk => oxk.FrameUnit).Distinct().Count() != 1 ||
@@ -838,7 +838,7 @@ namespace ObneVel
 				data.RenumberGuideMediaId();
 
 				// 制作が短編エディションなら、再構成する
-				if (EditorConfig.Current.Edition == EnumEdition.Short || timecodes.Any(timecode => timecode == TimeCode.HHMMSSmm))
+				if (EditorConfig.Current.Edition == EnumEdition.OkosukeCommunity || timecodes.Any(timecode => timecode == TimeCode.DeciSeconds))
 				{
 					foreach (SubLineData sub in data.SubData)
 					{
@@ -859,8 +859,8 @@ namespace ObneVel
 					{
 						media.StartTime -= data.ShiftedSpan;
 					}
-					data.TimeCode = TimeCode.HHMMSSmm;
-					data.FrameUnit = FrameUnit._30p;
+					data.TimeCode = TimeCode.DeciSeconds;
+					data.FrameUnit = FrameUnit.Normal;
 					data.ShiftedSpan = TimeSpan.Zero;
 				}
 
@@ -974,7 +974,7 @@ namespace ObneVel
 					oxk.EditedText = this.writePanel.Text.Replace(Environment.NewLine, "&#xD;&#xA;").Replace("\n", "&#xD;&#xA;").Replace("\r", "&#xD;&#xA;");
 
 					var serializer = new XmlSerializer(typeof(ZentalioData));
-					if (EditorConfig.Current.Edition == EnumEdition.Short)
+					if (EditorConfig.Current.Edition == EnumEdition.OkosukeCommunity)
 					{
 						using (var rijndael = Cryptograph.CreateRijndael())
 						using (var encryptor = rijndael.CreateEncryptor())
@@ -2010,8 +2010,8 @@ namespace ObneVel
 				{
 					media.StartTime -= data.ShiftedSpan;
 				}
-				data.TimeCode = TimeCode.HHMMSSmm;
-				data.FrameUnit = FrameUnit._30p;
+				data.TimeCode = TimeCode.DeciSeconds;
+				data.FrameUnit = FrameUnit.Normal;
 				data.ShiftedSpan = TimeSpan.Zero;
 				data.UseConfigFont = true;
 				data.MenuSub = String.Empty;
@@ -2117,8 +2117,8 @@ namespace ObneVel
 				{
 					media.StartTime -= data.ShiftedSpan;
 				}
-				data.TimeCode = TimeCode.HHMMSSmm;
-				data.FrameUnit = FrameUnit._30p;
+				data.TimeCode = TimeCode.DeciSeconds;
+				data.FrameUnit = FrameUnit.Normal;
 				data.ShiftedSpan = TimeSpan.Zero;
 				memento.Data = data;
 				this.ClearSubRectOnWave();
@@ -2168,7 +2168,7 @@ namespace ObneVel
 				this.bookmarkForm.Initialize(dataEditManager.GetBookmarks(), data.TimeCode, data.FrameUnit, data.ShiftedSpan);
 				this.SetStringMemories(data.StringMemories);
 
-				if (EditorConfig.Current.Edition != EnumEdition.Short) toolControl.SelectedEditingMode = data.EnumLastEditingMode;
+				if (EditorConfig.Current.Edition != EnumEdition.OkosukeCommunity) toolControl.SelectedEditingMode = data.EnumLastEditingMode;
 				this.IsSaved = true;
 			}
 			catch (Exception ex)
@@ -3896,7 +3896,7 @@ namespace ObneVel
 				{
 					// In the Short edition the writing panel is cleared before the text is
 					// appended to the grid.
-					if (EditorConfig.Current.Edition == EnumEdition.Short) writePanel.Text = String.Empty;
+					if (EditorConfig.Current.Edition == EnumEdition.OkosukeCommunity) writePanel.Text = String.Empty;
 					gridEditManager.AppendText(text);
 				}
 			}
@@ -3915,7 +3915,7 @@ namespace ObneVel
 		{
 			try
 			{
-				if (EditorConfig.Current.Edition != EnumEdition.Short)
+				if (EditorConfig.Current.Edition != EnumEdition.OkosukeCommunity)
 				{
 					if (dataEditManager is SubGridEditManager gridEditManager)
 					{
@@ -4354,7 +4354,7 @@ namespace ObneVel
 			{
 				// The Short edition always uses a limit of 3 lines per page, whatever value is
 				// passed.
-				if (EditorConfig.Current.Edition == EnumEdition.Short) value = 3;
+				if (EditorConfig.Current.Edition == EnumEdition.OkosukeCommunity) value = 3;
 				this.maxLinesCountAPage = value;
 				dataEditManager?.SetMaxLinesCountAPage(value);
 			}
@@ -4369,7 +4369,7 @@ namespace ObneVel
 			try
 			{
 				// The Short edition always allows all kanji, whatever grade is passed.
-				if (EditorConfig.Current.Edition == EnumEdition.Short) value = KanjiLearningGrade.AllKanji;
+				if (EditorConfig.Current.Edition == EnumEdition.OkosukeCommunity) value = KanjiLearningGrade.AllKanji;
 				this.learnedGrade = value;
 				var gridEditManager = dataEditManager as SubGridEditManager;
 				if (gridEditManager != null)
@@ -4614,7 +4614,7 @@ namespace ObneVel
 		{
 			try
 			{
-				var isShort = EditorConfig.Current.Edition == EnumEdition.Short;
+				var isShort = EditorConfig.Current.Edition == EnumEdition.OkosukeCommunity;
 				var text = isShort ? writePanel.Text : writePanel.SelectedText;
 				// 「[Timestamp[・・・]]」をblankに置き換える
 				var reg1 = new Regex(@"\[Timestamp\[.*?\]\]");

@@ -497,10 +497,10 @@ namespace ObneVel
 				//コンフィグファイル読み込み＆コントロール初期化処理
 					if ( edition == EnumEdition.OkosukePro3 || 
 						 edition == EnumEdition.OkosukePro ||
-						 edition == EnumEdition.OkosukeGuide ||
+						 edition == EnumEdition.OkosukeForGuide ||
 						 edition == EnumEdition.OkosukeCommunity || 
-						 edition == EnumEdition.OkosukePro2 ||
-						 edition == EnumEdition.BFEditor )
+						 edition == EnumEdition.OkosukeForDvd ||
+						 edition == EnumEdition.BarriorFreeEditorForLibrary )
 					{
 						string configPath ;
 
@@ -518,7 +518,7 @@ namespace ObneVel
 									configPath = Player.OKOSUKE_COMMUNITY_CONFIG ;
 									break ;
 								}
-							case EnumEdition.OkosukeGuide :
+							case EnumEdition.OkosukeForGuide :
 								 {
 									configPath = Player.OKOSUKE_GUIDE_CONFIG ;
 									break ;
@@ -528,12 +528,12 @@ namespace ObneVel
 									configPath = Player.OKOSUKE_PRO_CONFIG ;
 									break ;
 								}
-							case EnumEdition.OkosukePro2 :
+							case EnumEdition.OkosukeForDvd :
 								 {
 									configPath = Player.OKOSUKE_PRO_CONFIG ;
 									break ;
 								}
-							case EnumEdition.BFEditor :
+							case EnumEdition.BarriorFreeEditorForLibrary :
 								 {
 									configPath = Player.BFEDITOR_CONFIG ;
 									break ;
@@ -569,7 +569,7 @@ namespace ObneVel
 						EditorConfig.Current = ( EditorConfig ) config ;
 
 						//ポップアップパネル作成
-						timeShiftForm = new TimeShiftForm ( ref config ) ;
+						timeShiftForm = new ZaltaLix.TimeShiftForm ( ref config ) ;
 						// Manual placement means Windows uses the form's Location property instead
 						// of choosing a spot itself. The same applies to every popup below.
 						timeShiftForm.StartPosition = FormStartPosition.Manual ;
@@ -621,36 +621,36 @@ namespace ObneVel
 				//コンポーネント初期化
 					if ( edition == EnumEdition.OkosukePro3 || 
 						 edition == EnumEdition.OkosukePro ||
-						 edition == EnumEdition.OkosukeGuide ||
+						 edition == EnumEdition.OkosukeForGuide ||
 						 edition == EnumEdition.OkosukeCommunity || 
-						 edition == EnumEdition.OkosukePro2 ||
-						 edition == EnumEdition.BFEditor )
+						 edition == EnumEdition.OkosukeForDvd ||
+						 edition == EnumEdition.BarriorFreeEditorForLibrary )
 					{
 						//OKO専用
 						if ( edition == EnumEdition.OkosukeCommunity )
 						{
-							( ( EditorConfig ) config ).TimeCode = TimeCode.Ntsc60 ;
-							dataManager.Initialize ( TimeSpan.Zero , TimeCode.Ntsc60 , ( ( EditorConfig ) config ).FrameUnit ) ;
+							( ( EditorConfig ) config ).TimeCode = TimeCode.DeciSeconds ;
+							dataManager.Initialize ( TimeSpan.Zero , TimeCode.DeciSeconds , ( ( EditorConfig ) config ).FrameUnit ) ;
 							dshow.SetFrameRate ( 10 ) ;
 						}
 						//エディタMk2専用
 						else if ( edition == EnumEdition.OkosukePro3 || edition == EnumEdition.OkosukePro )
 						{
 							dataManager.Initialize ( TimeSpan.Zero , ( ( EditorConfig ) config ).TimeCode , ( ( EditorConfig ) config ).FrameUnit ) ;
-							// The playback rate follows the time code: Ntsc and Ntsc60 both give
-							// 29.97, Ntsc23Dot976 gives 23.976, Film gives 24, and Pal gives 25.
+							// The playback rate follows the time code: NonDropFrames29_97 and DeciSeconds both give
+							// 29.97, NonDropFrames23_976 gives 23.976, NonDropFrames24_0 gives 24, and NonDropFrames25_0 gives 25.
 							// Any other value falls back to 29.97.
 							switch ( ( ( EditorConfig ) config ).TimeCode )
 							{
-								case TimeCode.Ntsc :
+								case TimeCode.NonDropFrames29_97 :
 									 { dshow.SetFrameRate ( 29.97 ) ; break ; }
-								case TimeCode.Ntsc23Dot976 :
+								case TimeCode.NonDropFrames23_976 :
 									 { dshow.SetFrameRate ( 23.976 ) ; break ; }
-								case TimeCode.Film :
+								case TimeCode.NonDropFrames24_0 :
 									 { dshow.SetFrameRate ( 24 ) ; break ; }
-								case TimeCode.Pal :
+								case TimeCode.NonDropFrames25_0 :
 									 { dshow.SetFrameRate ( 25 ) ; break ; }
-								case TimeCode.Ntsc60 :
+								case TimeCode.DeciSeconds :
 									 { dshow.SetFrameRate ( 29.97 ) ; break ; }
 								default :
 									 { dshow.SetFrameRate ( 29.97 ) ; break ; }
@@ -659,9 +659,9 @@ namespace ObneVel
 						else
 						{
 							// Guide, Pro2 and BFEditor ignore the time code and frame unit in
-							// their config. They always use Ntsc30 with microsecond units at
+							// their config. They always use MilliSeconds with microsecond units at
 							// 29.97.
-							dataManager.Initialize ( TimeSpan.Zero , TimeCode.Ntsc30 , FrameUnit.UsesMicroSeconds ) ;
+							dataManager.Initialize ( TimeSpan.Zero , TimeCode.MilliSeconds , FrameUnit.Normal ) ;
 							dshow.SetFrameRate ( 29.97 ) ;
 						}
 
@@ -1070,8 +1070,8 @@ namespace ObneVel
 				isLoad = true ;
 
 				//コマンドライン引数処理
-				if ( edition == EnumEdition.OkosukePro3 || edition == EnumEdition.OkosukePro || edition == EnumEdition.OkosukeGuide || 
-					 edition == EnumEdition.OkosukeCommunity || edition == EnumEdition.OkosukePro2 || edition == EnumEdition.BFEditor )
+				if ( edition == EnumEdition.OkosukePro3 || edition == EnumEdition.OkosukePro || edition == EnumEdition.OkosukeForGuide || 
+					 edition == EnumEdition.OkosukeCommunity || edition == EnumEdition.OkosukeForDvd || edition == EnumEdition.BarriorFreeEditorForLibrary )
 				{
 					// Element 0 is the program path, so a file to open is at index 1. Any further
 					// arguments are ignored.
@@ -1421,7 +1421,7 @@ namespace ObneVel
 										// Lambda files from the command line use fixed import
 										// options: zeros, null, head arrangement and false for the
 										// last flag. No dialog is shown.
-										dataManager.ImportFromLambda ( commandLineArgs[1] , 0 , null , 0 , EnumArrangement.Head , false ) ;
+										dataManager.ImportFromLambda ( commandLineArgs[1] , 0 , null , 0 , EnumArrangement.HEAD , false ) ;
 										break ;
 									 }
 

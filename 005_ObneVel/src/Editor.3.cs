@@ -111,25 +111,25 @@ namespace ObneVel {
 
                     // The config file is written only for these editions. Other editions skip
                     // writing but still run the base closing logic.
-                    if (edition == EnumEdition.OKOSUKEPRO3 || edition == EnumEdition.OKOSUKECOMMUNITY || edition == EnumEdition.OKOSUKEGUIDE || edition == EnumEdition.OKOSUKEPRO || edition == EnumEdition.OKOSUKEAD || edition == EnumEdition.BFEDITOR) {
+                    if (edition == EnumEdition.OkosukePro3 || edition == EnumEdition.OkosukeCommunity || edition == EnumEdition.OkosukeForGuide || edition == EnumEdition.OkosukePro || edition == EnumEdition.OkosukeForDvd || edition == EnumEdition.BarriorFreeEditorForLibrary) {
                         string configFileName;
                         switch (edition) {
-                            case EnumEdition.OKOSUKEPRO3:
+                            case EnumEdition.OkosukePro3:
                                 configFileName = OKOSUKE_PRO3_CONFIG;
                                 break;
-                            case EnumEdition.OKOSUKECOMMUNITY:
+                            case EnumEdition.OkosukeCommunity:
                                 configFileName = OKOSUKE_COMMUNITY_CONFIG;
                                 break;
-                            case EnumEdition.OKOSUKEGUIDE:
+                            case EnumEdition.OkosukeForGuide:
                                 configFileName = OKOSUKE_GUIDE_CONFIG;
                                 break;
-                            case EnumEdition.OKOSUKEPRO:
+                            case EnumEdition.OkosukePro:
                             // PRO and AD share one config file, so their settings overwrite each
                             // other.
-                            case EnumEdition.OKOSUKEAD:
+                            case EnumEdition.OkosukeForDvd:
                                 configFileName = OKOSUKE_PRO_CONFIG;
                                 break;
-                            case EnumEdition.BFEDITOR:
+                            case EnumEdition.BarriorFreeEditorForLibrary:
                                 configFileName = BFEDITOR_CONFIG;
                                 break;
                             default:
@@ -235,7 +235,7 @@ namespace ObneVel {
                                 using (SaveFileDialog dialog = new SaveFileDialog()) {
                                     // The community edition saves with the oxc extension, and all
                                     // other editions use oxk.
-                                    if (edition == EnumEdition.OKOSUKECOMMUNITY) {
+                                    if (edition == EnumEdition.OkosukeCommunity) {
                                         dialog.Filter = string.Format(Properties.Resources.FileFilterFormat, Properties.Resources.OkosukeCommunity, "oxc");
                                         dialog.DefaultExt = "oxc";
                                     }
@@ -282,14 +282,14 @@ namespace ObneVel {
                     base.OpenDvd(sender, e);
                     // The community edition always uses 59.94. Other editions keep 59.94 if it is
                     // already chosen and otherwise fall back to 29.97.
-                    if (edition == EnumEdition.OKOSUKECOMMUNITY) {
-                        data.TimeCode = TimeCode.NTSC59_94;
+                    if (edition == EnumEdition.OkosukeCommunity) {
+                        data.TimeCode = TimeCode.DeciSeconds;
                     }
                     else {
-                        if (data.TimeCode != TimeCode.NTSC59_94)
-                            data.TimeCode = TimeCode.NTSC29_97;
+                        if (data.TimeCode != TimeCode.DeciSeconds)
+                            data.TimeCode = TimeCode.NonDropFrames29_97;
                     }
-                    data.FrameUnit = FrameUnit.Time;
+                    data.FrameUnit = FrameUnit.Normal;
                     // Shift, gains and balance are applied after the base open, so they act on the
                     // newly opened source.
                     dshow.ShiftedSpan = data.ShiftedSpan;
@@ -313,14 +313,14 @@ namespace ObneVel {
                         dataManager.ClearSoundWaveAndSubRect();
                     }
                     base.OpenAudioCd(sender, e);
-                    if (edition == EnumEdition.OKOSUKECOMMUNITY) {
-                        data.TimeCode = TimeCode.NTSC59_94;
+                    if (edition == EnumEdition.OkosukeCommunity) {
+                        data.TimeCode = TimeCode.DeciSeconds;
                     }
                     else {
-                        if (data.TimeCode != TimeCode.NTSC59_94)
-                            data.TimeCode = TimeCode.NTSC29_97;
+                        if (data.TimeCode != TimeCode.DeciSeconds)
+                            data.TimeCode = TimeCode.NonDropFrames29_97;
                     }
-                    data.FrameUnit = FrameUnit.Time;
+                    data.FrameUnit = FrameUnit.Normal;
                     dshow.ShiftedSpan = data.ShiftedSpan;
                     dshow.Rate = ((EditorConfig) config).SpeedRatio;
                     dshow.Gains = equalizerForm.Gains;
@@ -395,7 +395,7 @@ namespace ObneVel {
                                     // A stored aspect ratio with both sides positive overrides the
                                     // player's ratio. Otherwise, for example with a stored 0x0,
                                     // the player's ratio is written into the data instead.
-                                    if (edition != EnumEdition.OKOSUKECOMMUNITY) {
+                                    if (edition != EnumEdition.OkosukeCommunity) {
                                         Size aspectRatio = dataManager.GetAspectRatio();
                                         if (aspectRatio.Width > 0 && aspectRatio.Height > 0)
                                             dshow.AspectRatio = aspectRatio;
@@ -463,7 +463,7 @@ namespace ObneVel {
                                     dshow.Balance = ((EditorConfig) config).UsingChannelEnum;
                                     speedRatioButton.Enabled = true;
                                     dataManager.SetMediaFileName(dialog.FileName);
-                                    if (edition != EnumEdition.OKOSUKECOMMUNITY) {
+                                    if (edition != EnumEdition.OkosukeCommunity) {
                                         Size aspectRatio = dataManager.GetAspectRatio();
                                         if (aspectRatio.Width > 0 && aspectRatio.Height > 0)
                                             dshow.AspectRatio = aspectRatio;
@@ -504,7 +504,7 @@ namespace ObneVel {
             public override void DrawTimeString() {
                 try {
                     PlayTime PresentationTime = dshow.ShiftedCurrentPosition;
-                    String nowPositionText = PresentationTime.ToTimeString(data.TimeCode, FrameUnit.Time);
+                    String nowPositionText = PresentationTime.ToTimeString(data.TimeCode, FrameUnit.Normal);
                     // Redrawing happens only when the text changes, so ticks at the same displayed
                     // time cost nothing.
                     if (nowPositionText != displayedPosition) {
@@ -613,11 +613,11 @@ namespace ObneVel {
                     if (!OnDiscard())
                         return;
 
-                    if (edition != EnumEdition.OKOSUKECOMMUNITY) {
+                    if (edition != EnumEdition.OkosukeCommunity) {
                         // Outside the community edition, new data never starts at 59.94. It is
                         // lowered to 29.97, and the player frame rate is changed to match.
-                        if (((EditorConfig) config).TimeCode == TimeCode.NTSC59_94) {
-                            ((EditorConfig) config).TimeCode = TimeCode.NTSC29_97;
+                        if (((EditorConfig) config).TimeCode == TimeCode.DeciSeconds) {
+                            ((EditorConfig) config).TimeCode = TimeCode.NonDropFrames29_97;
                             dshow.SetFrameRate(29.97);
                         }
                     }

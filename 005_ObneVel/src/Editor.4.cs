@@ -62,25 +62,25 @@ namespace ObneVel
 						}
 
 						// The frame rate follows the loaded project's time code. It defaults to
-						// 29.97, and the community edition and WebVtt always use 10.0, a
-						// tenth-of-a-second grid. For example, a Pal25fps project gets 25.0 unless
+						// 29.97, and the community edition and DeciSeconds always use 10.0, a
+						// tenth-of-a-second grid. For example, a NonDropFrames25_0 project gets 25.0 unless
 						// the edition is community.
 						double rate = 29.97;
 						// data is read after the open call, so the time code tested here is the
 						// one from the newly loaded project.
-						if(edition == EnumEdition.OkosukeCommunity || data.TimeCode == SeldaVex.TimeCode.WebVtt)
+						if(edition == EnumEdition.OkosukeCommunity || data.TimeCode == SeldaVex.TimeCode.DeciSeconds)
 						{
 							rate = 10.0;
 						}
-						else if(data.TimeCode == SeldaVex.TimeCode.Ntsc_Drop2398)
+						else if(data.TimeCode == SeldaVex.TimeCode.NonDropFrames23_976)
 						{
 							rate = 23.976;
 						}
-						else if(data.TimeCode == SeldaVex.TimeCode.Film24fps)
+						else if(data.TimeCode == SeldaVex.TimeCode.NonDropFrames24_0)
 						{
 							rate = 24.0;
 						}
-						else if(data.TimeCode == SeldaVex.TimeCode.Pal25fps)
+						else if(data.TimeCode == SeldaVex.TimeCode.NonDropFrames25_0)
 						{
 							rate = 25.0;
 						}
@@ -276,19 +276,19 @@ namespace ObneVel
 
 				// This repeats the rate choice in OpenOxkFile, so both must change together.
 				double rate = 29.97;
-				if(edition == EnumEdition.OkosukeCommunity || data.TimeCode == SeldaVex.TimeCode.WebVtt)
+				if(edition == EnumEdition.OkosukeCommunity || data.TimeCode == SeldaVex.TimeCode.DeciSeconds)
 				{
 					rate = 10.0;
 				}
-				else if(data.TimeCode == SeldaVex.TimeCode.Ntsc_Drop2398)
+				else if(data.TimeCode == SeldaVex.TimeCode.NonDropFrames23_976)
 				{
 					rate = 23.976;
 				}
-				else if(data.TimeCode == SeldaVex.TimeCode.Film24fps)
+				else if(data.TimeCode == SeldaVex.TimeCode.NonDropFrames24_0)
 				{
 					rate = 24.0;
 				}
-				else if(data.TimeCode == SeldaVex.TimeCode.Pal25fps)
+				else if(data.TimeCode == SeldaVex.TimeCode.NonDropFrames25_0)
 				{
 					rate = 25.0;
 				}
@@ -470,9 +470,9 @@ namespace ObneVel
 		{
 			try
 			{
-				// Lambda import is refused for Hms and WebVtt time codes. The check runs before
+				// Lambda import is refused for MilliSeconds and DeciSeconds time codes. The check runs before
 				// OnDiscard, so a refusal never discards the current work.
-				if(((EditorConfig)(config)).TimeCode == SeldaVex.TimeCode.Hms || ((EditorConfig)(config)).TimeCode == SeldaVex.TimeCode.WebVtt)
+				if(((EditorConfig)(config)).TimeCode == SeldaVex.TimeCode.MilliSeconds || ((EditorConfig)(config)).TimeCode == SeldaVex.TimeCode.DeciSeconds)
 				{
 					MessageBox.Show(Properties.Resources.CannotImportWithThisTimecodeMessage);
 					return;
@@ -513,7 +513,7 @@ namespace ObneVel
 			try
 			{
 				// Export follows the same time-code limits as import.
-				if(((EditorConfig)(config)).TimeCode == SeldaVex.TimeCode.Hms || ((EditorConfig)(config)).TimeCode == SeldaVex.TimeCode.WebVtt)
+				if(((EditorConfig)(config)).TimeCode == SeldaVex.TimeCode.MilliSeconds || ((EditorConfig)(config)).TimeCode == SeldaVex.TimeCode.DeciSeconds)
 				{
 					MessageBox.Show(Properties.Resources.CannotExportWithThisTimecodeMessage);
 					return;
@@ -537,9 +537,9 @@ namespace ObneVel
 		{
 			try
 			{
-				// WebVtt import is the reverse case: it is allowed only with Hms or WebVtt time
+				// WebVtt import is the reverse case: it is allowed only with MilliSeconds or DeciSeconds time
 				// codes.
-				if(((EditorConfig)(config)).TimeCode != SeldaVex.TimeCode.Hms && ((EditorConfig)(config)).TimeCode != SeldaVex.TimeCode.WebVtt)
+				if(((EditorConfig)(config)).TimeCode != SeldaVex.TimeCode.MilliSeconds && ((EditorConfig)(config)).TimeCode != SeldaVex.TimeCode.DeciSeconds)
 				{
 					MessageBox.Show(Properties.Resources.CannotImportWithThisTimecodeMessage);
 					return;
@@ -632,8 +632,8 @@ namespace ObneVel
 		{
 			try
 			{
-				// NAB import accepts only the Ntsc_DropRough time code.
-				if(((EditorConfig)(config)).TimeCode != SeldaVex.TimeCode.Ntsc_DropRough)
+				// NAB import accepts only the NonDropFrames29_97 time code.
+				if(((EditorConfig)(config)).TimeCode != SeldaVex.TimeCode.NonDropFrames29_97)
 				{
 					MessageBox.Show(Properties.Resources.CannotImportWithThisTimecodeMessage);
 					return;
@@ -668,8 +668,8 @@ namespace ObneVel
 		{
 			try
 			{
-				// UD Talk CSV import is limited to Hms and WebVtt time codes, like WebVtt import.
-				if(((EditorConfig)(config)).TimeCode != SeldaVex.TimeCode.Hms && ((EditorConfig)(config)).TimeCode != SeldaVex.TimeCode.WebVtt)
+				// UD Talk CSV import is limited to MilliSeconds and DeciSeconds time codes, like WebVtt import.
+				if(((EditorConfig)(config)).TimeCode != SeldaVex.TimeCode.MilliSeconds && ((EditorConfig)(config)).TimeCode != SeldaVex.TimeCode.DeciSeconds)
 				{
 					MessageBox.Show(Properties.Resources.CannotImportWithThisTimecodeMessage);
 					return;

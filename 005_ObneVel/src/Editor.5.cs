@@ -72,7 +72,7 @@ namespace ObneVel
             {
                 // Only the two real-time timecodes can be written to ".oxc"; any frame-based
                 // timecode stops the export before a file dialog is shown.
-                if (data.TimeCode != TimeCode.RealTime && data.TimeCode != TimeCode.RealTime2)
+                if (data.TimeCode != TimeCode.MilliSeconds && data.TimeCode != TimeCode.DeciSeconds)
                 {
                     MessageBox.Show(Properties.Resources.CannotExportWithThisTimecodeMessage);
                     return;
@@ -217,23 +217,23 @@ namespace ObneVel
                     switch (((EditorConfig)config).TimeCode)
                     {
                         // Both real-time variants share the single "[RT]" tag.
-                        case TimeCode.RealTime:
-                        case TimeCode.RealTime2:
+                        case TimeCode.MilliSeconds:
+                        case TimeCode.DeciSeconds:
                             title += " [RT]";
                             break;
-                        case TimeCode.DropFrame:
+                        case TimeCode.DropFrames29_97:
                             title += " [29.97 fps DF]";
                             break;
-                        case TimeCode.NonDropFrame:
+                        case TimeCode.NonDropFrames29_97:
                             title += " [29.97 fps NDF]";
                             break;
-                        case TimeCode.ThaiHDTV:
+                        case TimeCode.NonDropFrames25_0:
                             title += " [25.0 fps]";
                             break;
-                        case TimeCode.Cinema:
+                        case TimeCode.NonDropFrames24_0:
                             title += " [24.0 fps]";
                             break;
-                        case TimeCode.Cinema2:
+                        case TimeCode.NonDropFrames23_976:
                             title += " [23.976 fps]";
                             break;
                     }
@@ -253,13 +253,10 @@ namespace ObneVel
                     case EnumEdition.OkosukeForGuide:
                         title += "おこ助forGuide";
                         break;
-                    case EnumEdition.VL_Pro:
+                    case EnumEdition.OkosukeForDvd:
                         title += "おこ助 Pro";
                         break;
-                    case EnumEdition.VL_Community:
-                        title += "おこ助 機能制限版";
-                        break;
-                    case EnumEdition.LibraryEditor:
+                    case EnumEdition.BarriorFreeEditorForLibrary:
                         title += "図書館専用バリアフリーエディタ";
                         break;
                 }
@@ -690,7 +687,7 @@ namespace ObneVel
         {
             try
             {
-                dataManager.ChangeAlignment(EnumAlignment.BottomLeft);
+                dataManager.ChangeAlignment(EnumAlignment.BOTTOM_LEFT);
             }
             catch (Exception exception)
             {
@@ -702,7 +699,7 @@ namespace ObneVel
         {
             try
             {
-                dataManager.ChangeAlignment(EnumAlignment.BottomCenter);
+                dataManager.ChangeAlignment(EnumAlignment.BOTTOM_CENTER);
             }
             catch (Exception exception)
             {
@@ -714,7 +711,7 @@ namespace ObneVel
         {
             try
             {
-                dataManager.ChangeAlignment(EnumAlignment.BottomRight);
+                dataManager.ChangeAlignment(EnumAlignment.BOTTOM_RIGHT);
             }
             catch (Exception exception)
             {
@@ -722,15 +719,11 @@ namespace ObneVel
             }
         }
 
-        /// <summary>
-        /// The name says RightTop but the value is TopRight, and the LeftTop handler below follows
-        /// the same pattern.
-        /// </summary>
         public void ChangeAlignmentToRightTop(object sender, EventArgs e)
         {
             try
             {
-                dataManager.ChangeAlignment(EnumAlignment.TopRight);
+                dataManager.ChangeAlignment(EnumAlignment.RIGHT_TOP);
             }
             catch (Exception exception)
             {
@@ -742,7 +735,7 @@ namespace ObneVel
         {
             try
             {
-                dataManager.ChangeAlignment(EnumAlignment.TopLeft);
+                dataManager.ChangeAlignment(EnumAlignment.LEFT_TOP);
             }
             catch (Exception exception)
             {
@@ -750,14 +743,11 @@ namespace ObneVel
             }
         }
 
-        /// <summary>
-        /// Head maps to Left and Foot maps to Right.
-        /// </summary>
         public void ChangeArrangementToHead(object sender, EventArgs e)
         {
             try
             {
-                dataManager.ChangeArrangement(EnumArrangement.Left);
+                dataManager.ChangeArrangement(EnumArrangement.HEAD);
             }
             catch (Exception exception)
             {
@@ -769,7 +759,7 @@ namespace ObneVel
         {
             try
             {
-                dataManager.ChangeArrangement(EnumArrangement.Center);
+                dataManager.ChangeArrangement(EnumArrangement.CENTER);
             }
             catch (Exception exception)
             {
@@ -781,7 +771,7 @@ namespace ObneVel
         {
             try
             {
-                dataManager.ChangeArrangement(EnumArrangement.Right);
+                dataManager.ChangeArrangement(EnumArrangement.FOOT);
             }
             catch (Exception exception)
             {

@@ -292,7 +292,7 @@ namespace ObneVel
 						break;
 					case System.Windows.Forms.Keys.Space:
                     case System.Windows.Forms.Keys.F11:
-                        if(EnumFilterState.Playing == this.dshow.FilterState)
+                        if(EnumFilterState.Running == this.dshow.FilterState)
 						{
 							this.Pause(this, EventArgs.Empty);
 						}

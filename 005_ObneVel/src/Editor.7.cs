@@ -223,7 +223,7 @@ namespace ObneVel
 			try
 			{
 				// NDFなら設定しない
-				if (data.TimeCode == TimeCode.NdfAndUdf)return;
+				if (data.TimeCode == TimeCode.DeciSeconds)return;
 				
 				var currentPosition = dshow.ShiftedCurrentPosition;
 				
@@ -231,13 +231,13 @@ namespace ObneVel
 				{
 					if(frm.ShowDialog() == DialogResult.OK)
 					{
-						// The dialog must never return NdfAndUdf, since this method returns early
+						// The dialog must never return DeciSeconds, since this method returns early
 						// for that mode.
-						if(frm.TimeCode == TimeCode.NdfAndUdf) throw new InvalidOperationException();
+						if(frm.TimeCode == TimeCode.DeciSeconds) throw new InvalidOperationException();
 						
-						// For UdfForJweb the existing shift is undone in the data and the player
+						// For MilliSeconds the existing shift is undone in the data and the player
 						// goes back to 29.97 fps with zero shift.
-						if(frm.TimeCode == TimeCode.UdfForJweb)
+						if(frm.TimeCode == TimeCode.MilliSeconds)
 						{
 							dataManager.TimeCodeSetting(-dshow.ShiftedSpan, frm.TimeCode, frm.FrameUnit);
 							dshow.SetFrameRate(29.97);
@@ -255,11 +255,11 @@ namespace ObneVel
 							var rate = 29.97;
 							// The frame rate comes from the current timecode, not the one just
 							// chosen. Any timecode not listed falls back to 29.97.
-							if(data.TimeCode == TimeCode.Jweb2398)
+							if(data.TimeCode == TimeCode.NonDropFrames23_976)
 								rate = 23.976;
-							else if(data.TimeCode == TimeCode.Cinema24)
+							else if(data.TimeCode == TimeCode.NonDropFrames24_0)
 								rate = 24;
-							else if(data.TimeCode == TimeCode.Pal25)
+							else if(data.TimeCode == TimeCode.NonDropFrames25_0)
 								rate = 25;
 							dshow.SetFrameRate(rate);
 													
@@ -273,8 +273,8 @@ namespace ObneVel
 						// and rate.
 						PositionTimer_Tick(this, EventArgs.Empty);
 
-						config.TimeCode = frm.TimeCode;
-						config.FrameUnit = frm.FrameUnit;
+						((EditorConfig)config).TimeCode = frm.TimeCode;
+						((EditorConfig)config).FrameUnit = frm.FrameUnit;
 					}
 				}
 			}
@@ -385,12 +385,12 @@ namespace ObneVel
 			{
 				using(var fileOpenDialog = new OpenFileDialog())
 				{
-					fileOpenDialog.InitialDirectory = config.MediaDialogDirectory;
+					fileOpenDialog.InitialDirectory = ((EditorConfig)config).MediaDialogDirectory;
 					
 					if(fileOpenDialog.ShowDialog() == DialogResult.OK)
 					{
 						dataManager.SetMenuSignImageFileName(fileOpenDialog.FileName);
-						config.MediaDialogDirectory = Path.GetDirectoryName(fileOpenDialog.FileName);
+						((EditorConfig)config).MediaDialogDirectory = Path.GetDirectoryName(fileOpenDialog.FileName);
 					}
 				}
 			}
@@ -557,7 +557,7 @@ namespace ObneVel
 		{
 			try
 			{
-				System.Diagnostics.Process.Start(edition == EnumEdition.Community ? "https://www.product.example/product/community/" : "https://www.product.example/manual3/");
+				System.Diagnostics.Process.Start(edition == EnumEdition.OkosukeCommunity ? "https://www.product.example/product/community/" : "https://www.product.example/manual3/");
 			}
 			catch(Exception ex)// エラー
 			{
@@ -721,7 +721,7 @@ namespace ObneVel
 					dataManager.MovePlayTimeOnWave(playTime);
 					// While paused the marker still moves, but the view is left where the user put
 					// it.
-					if (dshow.FilterState == EnumFilterState.Playing)//再生状態であった時のみスクロールする
+					if (dshow.FilterState == EnumFilterState.Running)//再生状態であった時のみスクロールする
 					{
 						dataManager.ScrollWaveToCurrentPosition();
 					}
@@ -743,7 +743,7 @@ namespace ObneVel
 					isForbiddenDrawGuide = true;
 					// Created on every call; if DrawOriginalText throws, the font is not disposed
 					// and the guard flag stays set.
-					var ft = new Font(config.GuideFontFamily, config.GuideFontSize);
+					var ft = new Font(((EditorConfig)config).GuideFontFamily, ((EditorConfig)config).GuideFontSize);
 
 					if (toolControl.SelectedEditingMode == EditingMode.Sub)
 					{
@@ -811,7 +811,7 @@ namespace ObneVel
 
 				// Frame stepping and speed control are enabled only for audio media without cdas.
 				// The chapter buttons take their place otherwise.
-				if (dshow.MediaKind == EnumMediaKind.Audio && cdas == null)
+				if (dshow.MediaKind == EnumMediaKind.MediaFile && cdas == null)
 				{
 					enabled = true;
 				}

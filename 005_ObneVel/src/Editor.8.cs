@@ -67,29 +67,29 @@ namespace ObneVel
         /// <param name="timeCode">変更された表示単位</param>
         public void OnTimeCodeChanged(TimeCode timeCode)
         {
-            // The menus fall into three groups: the first is enabled for every format except Mc.
-            bool enabled = timeCode != TimeCode.Mc;
+            // The menus fall into three groups: the first is enabled for every format except DeciSeconds.
+            bool enabled = timeCode != TimeCode.DeciSeconds;
             timeCodeSettingToolStripMenuItem.Enabled = enabled;
             exportToSamiToolStripMenuItem.Enabled = enabled;
             exportToWebVttToolStripMenuItem.Enabled = enabled;
             exportToXlsSubToolStripMenuItem.Enabled = enabled;
             exportToOdsSubToolStripMenuItem.Enabled = enabled;
-            // The second group needs the first condition and also excludes Wav, so it is enabled
-            // only when the format is neither Mc nor Wav.
-            enabled = enabled && (timeCode != TimeCode.Wav);
+            // The second group needs the first condition and also excludes MilliSeconds, so it is enabled
+            // only when the format is neither DeciSeconds nor MilliSeconds.
+            enabled = enabled && (timeCode != TimeCode.MilliSeconds);
             exportToCastToolStripMenuItem.Enabled = enabled;
             exportToLambdaToolStripMenuItem.Enabled = enabled;
             importFromLambdaToolStripMenuItem.Enabled = enabled;
             // The inversion applies to the narrowed flag, so the third group is enabled exactly
-            // when the format is Mc or Wav. Adding a new format changes which group it falls into.
+            // when the format is DeciSeconds or MilliSeconds. Adding a new format changes which group it falls into.
             enabled = !enabled;
             exportToOxcToolStripMenuItem.Enabled = enabled;
             importFromWebVttToolStripMenuItem.Enabled = enabled;
             importFromElraRoCsvToolStripMenuItem.Enabled = enabled;
             openDvdToolStripMenuItem.Enabled = enabled;
             openAudioCdToolStripMenuItem.Enabled = enabled;
-            // This item depends only on Nab and ignores the grouping above.
-            importFromNabToolStripMenuItem.Enabled = (timeCode == TimeCode.Nab);
+            // This item depends only on NonDropFrames29_97 and ignores the grouping above.
+            importFromNabToolStripMenuItem.Enabled = (timeCode == TimeCode.NonDropFrames29_97);
             // The title is refreshed last so it reflects the new format.
             UpdateWindowTitle();
         }

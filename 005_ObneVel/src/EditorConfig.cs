@@ -233,7 +233,7 @@ namespace ObneVel
 		/// <summary>
 		/// Parameterless constructor for XML deserialization. Unlike the edition constructor, it
 		/// leaves subEnabled, signEnabled and isGuideMute unset, and its time code is always
-		/// NonDropFrame. Loaded values then overwrite these defaults through the public setters.
+		/// MilliSeconds. Loaded values then overwrite these defaults through the public setters.
 		/// </summary>
 		public EditorConfig()
 		{
@@ -301,9 +301,9 @@ namespace ObneVel
 				// リスト（誤字脱字検知機能のため）
 				isMoveUpEnabled = false;
 				moveUpSpan = new SecondsAndFrames(0,
-					(edition == EnumEdition.Tako ? 3 : 300));
+					(edition == EnumEdition.OkosukeCommunity ? 3 : 300));
 				autoInsertInterval = new SecondsAndFrames(0,
-					(edition == EnumEdition.Tako ? 1 : 100));
+					(edition == EnumEdition.OkosukeCommunity ? 1 : 100));
 				minPageInterval = new SecondsAndFrames(0, 0);
 				allowZeroInPageInterval = false;
 				minDuration = new SecondsAndFrames(0, 0);
@@ -320,15 +320,15 @@ namespace ObneVel
 				isAutoBackupEnabled = true;
 				autoBackupInterval = new TimeSpan(300.0);
 				
-				backupFileName = ((edition == EnumEdition.Tako) ? "Backup.oxc" : "Backup.oxk");
+				backupFileName = ((edition == EnumEdition.OkosukeCommunity) ? "Backup.oxc" : "Backup.oxk");
 
 				doesCheckNewestVersion = true;
 				
 				// タイムコード
-				timeCode = TimeCode.NonDropFrame;
+				timeCode = TimeCode.MilliSeconds;
 				
 				// ファインダー
-				frameUnit = FrameUnit.Frame;
+				frameUnit = FrameUnit.Normal;
 				
 				// 字幕
 				subSpreadsheetIdColumnIndex = 1;
@@ -436,7 +436,7 @@ namespace ObneVel
 
 		/// <summary>
 		/// Edition-aware constructor. The switch sets the subtitle, sign and guide-mute flags, and
-		/// Tako starts with DropFrame instead of NonDropFrame.
+		/// Tako starts with DeciSeconds instead of MilliSeconds.
 		/// </summary>
 		public EditorConfig(EnumEdition edition)
 		{
@@ -444,16 +444,16 @@ namespace ObneVel
 			{
 				switch (edition)
 				{
-				case EnumEdition.General:
-				case EnumEdition.Tako:
-				case EnumEdition.WebVTT:
-				case EnumEdition.Standard:
-				case EnumEdition.Education:
+				case EnumEdition.OkosukePro3:
+				case EnumEdition.OkosukeCommunity:
+				case EnumEdition.BarriorFreeEditorForLibrary:
+				case EnumEdition.OkosukePro:
+				case EnumEdition.OkosukeForGuide:
 					subEnabled = true;
 					signEnabled = false;
 					isGuideMute = false;
 					break;
-				case EnumEdition.Broadcast:
+				case EnumEdition.OkosukeForDvd:
 					subEnabled = true;
 					signEnabled = false;
 					isGuideMute = false;
@@ -527,9 +527,9 @@ namespace ObneVel
 				// リスト（誤字脱字検知機能のため）
 				isMoveUpEnabled = false;
 				moveUpSpan = new SecondsAndFrames(0,
-					(edition == EnumEdition.Tako ? 3 : 300));
+					(edition == EnumEdition.OkosukeCommunity ? 3 : 300));
 				autoInsertInterval = new SecondsAndFrames(0,
-					(edition == EnumEdition.Tako ? 1 : 100));
+					(edition == EnumEdition.OkosukeCommunity ? 1 : 100));
 				minPageInterval = new SecondsAndFrames(0, 0);
 				allowZeroInPageInterval = false;
 				minDuration = new SecondsAndFrames(0, 0);
@@ -546,16 +546,16 @@ namespace ObneVel
 				isAutoBackupEnabled = true;
 				autoBackupInterval = new TimeSpan(300.0);
 				
-				backupFileName = ((edition == EnumEdition.Tako) ? "Backup.oxc" : "Backup.oxk");
+				backupFileName = ((edition == EnumEdition.OkosukeCommunity) ? "Backup.oxc" : "Backup.oxk");
 
 				doesCheckNewestVersion = true;
 				
 				// タイムコード
-				timeCode = ((edition == EnumEdition.Tako) ?
-					TimeCode.DropFrame : TimeCode.NonDropFrame);
+				timeCode = ((edition == EnumEdition.OkosukeCommunity) ?
+					TimeCode.DeciSeconds : TimeCode.MilliSeconds);
 				
 				// ファインダー
-				frameUnit = FrameUnit.Frame;
+				frameUnit = FrameUnit.Normal;
 				
 				// 字幕
 				subSpreadsheetIdColumnIndex = 1;
@@ -667,7 +667,7 @@ namespace ObneVel
 			DshowControler _dshow,
 			Assistant _assistant,
 			DataManager _dataManager,
-			TimeShiftForm _timeShiftForm,
+			ZaltaLix.TimeShiftForm _timeShiftForm,
 			FontSizeForm _fontSizeForm,
 			VolumeForm _volumeForm,
 			ToolControl _toolControl,
@@ -866,15 +866,15 @@ namespace ObneVel
 				}
 				
 				// edition による設定反映
-				if (edition == EnumEdition.Tako)
+				if (edition == EnumEdition.OkosukeCommunity)
 				{
-					timeCode = TimeCode.DropFrame;
-					frameUnit = FrameUnit.Frame;
+					timeCode = TimeCode.DeciSeconds;
+					frameUnit = FrameUnit.Normal;
 				}
-				else if (edition == EnumEdition.WebVTT)
+				else if (edition == EnumEdition.BarriorFreeEditorForLibrary)
 				{
-					timeCode = TimeCode.NonDropFrame;
-					frameUnit = FrameUnit.Frame25;
+					timeCode = TimeCode.MilliSeconds;
+					frameUnit = FrameUnit.Normal;
 				}
 				
 				// shiftSpan is reset on every initialisation and is not carried over from a saved
@@ -983,45 +983,45 @@ namespace ObneVel
 					ErrMsg.Show(exception,
 						Assembly.GetExecutingAssembly(),
 						MethodInfo.GetCurrentMethod());
-					return TimeCode.NonDropFrame;
+					return TimeCode.MilliSeconds;
 				}
 			}
 			set
 			{
 				try
 				{
-					// Tako is forced to DropFrame and WebVTT to NonDropFrame. They return before
+					// Tako is forced to DeciSeconds and WebVTT to MilliSeconds. They return before
 					// any rescaling, so no listener is told and the frame-count settings stay as
 					// they are.
-					if (edition == EnumEdition.Tako)
+					if (edition == EnumEdition.OkosukeCommunity)
 					{
-						timeCode = TimeCode.DropFrame;
+						timeCode = TimeCode.DeciSeconds;
 						return;
 					}
-					else if (edition == EnumEdition.WebVTT)
+					else if (edition == EnumEdition.BarriorFreeEditorForLibrary)
 					{
-						timeCode = TimeCode.NonDropFrame;
+						timeCode = TimeCode.MilliSeconds;
 						return;
 					}
 					
 					// Rescales the frame-count settings when the time code changes. The unit for
-					// each time code is 30, 24 or 25 for the frame-rate kinds, 10 for DropFrame
-					// and 1000 for everything else, NonDropFrame included.
+					// each time code is 30, 24 or 25 for the frame-rate kinds, 10 for DeciSeconds
+					// and 1000 for everything else, MilliSeconds included.
 					double oldUnit;
 					switch (timeCode)
 					{
-					case TimeCode.Tbr29_97:
-					case TimeCode.Tbr30:
+					case TimeCode.NonDropFrames29_97:
+					case TimeCode.DropFrames29_97:
 						oldUnit = 30.0;
 						break;
-					case TimeCode.Tbr23_97:
-					case TimeCode.Tbr24:
+					case TimeCode.NonDropFrames23_976:
+					case TimeCode.NonDropFrames24_0:
 						oldUnit = 24.0;
 						break;
-					case TimeCode.Tbr25:
+					case TimeCode.NonDropFrames25_0:
 						oldUnit = 25.0;
 						break;
-					case TimeCode.DropFrame:
+					case TimeCode.DeciSeconds:
 						oldUnit = 10.0;
 						break;
 					default:
@@ -1032,18 +1032,18 @@ namespace ObneVel
 					double newUnit;
 					switch (value)
 					{
-					case TimeCode.Tbr29_97:
-					case TimeCode.Tbr30:
+					case TimeCode.NonDropFrames29_97:
+					case TimeCode.DropFrames29_97:
 						newUnit = 30.0;
 						break;
-					case TimeCode.Tbr23_97:
-					case TimeCode.Tbr24:
+					case TimeCode.NonDropFrames23_976:
+					case TimeCode.NonDropFrames24_0:
 						newUnit = 24.0;
 						break;
-					case TimeCode.Tbr25:
+					case TimeCode.NonDropFrames25_0:
 						newUnit = 25.0;
 						break;
-					case TimeCode.DropFrame:
+					case TimeCode.DeciSeconds:
 						newUnit = 10.0;
 						break;
 					default:
@@ -1122,7 +1122,7 @@ namespace ObneVel
 					ErrMsg.Show(exception,
 						Assembly.GetExecutingAssembly(),
 						MethodInfo.GetCurrentMethod());
-					return FrameUnit.Frame;
+					return FrameUnit.Normal;
 				}
 			}
 			set
@@ -1131,13 +1131,13 @@ namespace ObneVel
 				{
 					// As with TimeCode, the Tako and WebVTT editions ignore the requested unit and
 					// keep a fixed one.
-					if (edition == EnumEdition.Tako)
+					if (edition == EnumEdition.OkosukeCommunity)
 					{
-						frameUnit = FrameUnit.Frame;
+						frameUnit = FrameUnit.Normal;
 					}
-					else if (edition == EnumEdition.WebVTT)
+					else if (edition == EnumEdition.BarriorFreeEditorForLibrary)
 					{
-						frameUnit = FrameUnit.Frame25;
+						frameUnit = FrameUnit.Normal;
 					}
 					else
 					{

@@ -32,7 +32,7 @@ namespace ObneVel {
             }
             // Layout is adjusted before LoadConfig. Hiding a group affects display only: its
             // settings are still loaded and applied.
-            if (config.Edition == EnumEdition.OPEN_KOSUKE) {
+            if (config.Edition == EnumEdition.OkosukeCommunity) {
                 // おこ助Communityでは一部の項目を隠して、残りを詰める
                 videoVolumeGroupBox.Width = guideVolumeGroupBox.Right - videoVolumeGroupBox.Left;
                 guideVolumeGroupBox.Visible = false;
@@ -54,7 +54,7 @@ namespace ObneVel {
                 errorCellColorButton.Visible = false;
                 errorCellColorLabel.Visible = false;
                 checkNewestVersionGroupBox.Text = "おこ助Community 最新版の確認";
-            } else if (config.Edition == EnumEdition.OPEN_KOSUKE_FOR_GUIDE) {
+            } else if (config.Edition == EnumEdition.OkosukeForGuide) {
                 checkNewestVersionGroupBox.Text = "おこ助forGuide 最新版の確認";
             }
             // 設定の読み込み
@@ -164,20 +164,20 @@ namespace ObneVel {
                     maxDurationFrmLabel.Enabled = false;
                 }
                 // コード毎に何桁の秒数を設けるか。小数点第n位まであるか。
-                int timeCodeDecimalPlaces = (editorConfig.TimeCode == TimeCode.MILLI_SECOND) ? 3 :
-                                            (editorConfig.TimeCode == TimeCode.CENTI_SECOND) ? 1 : 0;
+                int timeCodeDecimalPlaces = (editorConfig.TimeCode == TimeCode.MilliSeconds) ? 3 :
+                                            (editorConfig.TimeCode == TimeCode.DeciSeconds) ? 1 : 0;
                 autoInsertIntervalSecNumericUpDown.DecimalPlaces = timeCodeDecimalPlaces;
                 minPageIntervalSecNumericUpDown.DecimalPlaces = timeCodeDecimalPlaces;
                 minDurationSecNumericUpDown.DecimalPlaces = timeCodeDecimalPlaces;
                 maxDurationSecNumericUpDown.DecimalPlaces = timeCodeDecimalPlaces;
-                int secondsWidth = (editorConfig.TimeCode == TimeCode.MILLI_SECOND) ? 60 :
-                                   (editorConfig.TimeCode == TimeCode.CENTI_SECOND) ? 50 : 40;
+                int secondsWidth = (editorConfig.TimeCode == TimeCode.MilliSeconds) ? 60 :
+                                   (editorConfig.TimeCode == TimeCode.DeciSeconds) ? 50 : 40;
                 autoInsertIntervalSecNumericUpDown.Width = secondsWidth;
                 minPageIntervalSecNumericUpDown.Width = secondsWidth;
                 minDurationSecNumericUpDown.Width = secondsWidth;
                 maxDurationSecNumericUpDown.Width = secondsWidth;
                 // Frame boxes appear only for time codes with no decimal places, which is every
-                // code but MILLI_SECOND and CENTI_SECOND.
+                // code but MilliSeconds and DeciSeconds.
                 bool displaysFrames = (timeCodeDecimalPlaces <= 0);
                 autoInsertIntervalFrmNumericUpDown.Visible = displaysFrames;
                 minPageIntervalFrmNumericUpDown.Visible = displaysFrames;
@@ -190,9 +190,9 @@ namespace ObneVel {
                 if (displaysFrames) {
                     // フレーム表示のときは、タイムコードのフレーム数に合わせて上限を決める
                     int maxFrameCount;
-                    if (editorConfig.TimeCode == TimeCode.FRAME || editorConfig.TimeCode == TimeCode.DF_FRAME) {
+                    if (editorConfig.TimeCode == TimeCode.NonDropFrames24_0 || editorConfig.TimeCode == TimeCode.NonDropFrames23_976) {
                         maxFrameCount = 24;
-                    } else if(editorConfig.TimeCode == TimeCode.DP_FRAME) {
+                    } else if(editorConfig.TimeCode == TimeCode.NonDropFrames25_0) {
                         maxFrameCount = 25;
                     } else {
                         maxFrameCount = 30;
@@ -210,7 +210,7 @@ namespace ObneVel {
                     maxDurationFrmNumericUpDown.Maximum = maxFrameCount - 1;
                     autoInsertIntervalSecNumericUpDown.Value = editorConfig.AutoInsertInterval.Seconds;
                     // Min stops a stored frame count above the new Maximum from throwing; for
-                    // example, 29 frames under FRAME are shown as 23.
+                    // example, 29 frames under NonDropFrames24_0 are shown as 23.
                     autoInsertIntervalFrmNumericUpDown.Value = Math.Min(editorConfig.AutoInsertInterval.Frames, (decimal)maxFrameCount - 1);
                     minPageIntervalSecNumericUpDown.Value = editorConfig.MinPageInterval.Seconds;
                     minPageIntervalFrmNumericUpDown.Value = Math.Min(editorConfig.MinPageInterval.Frames, (decimal)maxFrameCount - 1);
@@ -283,10 +283,10 @@ namespace ObneVel {
                 // reports it before any field is written.
                 EditorConfig config = (EditorConfig)viewerConfig;
                 // This must agree with displaysFrames in LoadConfig: both treat every time code
-                // except MILLI_SECOND and CENTI_SECOND as frames. When false, the fraction in the
+                // except MilliSeconds and DeciSeconds as frames. When false, the fraction in the
                 // seconds box is scaled back into the frames field. For example, 2.5 with 3
                 // decimal places gives 2 seconds and 0.5 × 1000 = 500 frames.
-                bool isEachFrameOfViewer = (config.TimeCode != TimeCode.MILLI_SECOND && config.TimeCode != TimeCode.CENTI_SECOND);
+                bool isEachFrameOfViewer = (config.TimeCode != TimeCode.MilliSeconds && config.TimeCode != TimeCode.DeciSeconds);
                 config.SubEnabled = !subHiddenRadioButton.Checked;  // こういう不自由な真偽値は直ぐバグ入れてくる(真と偽が、ぐるんぐるん逆回転)
                 // This flag is written even when subtitles are hidden. LoadConfig checks
                 // SubEnabled first, so hidden takes precedence over overlay.

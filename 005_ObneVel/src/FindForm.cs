@@ -40,7 +40,7 @@ namespace ObneVel
 			// example, with kindGroupBox.Top 12 and textPanel.Top 70, everything moves up 58 and
 			// the height drops by 58. Text search is then the only mode, because
 			// findTextRadioButton starts checked.
-			if (edition == EnumEdition.Draft)
+			if (edition == EnumEdition.BarriorFreeEditorForLibrary)
 			{
 				int top = textPanel.Top - kindGroupBox.Top;
 				textPanel.Top -= top;

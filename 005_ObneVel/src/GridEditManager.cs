@@ -570,58 +570,58 @@ namespace ObneVel
                 double unit = 1;
                 if (isForward == false) unit *= -1;
                 if (isDeca == true) unit *= 10;
-                // In Milliseconds mode one step is unit/10 seconds: 0.1 s, or 1 s when isDeca is
+                // In DeciSeconds mode one step is unit/10 seconds: 0.1 s, or 1 s when isDeca is
                 // set. Every other branch divides by a frame rate instead.
-                if (data.TimeCode == TimeCode.Milliseconds) trimSpan = new TimeSpan(unit / 10);
-                else if (data.TimeCode == TimeCode.Film)
+                if (data.TimeCode == TimeCode.DeciSeconds) trimSpan = new TimeSpan(unit / 10);
+                else if (data.TimeCode == TimeCode.NonDropFrames23_976)
                 {
                     // A FrameUnit value not listed leaves unit at ±1 or ±10, so the step becomes a
                     // single frame's length.
                     switch (data.FrameUnit)
                     {
-                        case FrameUnit.WithoutPoint:
+                        case FrameUnit.OneThirdSecond:
                             unit *= 8;
                             break;
-                        case FrameUnit.OneDecimalPlaces:
+                        case FrameUnit.HalfSecond:
                             unit *= 12;
                             break;
-                        case FrameUnit.TwoDecimalPlaces:
+                        case FrameUnit.Second:
                             unit *= 24;
                             break;
                     }
-                    // Each Film and FilmPAL step is a fraction of a second: with
-                    // FrameUnit.WithoutPoint a single step is 8/23.976 ≈ 0.334 s; with
-                    // TwoDecimalPlaces it is 24/23.976 ≈ 1.001 s. isDeca multiplies the step by
+                    // Each NonDropFrames23_976 and NonDropFrames24_0 step is a fraction of a second: with
+                    // FrameUnit.OneThirdSecond a single step is 8/23.976 ≈ 0.334 s; with
+                    // Second it is 24/23.976 ≈ 1.001 s. isDeca multiplies the step by
                     // ten, and isForward == false makes it negative.
                     trimSpan = new TimeSpan(unit / 23.976);
                 }
-                else if (data.TimeCode == TimeCode.FilmPAL)
+                else if (data.TimeCode == TimeCode.NonDropFrames24_0)
                 {
                     switch (data.FrameUnit)
                     {
-                        case FrameUnit.WithoutPoint:
+                        case FrameUnit.OneThirdSecond:
                             unit *= 8;
                             break;
-                        case FrameUnit.OneDecimalPlaces:
+                        case FrameUnit.HalfSecond:
                             unit *= 12;
                             break;
-                        case FrameUnit.TwoDecimalPlaces:
+                        case FrameUnit.Second:
                             unit *= 24;
                             break;
                     }
                     trimSpan = new TimeSpan(unit / 24);
                 }
-                else if (data.TimeCode == TimeCode.PAL)
+                else if (data.TimeCode == TimeCode.NonDropFrames25_0)
                 {
                     switch (data.FrameUnit)
                     {
-                        case FrameUnit.WithoutPoint:
-                        case FrameUnit.OneDecimalPlaces:
-                        case FrameUnit.TwoDecimalPlaces:
+                        case FrameUnit.OneThirdSecond:
+                        case FrameUnit.HalfSecond:
+                        case FrameUnit.Second:
                             unit *= 25;
                             break;
                     }
-                    // In PAL every FrameUnit uses 25, so one step is 25/25 = 1 s whatever the
+                    // In NonDropFrames25_0 every FrameUnit uses 25, so one step is 25/25 = 1 s whatever the
                     // frame unit is.
                     trimSpan = new TimeSpan(unit / 25);
                 }
@@ -629,18 +629,18 @@ namespace ObneVel
                 {
                     switch (data.FrameUnit)
                     {
-                        case FrameUnit.WithoutPoint:
+                        case FrameUnit.OneThirdSecond:
                             unit *= 10;
                             break;
-                        case FrameUnit.OneDecimalPlaces:
+                        case FrameUnit.HalfSecond:
                             unit *= 15;
                             break;
-                        case FrameUnit.TwoDecimalPlaces:
+                        case FrameUnit.Second:
                             unit *= 30;
                             break;
                     }
-                    // This else branch handles every TimeCode not tested above. With WithoutPoint
-                    // one step is 10/29.97 ≈ 0.334 s; with TwoDecimalPlaces it is 30/29.97 ≈ 1.001
+                    // This else branch handles every TimeCode not tested above. With OneThirdSecond
+                    // one step is 10/29.97 ≈ 0.334 s; with Second it is 30/29.97 ≈ 1.001
                     // s.
                     trimSpan = new TimeSpan(unit / 29.97);
                 }
@@ -965,10 +965,10 @@ namespace ObneVel
                 PlayTime time = PlayTime.FromTimeString((string)grid[startColumn.Index, grid.CurrentCell.RowIndex].Value, data.TimeCode);
                 if (!time.IsEmpty())
                 {
-                    // The title cell is unboxed straight to int, so a null or non-int value throws
+                    // The title from GetCellData is unboxed straight to int, so a null value throws
                     // here and the catch reports it. currentPosition is assigned after this, so it
                     // is left unchanged in that case.
-                    title = (int)grid[titleColumn.Index, grid.CurrentCell.RowIndex].Value;
+                    title = (int)GetCellData(titleColumn, grid.CurrentCell.RowIndex);
                     currentPosition = time;
                 }
             }
@@ -991,7 +991,7 @@ namespace ObneVel
                 PlayTime time = PlayTime.FromTimeString((string)grid[endColumn.Index, grid.CurrentCell.RowIndex].Value, data.TimeCode);
                 if (!time.IsEmpty())
                 {
-                    title = (int)grid[titleColumn.Index, grid.CurrentCell.RowIndex].Value;
+                    title = (int)GetCellData(titleColumn, grid.CurrentCell.RowIndex);
                     currentPosition = time;
                 }
             }

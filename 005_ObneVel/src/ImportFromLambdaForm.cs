@@ -160,12 +160,12 @@ namespace ObneVel
 				{
 					// Only the centre button yields AllCenter. Any other state, including neither
 					// button checked, falls back to AllHead, the button checked at start.
-					result = ((!this.centerArrangementRadioButton.Checked) ? EnumArrangement.AllHead : EnumArrangement.AllCenter);
+					result = ((!this.centerArrangementRadioButton.Checked) ? EnumArrangement.HEAD : EnumArrangement.CENTER);
 				}
 				catch (Exception ex)
 				{
 					ErrMsg.Show(ex, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
-					result = EnumArrangement.AllHead;
+					result = EnumArrangement.HEAD;
 				}
 				return result;
 			}

@@ -59,7 +59,7 @@ namespace ObneVel
 								// The import is stopped only when the file's DF flag differs from
 								// the chosen timecode and the user answers No. Otherwise the file
 								// is read with the chosen timecode.
-								if (((timeCode == TimeCode.DropFrame) ^ (match.Groups["df"].Value == "1")) &&
+								if (((timeCode == TimeCode.DropFrames29_97) ^ (match.Groups["df"].Value == "1")) &&
 								    (MessageBox.Show(Properties.Resources.MismatchTimecodeOnImportMessage, string.Empty, MessageBoxButtons.YesNo) ==
 								     DialogResult.No))
 								{
@@ -92,7 +92,7 @@ namespace ObneVel
 							// back into \.
 							string text = match.Groups["text"].Value.Replace(@"\", @"\\");
 
-							EnumAlignment align = EnumAlignment.Center;
+							EnumAlignment align = EnumAlignment.BOTTOM_CENTER;
 							var arr = defaultArrangement;
 							var isOblique = false;
 							bool isHorizontalFixed = false;
@@ -104,58 +104,58 @@ namespace ObneVel
 								switch (v.Value)
 								{
 									case "横行頭":
-										align = EnumAlignment.Left;
-										arr = EnumArrangement.Outside;
+										align = EnumAlignment.BOTTOM_LEFT;
+										arr = EnumArrangement.HEAD;
 										isHorizontalFixed = true;
 										break;
 									case "横中頭":
-										align = EnumAlignment.Center;
-										arr = EnumArrangement.Outside;
+										align = EnumAlignment.BOTTOM_CENTER;
+										arr = EnumArrangement.HEAD;
 										isHorizontalFixed = true;
 										break;
 									case "横中央":
-										align = EnumAlignment.Center;
-										arr = EnumArrangement.Inside;
+										align = EnumAlignment.BOTTOM_CENTER;
+										arr = EnumArrangement.CENTER;
 										isHorizontalFixed = true;
 										break;
 									case "横行末":
-										align = EnumAlignment.Right;
-										arr = EnumArrangement.Reverse;
+										align = EnumAlignment.BOTTOM_RIGHT;
+										arr = EnumArrangement.FOOT;
 										isHorizontalFixed = true;
 										break;
 									case "縦右":
-										align = EnumAlignment.RightVertical;
-										arr = EnumArrangement.Outside;
+										align = EnumAlignment.RIGHT_TOP;
+										arr = EnumArrangement.HEAD;
 										isHorizontalFixed = true;
 										break;
 									case "縦左":
-										align = EnumAlignment.LeftVertical;
-										arr = EnumArrangement.Outside;
+										align = EnumAlignment.LEFT_TOP;
+										arr = EnumArrangement.HEAD;
 										isHorizontalFixed = true;
 										break;
 									case "行頭":
 										if (isHorizontalFixed)
 											break;
-										align = EnumAlignment.Left;
-										arr = EnumArrangement.Outside;
+										align = EnumAlignment.BOTTOM_LEFT;
+										arr = EnumArrangement.HEAD;
 										break;
 									case "中頭":
 										if (isHorizontalFixed)
 											break;
-										align = EnumAlignment.Center;
-										arr = EnumArrangement.Outside;
+										align = EnumAlignment.BOTTOM_CENTER;
+										arr = EnumArrangement.HEAD;
 										break;
 									case "中央":
 										if (isHorizontalFixed)
 											break;
-										align = EnumAlignment.Center;
-										arr = EnumArrangement.Inside;
+										align = EnumAlignment.BOTTOM_CENTER;
+										arr = EnumArrangement.CENTER;
 										break;
 									case "行末":
 										if (isHorizontalFixed)
 											break;
-										align = EnumAlignment.Right;
-										arr = EnumArrangement.Reverse;
+										align = EnumAlignment.BOTTOM_RIGHT;
+										arr = EnumArrangement.FOOT;
 										break;
 									case "斜２":
 									case "斜３":
@@ -189,7 +189,7 @@ namespace ObneVel
 						oxkData.SubData.Add(page.ToSubLineData(title, insertsIndent));
 
 					oxkData.TimeCode = timeCode;
-					oxkData.FrameUnit = FrameUnit.Single;
+					oxkData.FrameUnit = FrameUnit.Normal;
 					oxkData.ShiftedSpan = shiftedSpan;
 					return oxkData;
 				}
@@ -250,16 +250,16 @@ namespace ObneVel
 				{
 					int count = 1;
 
-					// Framerate30 and Framerate60 cannot be shown by the DF0 or DF1 header, so the
+					// MilliSeconds and DeciSeconds cannot be shown by the DF0 or DF1 header, so the
 					// export stops after the header decision and leaves the new file without
 					// content.
 					switch (data.TimeCode)
 					{
-						case TimeCode.DropFrame:
+						case TimeCode.DropFrames29_97:
 							wr.WriteLine("Lambda字幕V4\tDF1+1\tSCENE\"和文標準\"");
 							break;
-						case TimeCode.Framerate30:
-						case TimeCode.Framerate60:
+						case TimeCode.MilliSeconds:
+						case TimeCode.DeciSeconds:
 							MessageBox.Show(Properties.Resources.CannotExportWithThisTimecodeMessage);
 							return;
 						default:
@@ -379,33 +379,33 @@ namespace ObneVel
 								if (isFirstLine)
 								{
 									wr.Write('\t');
-									if (lineData.AlignmentEnum == EnumAlignment.RightVertical)
+									if (lineData.AlignmentEnum == EnumAlignment.RIGHT_TOP)
 									{
 										wr.Write(@"＠縦右");
 										wr.Write(styleSeparator);
 										wr.Write(@"＠行頭");
 									}
-									else if (lineData.AlignmentEnum == EnumAlignment.LeftVertical)
+									else if (lineData.AlignmentEnum == EnumAlignment.LEFT_TOP)
 									{
 										wr.Write(@"＠縦左");
 										wr.Write(styleSeparator);
 										wr.Write(@"＠行頭");
 									}
-									else if (lineData.AlignmentEnum == EnumAlignment.Left)
+									else if (lineData.AlignmentEnum == EnumAlignment.BOTTOM_LEFT)
 									{
 										wr.Write(@"＠横下");
 										wr.Write(styleSeparator);
 										wr.Write(@"＠行頭");
 									}
-									else if (lineData.AlignmentEnum == EnumAlignment.Center &&
-									         lineData.ArrangementEnum == EnumArrangement.Inside)
+									else if (lineData.AlignmentEnum == EnumAlignment.BOTTOM_CENTER &&
+									         lineData.ArrangementEnum == EnumArrangement.CENTER)
 									{
 										wr.Write(@"＠横下");
 										wr.Write(styleSeparator);
 										wr.Write(@"＠中央");
 									}
-									else if (lineData.AlignmentEnum == EnumAlignment.Right ||
-									         lineData.ArrangementEnum == EnumArrangement.Reverse)
+									else if (lineData.AlignmentEnum == EnumAlignment.BOTTOM_RIGHT ||
+									         lineData.ArrangementEnum == EnumArrangement.FOOT)
 									{
 										wr.Write(@"＠横下");
 										wr.Write(styleSeparator);
@@ -579,35 +579,35 @@ namespace ObneVel
 
 								if (isFirstLine)
 								{
-									if (lineData.AlignmentEnum == EnumAlignment.RightVertical)
+									if (lineData.AlignmentEnum == EnumAlignment.RIGHT_TOP)
 									{
 										wr.Write('\t');
 										wr.Write(@"＠縦右");
 										wr.Write(styleSeparator);
 										wr.Write(@"＠行頭");
 									}
-									else if (lineData.AlignmentEnum == EnumAlignment.LeftVertical)
+									else if (lineData.AlignmentEnum == EnumAlignment.LEFT_TOP)
 									{
 										wr.Write('\t');
 										wr.Write(@"＠縦左");
 										wr.Write(styleSeparator);
 										wr.Write(@"＠行頭");
 									}
-									else if (lineData.AlignmentEnum == EnumAlignment.Left)
+									else if (lineData.AlignmentEnum == EnumAlignment.BOTTOM_LEFT)
 									{
 										wr.Write('\t');
 										wr.Write(@"＠横下");
 										wr.Write(styleSeparator);
 										wr.Write(@"＠行頭");
 									}
-									else if (lineData.AlignmentEnum == EnumAlignment.Center && lineData.ArrangementEnum == EnumArrangement.Inside)
+									else if (lineData.AlignmentEnum == EnumAlignment.BOTTOM_CENTER && lineData.ArrangementEnum == EnumArrangement.CENTER)
 									{
 										wr.Write('\t');
 										wr.Write(@"＠横下");
 										wr.Write(styleSeparator);
 										wr.Write(@"＠中央");
 									}
-									else if (lineData.AlignmentEnum == EnumAlignment.Right || lineData.ArrangementEnum == EnumArrangement.Reverse)
+									else if (lineData.AlignmentEnum == EnumAlignment.BOTTOM_RIGHT || lineData.ArrangementEnum == EnumArrangement.FOOT)
 									{
 										wr.Write('\t');
 										wr.Write(@"＠横下");
@@ -652,10 +652,10 @@ namespace ObneVel
 			{
 				// Plain frame rates have no form in this format, so these times are written as
 				// single-frame non-drop time.
-				if (timeCode == TimeCode.Framerate30 || timeCode == TimeCode.Framerate60)
+				if (timeCode == TimeCode.MilliSeconds || timeCode == TimeCode.DeciSeconds)
 				{
-					timeCode = TimeCode.NonDrop;
-					frameUnit = FrameUnit.Single;
+					timeCode = TimeCode.NonDropFrames29_97;
+					frameUnit = FrameUnit.Normal;
 				}
 
 				string str = time.ToTimeString(timeCode, frameUnit);
@@ -731,7 +731,7 @@ namespace ObneVel
 
 				// Bracket indenting applies only to the Outside arrangement. Centred (Inside) and
 				// Reverse lines are never padded.
-				insertsIndent = insertsIndent && Arrangement == EnumArrangement.Outside;
+				insertsIndent = insertsIndent && Arrangement == EnumArrangement.HEAD;
 
 				int maxIndent = 0;
 				bool isFullWidthIndent = false;

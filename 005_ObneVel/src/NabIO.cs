@@ -221,7 +221,7 @@ namespace ObneVel
         {
             var zentalioData = new ZentalioData
             {
-                TimeCode = SeldaVex.TimeCode.NonDrop,
+                TimeCode = SeldaVex.TimeCode.NonDropFrames29_97,
                 FrameUnit = frameUnit
             };
             var privateChars = new List<PrivateChar>();
@@ -366,7 +366,7 @@ namespace ObneVel
                 || !byte.TryParse(text.Substring(2, 2), out var minute)
                 || !byte.TryParse(text.Substring(4, 2), out var second)) return null;
             if (!byte.TryParse(text.Substring(6, 2), out var frame)) frame = 0;
-            return SeldaVex.PlayTime.FromHmsf(hour, minute, second, frame, SeldaVex.TimeCode.NonDrop);
+            return SeldaVex.PlayTime.FromHmsf(hour, minute, second, frame, SeldaVex.TimeCode.NonDropFrames29_97);
         }
         private static void ReadDrcsUnit(BinaryReader reader, long unitEnd, bool isMultiBytes, List<PrivateChar> privateChars, Dictionary<CharSetAndCode, string> privateCharMap)
         {

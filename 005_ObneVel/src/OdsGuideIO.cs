@@ -796,9 +796,9 @@ namespace ObneVel
                 // データ作成
                 ZentalioData data = new ZentalioData();
                 data.TimeCode = timeCode;
-                // The frame unit is always set to Pal on import, whatever the file used; only the
+                // The frame unit is always set to Normal on import, whatever the file used; only the
                 // time code comes from the caller.
-                data.FrameUnit = SeldaVex.FrameUnit.Pal;
+                data.FrameUnit = SeldaVex.FrameUnit.Normal;
                 data.ShiftedSpan = shiftedSpan;
 
                 // 必要な名前空間オブジェクトをキャッシュ

@@ -631,13 +631,13 @@ namespace ObneVel
 							contentXmlDoc.WriteStartElement("table:table-cell");
 							contentXmlDoc.WriteAttributeString("office:value-type", "string");
 							contentXmlDoc.WriteAttributeString("table:style-name", "ce1");
-							if (data.SubData[l].AlignmentEnum == EnumAlignment.RightSide) {
+							if (data.SubData[l].AlignmentEnum == EnumAlignment.RIGHT_TOP) {
 								contentXmlDoc.WriteElementString("text:p", "縦右");
 							
-							} else if (data.SubData[l].AlignmentEnum == EnumAlignment.LeftSide) {
+							} else if (data.SubData[l].AlignmentEnum == EnumAlignment.LEFT_TOP) {
 								contentXmlDoc.WriteElementString("text:p", "縦左");
 							
-							} else if (data.SubData[l].AlignmentEnum != EnumAlignment.BottomCenter || data.SubData[l].ArrangementEnum != EnumArrangement.Eq) {
+							} else if (data.SubData[l].AlignmentEnum != EnumAlignment.BOTTOM_CENTER || data.SubData[l].ArrangementEnum != EnumArrangement.HEAD) {
 								contentXmlDoc.WriteElementString("text:p", "横下");
 							}
 							contentXmlDoc.WriteEndElement();
@@ -649,13 +649,13 @@ namespace ObneVel
 							// Side and bottom-left alignments are written as line start. Centre
 							// and line end follow from the alignment and arrangement pair, and any
 							// other combination leaves the cell empty.
-							if (data.SubData[l].AlignmentEnum == EnumAlignment.RightSide || data.SubData[l].AlignmentEnum == EnumAlignment.LeftSide || data.SubData[l].AlignmentEnum == EnumAlignment.BottomLeft) {
+							if (data.SubData[l].AlignmentEnum == EnumAlignment.RIGHT_TOP || data.SubData[l].AlignmentEnum == EnumAlignment.LEFT_TOP || data.SubData[l].AlignmentEnum == EnumAlignment.BOTTOM_LEFT) {
 								contentXmlDoc.WriteElementString("text:p", "行頭");
 							
-							} else if (data.SubData[l].AlignmentEnum == EnumAlignment.BottomCenter && data.SubData[l].ArrangementEnum == EnumArrangement.Center) {
+							} else if (data.SubData[l].AlignmentEnum == EnumAlignment.BOTTOM_CENTER && data.SubData[l].ArrangementEnum == EnumArrangement.CENTER) {
 								contentXmlDoc.WriteElementString("text:p", "中央");
 							
-							} else if (data.SubData[l].AlignmentEnum == EnumAlignment.BottomRight || data.SubData[l].ArrangementEnum == EnumArrangement.Right) {
+							} else if (data.SubData[l].AlignmentEnum == EnumAlignment.BOTTOM_RIGHT || data.SubData[l].ArrangementEnum == EnumArrangement.FOOT) {
 								contentXmlDoc.WriteElementString("text:p", "行末");
 							}
 							contentXmlDoc.WriteEndElement();
@@ -986,7 +986,7 @@ namespace ObneVel
 				data.TimeCode = timeCode;
 				// Times in the sheet are parsed with the given time code, and the frame unit of
 				// the result is always milliseconds.
-				data.FrameUnit = FrameUnit.Millisecond;
+				data.FrameUnit = FrameUnit.Normal;
 				data.ShiftedSpan = shiftedSpan;
 				
 				Dictionary<string, XNamespace> namespaces = new Dictionary<string, XNamespace>();
@@ -1179,32 +1179,32 @@ namespace ObneVel
 						// the case that export leaves blank.
 						switch (alignment) {
 					    case "縦右":
-				    		sub.AlignmentEnum = EnumAlignment.RightSide;
-				    		sub.ArrangementEnum = EnumArrangement.Eq;
+				    		sub.AlignmentEnum = EnumAlignment.RIGHT_TOP;
+				    		sub.ArrangementEnum = EnumArrangement.HEAD;
 				    		break;
 					    case "縦左":
-				    		sub.AlignmentEnum = EnumAlignment.LeftSide;
-				    		sub.ArrangementEnum = EnumArrangement.Eq;
+				    		sub.AlignmentEnum = EnumAlignment.LEFT_TOP;
+				    		sub.ArrangementEnum = EnumArrangement.HEAD;
 				    		break;
 					    case "横下":
 					    	switch (arrangement) {
 					    		case "行頭":
-					    			sub.AlignmentEnum = EnumAlignment.BottomLeft;
-					    			sub.ArrangementEnum = EnumArrangement.Eq;
+					    			sub.AlignmentEnum = EnumAlignment.BOTTOM_LEFT;
+					    			sub.ArrangementEnum = EnumArrangement.HEAD;
 					    			break;
 					    		case "行末":
-					    			sub.AlignmentEnum = EnumAlignment.BottomRight;
-					    			sub.ArrangementEnum = EnumArrangement.Right;
+					    			sub.AlignmentEnum = EnumAlignment.BOTTOM_RIGHT;
+					    			sub.ArrangementEnum = EnumArrangement.FOOT;
 					    			break;
 					    		default:
-					    			sub.AlignmentEnum = EnumAlignment.BottomCenter;
-					    			sub.ArrangementEnum = EnumArrangement.Center;
+					    			sub.AlignmentEnum = EnumAlignment.BOTTOM_CENTER;
+					    			sub.ArrangementEnum = EnumArrangement.CENTER;
 					    			break;
 					    	}
 				    		break;
 					    default:
-							sub.AlignmentEnum = EnumAlignment.BottomCenter;
-				    		sub.ArrangementEnum = EnumArrangement.Eq;
+							sub.AlignmentEnum = EnumAlignment.BOTTOM_CENTER;
+				    		sub.ArrangementEnum = EnumArrangement.HEAD;
 					    	break;
 						}
 						

@@ -43,7 +43,7 @@ namespace ObneVel
 
         public static ZentalioData Import(string fileName, SeldaVex.TimeCode timeCode, SeldaVex.TimeSpan shiftedSpan)
         {
-            var task = new ZentalioData { TimeCode = timeCode, FrameUnit = SeldaVex.FrameUnit.Millisecond, ShiftedSpan = shiftedSpan };
+            var task = new ZentalioData { TimeCode = timeCode, FrameUnit = SeldaVex.FrameUnit.Normal, ShiftedSpan = shiftedSpan };
             // The whole file is read as bytes first so the code page can be detected before any
             // text is decoded.
             var document = File.ReadAllBytes(fileName);

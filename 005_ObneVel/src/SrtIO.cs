@@ -33,7 +33,7 @@ namespace ObneVel
                     writer.WriteLine(noCounter.ToString());
 
                     //#2
-                    writer.WriteLine(line.StartTime.ToTimeString(TimeCode.DF_NonDrop, FrameUnit.Millisecond).Replace(".", ",").Replace("ms", string.Empty) + " --> " + line.EndTime.ToTimeString(TimeCode.DF_NonDrop, FrameUnit.Millisecond).Replace(".", ",").Replace("ms", string.Empty));
+                    writer.WriteLine(line.StartTime.ToTimeString(TimeCode.MilliSeconds, FrameUnit.Normal).Replace(".", ",").Replace("ms", string.Empty) + " --> " + line.EndTime.ToTimeString(TimeCode.MilliSeconds, FrameUnit.Normal).Replace(".", ",").Replace("ms", string.Empty));
 
                     //#3
                     writer.WriteLine(line.StrippedText);
@@ -60,7 +60,7 @@ namespace ObneVel
             resultData.TimeCode = timeCode;
             // Imported times carry millisecond precision, so the frame unit is fixed to
             // milliseconds.
-            resultData.FrameUnit = FrameUnit.Millisecond;
+            resultData.FrameUnit = FrameUnit.Normal;
             resultData.ShiftedSpan = shiftedSpan;
 
             FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read);
@@ -100,8 +100,8 @@ namespace ObneVel
 
                         Match match = regex.Match(lines[1]);
 
-                        slineData.StartTime = PlayTime.FromTimeString(match.Groups[1].Value.Replace(",", "."), TimeCode.DF_NonDrop);
-                        slineData.EndTime = PlayTime.FromTimeString(match.Groups[2].Value.Replace(",", "."), TimeCode.DF_NonDrop);
+                        slineData.StartTime = PlayTime.FromTimeString(match.Groups[1].Value.Replace(",", "."), TimeCode.MilliSeconds);
+                        slineData.EndTime = PlayTime.FromTimeString(match.Groups[2].Value.Replace(",", "."), TimeCode.MilliSeconds);
                         // Several text lines are joined with the literal two characters \N. For
                         // example, "Hi" and "there" become "Hi\Nthere".
                         slineData.Text = string.Join("\\N", lines.GetRange(2, lines.Count - 2));
@@ -133,8 +133,8 @@ namespace ObneVel
 
                 Match match = regex.Match(lines[1]);
 
-                slineData.StartTime = PlayTime.FromTimeString(match.Groups[1].Value.Replace(",", "."), TimeCode.DF_NonDrop);
-                slineData.EndTime = PlayTime.FromTimeString(match.Groups[2].Value.Replace(",", "."), TimeCode.DF_NonDrop);
+                slineData.StartTime = PlayTime.FromTimeString(match.Groups[1].Value.Replace(",", "."), TimeCode.MilliSeconds);
+                slineData.EndTime = PlayTime.FromTimeString(match.Groups[2].Value.Replace(",", "."), TimeCode.MilliSeconds);
                 slineData.Text = string.Join("\\N", lines.GetRange(2, lines.Count - 2));
 
                 resultData.SubData.Add(slineData);

@@ -61,19 +61,19 @@ namespace ObneVel
                     case PrintDirection.VerticalLeftToRight:
                         // Vertical text has only two alignments, split at X 50. For example, X 40
                         // gives LeftTop.
-                        subLine.AlignmentEnum = windowPosition.X < 50 ? ZaltaLix.EnumAlignment.LeftTop : ZaltaLix.EnumAlignment.RightTop;
+                        subLine.AlignmentEnum = windowPosition.X < 50 ? ZaltaLix.EnumAlignment.LEFT_TOP : ZaltaLix.EnumAlignment.RIGHT_TOP;
                         break;
                     default:
                         // Horizontal X is split into thirds. For example, X 25 gives LeftBottom, X
                         // 50 gives CenterBottom and X 80 gives RightBottom.
-                        subLine.AlignmentEnum = windowPosition.X < 30 ? ZaltaLix.EnumAlignment.LeftBottom : windowPosition.X > 70 ? ZaltaLix.EnumAlignment.RightBottom : ZaltaLix.EnumAlignment.CenterBottom;
+                        subLine.AlignmentEnum = windowPosition.X < 30 ? ZaltaLix.EnumAlignment.BOTTOM_LEFT : windowPosition.X > 70 ? ZaltaLix.EnumAlignment.BOTTOM_RIGHT : ZaltaLix.EnumAlignment.BOTTOM_CENTER;
                         break;
                 }
                 subLine.ArrangementEnum = windowStyle.TextAlignment switch
                 {
-                    TextAlignment.Leading => ZaltaLix.EnumArrangement.Left,
-                    TextAlignment.Trailing => ZaltaLix.EnumArrangement.Right,
-                    _ => ZaltaLix.EnumArrangement.Center
+                    TextAlignment.Leading => ZaltaLix.EnumArrangement.HEAD,
+                    TextAlignment.Trailing => ZaltaLix.EnumArrangement.FOOT,
+                    _ => ZaltaLix.EnumArrangement.CENTER
                 };
                 if (paragraph.Attribute("p")?.Value is not string penId || !pens.TryGetValue(penId, out var pen))
                 {
@@ -408,9 +408,9 @@ namespace ObneVel
             {
                 TextAlignment = arrangement switch
                 {
-                    ZaltaLix.EnumArrangement.Left => TextAlignment.Leading,
-                    ZaltaLix.EnumArrangement.Center => TextAlignment.Center,
-                    ZaltaLix.EnumArrangement.Right => TextAlignment.Trailing,
+                    ZaltaLix.EnumArrangement.HEAD => TextAlignment.Leading,
+                    ZaltaLix.EnumArrangement.CENTER => TextAlignment.Center,
+                    ZaltaLix.EnumArrangement.FOOT => TextAlignment.Trailing,
                     _ => TextAlignment.Leading
                 };
                 PrintDirection = ZaltaLix.AlignmentExtensions.IsVertical(alignment) ? PrintDirection.VerticalRightToLeft : PrintDirection.HorizontalLeftToRight;
@@ -444,26 +444,26 @@ namespace ObneVel
             {
                 AnchorPoint = alignment switch
                 {
-                    ZaltaLix.EnumAlignment.LeftBottom => AnchorPoint.BottomLeft,
-                    ZaltaLix.EnumAlignment.CenterBottom => AnchorPoint.BottomCenter,
-                    ZaltaLix.EnumAlignment.RightBottom => AnchorPoint.BottomRight,
-                    ZaltaLix.EnumAlignment.RightTop => AnchorPoint.TopRight,
-                    ZaltaLix.EnumAlignment.LeftTop => AnchorPoint.TopLeft,
+                    ZaltaLix.EnumAlignment.BOTTOM_LEFT => AnchorPoint.BottomLeft,
+                    ZaltaLix.EnumAlignment.BOTTOM_CENTER => AnchorPoint.BottomCenter,
+                    ZaltaLix.EnumAlignment.BOTTOM_RIGHT => AnchorPoint.BottomRight,
+                    ZaltaLix.EnumAlignment.RIGHT_TOP => AnchorPoint.TopRight,
+                    ZaltaLix.EnumAlignment.LEFT_TOP => AnchorPoint.TopLeft,
                     _ => AnchorPoint.BottomCenter
                 };
                 X = alignment switch
                 {
-                    ZaltaLix.EnumAlignment.LeftBottom => 0,
-                    ZaltaLix.EnumAlignment.CenterBottom => 50,
-                    ZaltaLix.EnumAlignment.RightBottom => 100,
-                    ZaltaLix.EnumAlignment.RightTop => 100,
-                    ZaltaLix.EnumAlignment.LeftTop => 0,
+                    ZaltaLix.EnumAlignment.BOTTOM_LEFT => 0,
+                    ZaltaLix.EnumAlignment.BOTTOM_CENTER => 50,
+                    ZaltaLix.EnumAlignment.BOTTOM_RIGHT => 100,
+                    ZaltaLix.EnumAlignment.RIGHT_TOP => 100,
+                    ZaltaLix.EnumAlignment.LEFT_TOP => 0,
                     _ => 50
                 };
                 Y = alignment switch
                 {
-                    ZaltaLix.EnumAlignment.RightTop => 0,
-                    ZaltaLix.EnumAlignment.LeftTop => 0,
+                    ZaltaLix.EnumAlignment.RIGHT_TOP => 0,
+                    ZaltaLix.EnumAlignment.LEFT_TOP => 0,
                     _ => 100
                 };
             }

@@ -66,7 +66,7 @@ namespace ObneVel
             try
             {
                 //字幕編集ソフトをエディターの場合は、不要なコントロールを非表示にする。
-                if (edition == EnumEdition.Editor)
+                if (edition == EnumEdition.BarriorFreeEditorForLibrary)
                 {
                     //1行最大文字数を非表示にして、1行文字数を左に詰める。
                     int dif = maxLengthTextBox.Right - lengthTextBox.Right;
@@ -204,23 +204,23 @@ namespace ObneVel
                     // right). Any other alignment value falls back to horizontal lower centre.
                     switch (lineData.AlignmentEnum)
                     {
-                        case EnumAlignment.UpperRight:
+                        case EnumAlignment.RIGHT_TOP:
                             directionComboBox.SelectedIndex = 1;
                             alignmentComboBox.SelectedIndex = 0;
                             break;
-                        case EnumAlignment.UpperLeft:
+                        case EnumAlignment.LEFT_TOP:
                             directionComboBox.SelectedIndex = 1;
                             alignmentComboBox.SelectedIndex = 1;
                             break;
-                        case EnumAlignment.LowerLeft:
+                        case EnumAlignment.BOTTOM_LEFT:
                             directionComboBox.SelectedIndex = 0;
                             alignmentComboBox.SelectedIndex = 0;
                             break;
-                        case EnumAlignment.LowerCenter:
+                        case EnumAlignment.BOTTOM_CENTER:
                             directionComboBox.SelectedIndex = 0;
                             alignmentComboBox.SelectedIndex = 1;
                             break;
-                        case EnumAlignment.LowerRight:
+                        case EnumAlignment.BOTTOM_RIGHT:
                             directionComboBox.SelectedIndex = 0;
                             alignmentComboBox.SelectedIndex = 2;
                             break;
@@ -231,14 +231,14 @@ namespace ObneVel
                     }
                     switch (lineData.ArrangementEnum)
                     {
-                        case ZaltaLix.EnumArrangement.None:
+                        case ZaltaLix.EnumArrangement.HEAD:
                         default:
                             arrangementComboBox.SelectedIndex = 0;
                             break;
-                        case ZaltaLix.EnumArrangement.Ambiguous:
+                        case ZaltaLix.EnumArrangement.CENTER:
                             arrangementComboBox.SelectedIndex = 1;
                             break;
-                        case ZaltaLix.EnumArrangement.Arranged:
+                        case ZaltaLix.EnumArrangement.FOOT:
                             arrangementComboBox.SelectedIndex = 2;
                             break;
                     }
@@ -814,16 +814,16 @@ namespace ObneVel
                             switch (alignmentComboBox.SelectedIndex)
                             {
                                 case 0://左下
-                                    alignment = EnumAlignment.LowerLeft;
+                                    alignment = EnumAlignment.BOTTOM_LEFT;
                                     break;
                                 case 1://中央下
-                                    alignment = EnumAlignment.LowerCenter;
+                                    alignment = EnumAlignment.BOTTOM_CENTER;
                                     break;
                                 case 2://右下
-                                    alignment = EnumAlignment.LowerRight;
+                                    alignment = EnumAlignment.BOTTOM_RIGHT;
                                     break;
                                 default://中央下
-                                    alignment = EnumAlignment.LowerCenter;
+                                    alignment = EnumAlignment.BOTTOM_CENTER;
                                     break;
                             }
                         }
@@ -833,13 +833,13 @@ namespace ObneVel
                             switch (alignmentComboBox.SelectedIndex)
                             {
                                 case 0://右上
-                                    alignment = EnumAlignment.UpperRight;
+                                    alignment = EnumAlignment.RIGHT_TOP;
                                     break;
                                 case 1://左上
-                                    alignment = EnumAlignment.UpperLeft;
+                                    alignment = EnumAlignment.LEFT_TOP;
                                     break;
                                 default://右上
-                                    alignment = EnumAlignment.UpperRight;
+                                    alignment = EnumAlignment.RIGHT_TOP;
                                     break;
                             }
                         }
@@ -853,20 +853,20 @@ namespace ObneVel
 
                 EnumArrangement arrangement;
                 // These indices must match the ones the LineData setter selects for each
-                // EnumArrangement. Index 0 and any unknown index both mean None.
+                // EnumArrangement. Index 0 and any unknown index both mean HEAD.
                 switch (arrangementComboBox.SelectedIndex)
                 {
                     case 0://無し
-                        arrangement = EnumArrangement.None;
+                        arrangement = EnumArrangement.HEAD;
                         break;
                     case 1://あいまい
-                        arrangement = EnumArrangement.Ambiguous;
+                        arrangement = EnumArrangement.CENTER;
                         break;
                     case 2://整理済み
-                        arrangement = EnumArrangement.Arranged;
+                        arrangement = EnumArrangement.FOOT;
                         break;
                     default://無し
-                        arrangement = EnumArrangement.None;
+                        arrangement = EnumArrangement.HEAD;
                         break;
                 }
                 if (arrangement != lineData.ArrangementEnum)

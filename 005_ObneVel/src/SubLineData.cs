@@ -176,22 +176,22 @@ namespace ObneVel
                     double fpsLength;
                     switch (timeCode)
                     {
-                        case TimeCode.InputTimeCode:
+                        case TimeCode.NonDropFrames29_97:
                             fpsLength = 30.0;
                             break;
-                        case TimeCode.OutputTimeCode:
+                        case TimeCode.DropFrames29_97:
                             fpsLength = 30.0;
                             break;
-                        case TimeCode.MovieTimeCode:
+                        case TimeCode.NonDropFrames23_976:
                             fpsLength = 24.0;
                             break;
-                        case TimeCode.FilmTimeCode:
+                        case TimeCode.NonDropFrames24_0:
                             fpsLength = 24.0;
                             break;
-                        case TimeCode.HDSD:
+                        case TimeCode.NonDropFrames25_0:
                             fpsLength = 25.0;
                             break;
-                        case TimeCode.TimeCodeInput:
+                        case TimeCode.DeciSeconds:
                             fpsLength = 10.0;
                             break;
                         default:
@@ -203,7 +203,7 @@ namespace ObneVel
                     // negative allowance.
                     if (match.Groups[1].Length <= 0)
                     {
-                        // For example, "3.15" under HDSD is 3 + 15/25 = 3.6 s. With 4 characters
+                        // For example, "3.15" under NonDropFrames25_0 is 3 + 15/25 = 3.6 s. With 4 characters
                         // per second allowed, that gives 14.4.
                         return (int.Parse(match.Groups[2].Value) + (int.Parse(match.Groups[3].Value) / fpsLength)) * maxLengthPerSec;
                     }
@@ -905,7 +905,7 @@ namespace ObneVel
                 ret.title = 0;
                 ret.start = PlayTime.Empty;
                 ret.end = PlayTime.Empty;
-                ret.alignment = EnumAlignment.Center;
+                ret.alignment = EnumAlignment.BOTTOM_CENTER;
                 // Assigned through the Text property rather than the field, so the inherited
                 // setter processes the raw text.
                 ret.Text = value;

@@ -41,7 +41,7 @@ namespace ObneVel
 
 
 		/// <summary>
-		/// Builds the dialog from the caller's current settings. An Undef time code throws inside
+		/// Builds the dialog from the caller's current settings. A DeciSeconds time code throws inside
 		/// the try and is shown by ErrMsg, so the form still opens, but the frame-unit switch and
 		/// the time box fill are skipped.
 		/// </summary>
@@ -56,16 +56,16 @@ namespace ObneVel
 				{
 				// This is caught below. With no time code button checked, the TimeCode getter then
 				// falls back to MilliSeconds.
-				case TimeCode.Undef:
+				case TimeCode.DeciSeconds:
 					throw new InvalidOperationException();
 				case TimeCode.MilliSeconds:
 				    this.milliSecondsRadioButton.Checked = true;
 					this.oneThirdSecondsRadioButton.Text = "10 " + Properties.Resources.Frames;
 					this.halfSecondsRadioButton.Text = "15 " + Properties.Resources.Frames;
 					this.secondRadioButton.Text = "30 " + Properties.Resources.Frames;
-					// Milliseconds has no frame step, so any passed unit is replaced by Frame to
+					// Milliseconds has no frame step, so any passed unit is replaced by Normal to
 					// match the button its handler checks.
-					frameUnit = FrameUnit.Frame;
+					frameUnit = FrameUnit.Normal;
 					break;
 				case TimeCode.NonDropFrames29_97:
 				    this.nonDropFrames29_97RadioButton.Checked = true;
@@ -107,19 +107,19 @@ namespace ObneVel
 					this.oneThirdSecondsRadioButton.Text = "10 " + Properties.Resources.Frames;
 					this.halfSecondsRadioButton.Text = "15 " + Properties.Resources.Frames;
 					this.secondRadioButton.Text = "30 " + Properties.Resources.Frames;
-					frameUnit = FrameUnit.Frame;
+					frameUnit = FrameUnit.Normal;
                     break;
 				}
 				// An unlisted unit leaves the earlier selection unchanged.
 				switch (frameUnit)
 				{
-				case FrameUnit.Frame:
+				case FrameUnit.Normal:
 				    this.frameRadioButton.Checked = true;
 					break;
-				case FrameUnit.OneThirdSeconds:
+				case FrameUnit.OneThirdSecond:
 				    this.oneThirdSecondsRadioButton.Checked = true;
 					break;
-				case FrameUnit.HalfSeconds:
+				case FrameUnit.HalfSecond:
 				    this.halfSecondsRadioButton.Checked = true;
 					break;
 				case FrameUnit.Second:
@@ -186,7 +186,7 @@ namespace ObneVel
 
 
 		/// <summary>
-		/// When nothing is checked, or on error, the result is Frame.
+		/// When nothing is checked, or on error, the result is Normal.
 		/// </summary>
 		public FrameUnit FrameUnit
 		{
@@ -196,15 +196,15 @@ namespace ObneVel
 		        {
 					if (this.frameRadioButton.Checked)
 					{
-						return FrameUnit.Frame;
+						return FrameUnit.Normal;
 					}
 					else if (this.oneThirdSecondsRadioButton.Checked)
 					{
-					    return FrameUnit.OneThirdSeconds;
+					    return FrameUnit.OneThirdSecond;
 					}
 					else if (this.halfSecondsRadioButton.Checked)
 					{
-					    return FrameUnit.HalfSeconds;
+					    return FrameUnit.HalfSecond;
 					}
 					else if (this.secondRadioButton.Checked)
 					{
@@ -212,13 +212,13 @@ namespace ObneVel
 					}
 					else
 					{
-					    return FrameUnit.Frame;
+					    return FrameUnit.Normal;
 					}
 				}
 				catch (Exception exception)
 				{
 				    SyveRex.ErrMsg.Show(exception, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
-				    return FrameUnit.Frame;
+				    return FrameUnit.Normal;
 				}
 			}
 		}

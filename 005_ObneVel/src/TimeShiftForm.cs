@@ -66,13 +66,13 @@ namespace ObneVel
 				// The separator, field width and Maximum of the frames box set here must agree
 				// with the ShiftedSpan format and the click regex for the same timeCode. The
 				// designer default Maximum of 999 is overwritten in every branch.
-				if( this.timeCode == TimeCode._30Df )
+				if( this.timeCode == TimeCode.MilliSeconds )
 				{
 					this.label3.Text = ".";
 					this.framesNumericUpDown.Width = 40;
 					this.framesNumericUpDown.Maximum = 999;
 				}
-				else if( this.timeCode == TimeCode._16EF )
+				else if( this.timeCode == TimeCode.DeciSeconds )
 				{
 					this.label3.Text = ".";
 					this.framesNumericUpDown.Width = 30;
@@ -82,11 +82,11 @@ namespace ObneVel
 				{
 					this.label3.Text = ":";
 					this.framesNumericUpDown.Width = 35;
-					if( this.timeCode == TimeCode._29Ef || this.timeCode == TimeCode._29Df )
+					if( this.timeCode == TimeCode.NonDropFrames24_0 || this.timeCode == TimeCode.NonDropFrames23_976 )
 					{
 						this.framesNumericUpDown.Maximum = 23;
 					}
-					else if( this.timeCode == TimeCode._25Ef )
+					else if( this.timeCode == TimeCode.NonDropFrames25_0 )
 					{
 						this.framesNumericUpDown.Maximum = 24;
 					}
@@ -185,7 +185,7 @@ namespace ObneVel
 
 					// Each branch builds the string in the frames width the constructor chose. For
 					// example, 1 h 2 m 3 s and frame 4 with minus checked gives "-01:02:03.004".
-					if( this.timeCode == TimeCode._30Df )
+					if( this.timeCode == TimeCode.MilliSeconds )
 					{
 						return
 							TimeSpan.FromTimeString
@@ -198,7 +198,7 @@ namespace ObneVel
 							this.timeCode
 							);
 					}
-					else if( this.timeCode == TimeCode._16EF )
+					else if( this.timeCode == TimeCode.DeciSeconds )
 					{
 						return
 							TimeSpan.FromTimeString
@@ -252,11 +252,11 @@ namespace ObneVel
 				string timeString = shiftedSpan.ToTimeString( this.timeCode );
 				Regex GetSpanRegex;
 
-				if( this.timeCode == TimeCode._30Df )
+				if( this.timeCode == TimeCode.MilliSeconds )
 				{
 					GetSpanRegex = new Regex(@"^(-?)([0-9]+):([0-5]{1}[0-9]{1}):([0-5]{1}[0-9]{1}).([0-9]{3})$");
 				}
-				else if( this.timeCode == TimeCode._16EF )
+				else if( this.timeCode == TimeCode.DeciSeconds )
 				{
 					GetSpanRegex = new Regex(@"^(-?)([0-9]+):([0-5]{1}[0-9]{1}):([0-5]{1}[0-9]{1}).([0-9]{1})$");
 				}

@@ -48,7 +48,7 @@ namespace ObneVel
 
                 // The transcription edition hides the mode selector. Its mode is switched only
                 // with sendTextToSubButton, which then acts as a start/end toggle.
-                if (config.Edition == ZaltaLix.EnumEdition.TranscriptionTranslation)
+                if (config.Edition == ZaltaLix.EnumEdition.BarriorFreeEditorForLibrary)
                 {
                     editingModeGroupBox.Visible = false;
                     sendTextGroupBox.Text = "書き起こしモード";
@@ -290,7 +290,7 @@ namespace ObneVel
                 // config.
                 isForbiddenUpdate = true;
 
-                if (timeCode == SeldaVex.TimeCode.SecondsMs)
+                if (timeCode == SeldaVex.TimeCode.MilliSeconds)
                 {
                     moveUpSpanSecNumericUpDown.DecimalPlaces = 3;
                     // decimal(1, 0, 0, false, 1) is 1 with scale 1, that is a step of 0.1 seconds.
@@ -299,7 +299,7 @@ namespace ObneVel
                     moveUpSpanFrmNumericUpDown.Visible = false;
                     moveUpSpanFrmLabel.Visible = false;
                 }
-                else if (timeCode == SeldaVex.TimeCode.Seconds100)
+                else if (timeCode == SeldaVex.TimeCode.DeciSeconds)
                 {
                     moveUpSpanSecNumericUpDown.DecimalPlaces = 1;
                     moveUpSpanSecNumericUpDown.Increment = new decimal(1, 0, 0, false, 1);
@@ -314,9 +314,9 @@ namespace ObneVel
                     moveUpSpanSecNumericUpDown.Width = 40;
                     moveUpSpanFrmNumericUpDown.Visible = true;
                     moveUpSpanFrmLabel.Visible = true;
-                    if (timeCode == SeldaVex.TimeCode.Frames24 || timeCode == SeldaVex.TimeCode.Frames30D)
+                    if (timeCode == SeldaVex.TimeCode.NonDropFrames24_0 || timeCode == SeldaVex.TimeCode.NonDropFrames23_976)
                         moveUpSpanFrmNumericUpDown.Maximum = 23;
-                    else if (timeCode == SeldaVex.TimeCode.Frames25)
+                    else if (timeCode == SeldaVex.TimeCode.NonDropFrames25_0)
                         moveUpSpanFrmNumericUpDown.Maximum = 24;
                     else
                         moveUpSpanFrmNumericUpDown.Maximum = 29;
@@ -393,7 +393,7 @@ namespace ObneVel
                 if (config == null)
                     return;
                 bool isWriting = (SelectedEditingMode == EditingMode.Writing); // テロップ(書き込み)モードならtrue
-                bool isTranscriber = (config.Edition == ZaltaLix.EnumEdition.TranscriptionTranslation); // 書き起こし版ならtrue
+                bool isTranscriber = (config.Edition == ZaltaLix.EnumEdition.BarriorFreeEditorForLibrary); // 書き起こし版ならtrue
 
                 // In the transcription edition, the send group stays visible in both modes because
                 // its button is the only way to switch modes.

@@ -408,7 +408,7 @@ namespace ObneVel
                 catch (Exception exc)
                 {
                     ErrMsg.Show(exc, System.Reflection.Assembly.GetExecutingAssembly(), System.Reflection.MethodBase.GetCurrentMethod());
-                    return TimeCode.None;
+                    return TimeCode.MilliSeconds;
                 }
             }
             
@@ -433,7 +433,7 @@ namespace ObneVel
                 catch (Exception exc)
                 {
                     ErrMsg.Show(exc, System.Reflection.Assembly.GetExecutingAssembly(), System.Reflection.MethodBase.GetCurrentMethod());
-                    return FrameUnit.Millisecond;
+                    return FrameUnit.Normal;
                 }
             }
             
@@ -1343,7 +1343,7 @@ namespace ObneVel
         {
             try
             {
-                viewModel.CanControl = !(edition == EnumEdition.ApproveMode);
+                viewModel.CanControl = !(edition == EnumEdition.BarriorFreeDvdPlayerForLibrary);
             }
             catch (Exception exc)
             {

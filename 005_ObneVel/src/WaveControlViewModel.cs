@@ -39,8 +39,8 @@ namespace ObneVel
                 this._DragRectVisibility = Visibility.Collapsed;
                 this._CanEdit = true;
                 this._ShiftedSpan = SeldaVex.TimeSpan.Zero;
-                this._TimeCode = TimeCode.HmsfFs2997;
-                this._FrameUnit = FrameUnit.Frame;
+                this._TimeCode = TimeCode.MilliSeconds;
+                this._FrameUnit = FrameUnit.Normal;
                 this._CanControl = true;
                 this._SubRectViewModels = new ObservableCollection<WaveSubRectViewModel>();
                 this._WaveValues = new ObservableCollection<byte[]>();
@@ -429,19 +429,19 @@ namespace ObneVel
                 if (ExponentialScaleX >= 0.0)
                 {
                     hmsfMask = 1;
-					if (TimeCode == TimeCode.HmsfFs2997 || TimeCode == TimeCode.HmsfFs2397)
+					if (TimeCode == TimeCode.MilliSeconds || TimeCode == TimeCode.DeciSeconds)
 					{
 						labelMask = 5;
 					}
 					else switch(FrameUnit)
 					{
-						case FrameUnit.Second_100:
+						case FrameUnit.Second:
 							labelMask = 1;
 							break;
-						case FrameUnit.Second_10:
+						case FrameUnit.HalfSecond:
 							labelMask = 2;
 							break;
-						case FrameUnit.Second:
+						case FrameUnit.OneThirdSecond:
 							labelMask = 3;
 						break;
 						default:
@@ -452,7 +452,7 @@ namespace ObneVel
                 else if (ExponentialScaleX >= -1.0)
                 {
                     hmsfMask = 2;
-					if (TimeCode == TimeCode.HmsfFs2997 || TimeCode == TimeCode.HmsfFs2397)
+					if (TimeCode == TimeCode.MilliSeconds || TimeCode == TimeCode.DeciSeconds)
 					{
 						labelMask = 4;
 					}
@@ -460,10 +460,10 @@ namespace ObneVel
 					{
 						switch (FrameUnit)
 						{
-							case FrameUnit.Second_10:
+							case FrameUnit.HalfSecond:
 								labelMask = 4;
 								break;
-							case FrameUnit.Second_100:
+							case FrameUnit.Second:
 								labelMask = 2;
 								break;
 							default:
@@ -500,7 +500,7 @@ namespace ObneVel
                     // The suffix adds zero frames in the form each timecode's parser expects, so
                     // the tick starts exactly on the whole second.
                     t1 = PlayTime.FromTimeString(text +
-                        (TimeCode == TimeCode.HmsfFs2997 ? ".000" : TimeCode == TimeCode.HmsfFs2397 ? ".0" : ":00"), TimeCode);
+                        (TimeCode == TimeCode.MilliSeconds ? ".000" : TimeCode == TimeCode.DeciSeconds ? ".0" : ":00"), TimeCode);
                     // Advanced after the label text is built, so the label names the tick's start
                     // and t2 becomes its end.
                     sec += hmsfMask;
@@ -512,7 +512,7 @@ namespace ObneVel
                     ss = d % 60;
 
                     t2 = PlayTime.FromTimeString(sign + hh.ToString("D") + ":" + mm.ToString("D2") + ":" + ss.ToString("D2") +
-                        (TimeCode == TimeCode.HmsfFs2997 ? ".000" : TimeCode == TimeCode.HmsfFs2397 ? ".0" : ":00"), TimeCode);
+                        (TimeCode == TimeCode.MilliSeconds ? ".000" : TimeCode == TimeCode.DeciSeconds ? ".0" : ":00"), TimeCode);
 
                     double x = (t1 - ShiftedSpan).Value * SampleRate * ScaleX;
                     // Tick width is the gap to the next tick in pixels. For example, a 2 s step at

@@ -39,7 +39,7 @@ namespace ObneVel
                     var ColumnUnits = new GridUnitType[] { GridUnitType.Pixel, GridUnitType.Star };
 
                     // Grid で包む
-                    var gridRuler = new Grid()
+                    var gridRuler = new System.Windows.Controls.Grid()
                     {
                         Width = Bounds.Width,
                         Height = Bounds.Height,
@@ -69,7 +69,7 @@ namespace ObneVel
                     DockPanel.SetDock(timCtrl, Dock.Left);
                     gridRuler.Children.Add(dockPnl);
                     // The label spans every column so that the ticks do not narrow it.
-                    Grid.SetColumnSpan(dockPnl, DivisionsCount * 2);
+                    System.Windows.Controls.Grid.SetColumnSpan(dockPnl, DivisionsCount * 2);
 
                     // コンテンツ：目盛り線
                     for (int i = 0; i < DivisionsCount; i++)
@@ -84,13 +84,13 @@ namespace ObneVel
                         // column.
                         if (i > 0) // (分割数5の場合) 1 2 3 4
                         {
-                            Grid.SetRow(linCtrl, 2);
-                            Grid.SetColumn(linCtrl, i * 2);
+                            System.Windows.Controls.Grid.SetRow(linCtrl, 2);
+                            System.Windows.Controls.Grid.SetColumn(linCtrl, i * 2);
                         }
                         else // 0|
                         {
-                            Grid.SetRow(linCtrl, 1);
-                            Grid.SetRowSpan(linCtrl, 2);
+                            System.Windows.Controls.Grid.SetRow(linCtrl, 1);
+                            System.Windows.Controls.Grid.SetRowSpan(linCtrl, 2);
                         }
                     }
 

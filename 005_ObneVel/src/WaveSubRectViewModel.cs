@@ -93,7 +93,7 @@ public bool IsSelectableMode
             this.ParentViewModel.PropertyChanged += new PropertyChangedEventHandler(ParentViewModel_PropertyChanged);
             // The same selectability rule is re-evaluated when IsLocked or the parent's
             // EditingMode changes, so all three places must stay identical.
-            this.IsSelectableMode = ParentViewModel.CanControl && (ParentViewModel.EditingMode == WaveSubEditingMode.SubNormal) && (!IsLocked);
+            this.IsSelectableMode = ParentViewModel.CanControl && (ParentViewModel.EditingMode == WaveEditingMode.Selectable) && (!IsLocked);
         }
 
         /// <summary>
@@ -152,7 +152,7 @@ public bool IsSelectableMode
                     UpdateWhenBeIncomplete();
                     break;
                 case "IsLocked":
-                    IsSelectableMode = ParentViewModel.CanControl && (ParentViewModel.EditingMode == WaveSubEditingMode.SubNormal) && (!IsLocked);
+                    IsSelectableMode = ParentViewModel.CanControl && (ParentViewModel.EditingMode == WaveEditingMode.Selectable) && (!IsLocked);
                     break;
                 default:
                     break;
@@ -171,7 +171,7 @@ public bool IsSelectableMode
                     Right = (End - ParentViewModel.ShiftedSpan).Value * ParentViewModel.SampleRate * ParentViewModel.ScaleX;
                     break;
                 case "EditingMode":
-                    IsSelectableMode = ParentViewModel.CanControl && (ParentViewModel.EditingMode == WaveSubEditingMode.SubNormal) && (!IsLocked);
+                    IsSelectableMode = ParentViewModel.CanControl && (ParentViewModel.EditingMode == WaveEditingMode.Selectable) && (!IsLocked);
                     break;
                 case "CurrentX":
                     UpdateWhenBeIncomplete();

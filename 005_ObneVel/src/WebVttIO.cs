@@ -62,28 +62,28 @@ namespace ObneVel
 							{
 								sw.WriteLine(lineData.Id);
 							}
-							var startTime = lineData.StartTime.ToTimeString(TimeCode.WebVTT, FrameUnit.MilliSecond);
+							var startTime = lineData.StartTime.ToTimeString(TimeCode.MilliSeconds, FrameUnit.Normal);
 							// With optional hours, a "00:" hour is dropped, e.g. "00:01:02.345"
 							// becomes "01:02.345"; longer times keep their hours.
 							sw.Write(exportForm.IsOptionalHours && startTime.StartsWith("00:") ? startTime.Substring(3) : startTime);
 							sw.Write(" --> ");
-							var EndTime = lineData.EndTime.ToTimeString(TimeCode.WebVTT, FrameUnit.MilliSecond);
+							var EndTime = lineData.EndTime.ToTimeString(TimeCode.MilliSeconds, FrameUnit.Normal);
 							sw.Write(exportForm.IsOptionalHours && EndTime.StartsWith("00:") ? EndTime.Substring(3) : EndTime);
 
 							switch (lineData.AlignmentEnum)
 							{
-								case EnumAlignment.LEFT:
+								case EnumAlignment.BOTTOM_LEFT:
 									sw.Write(" align:left");
 									break;
-								case EnumAlignment.RIGHT:
+								case EnumAlignment.BOTTOM_RIGHT:
 									sw.Write(" align:right");
 									break;
 								// Both vertical alignments write vertical:rl align:left and differ
 								// only in line position, 100% or 0%.
-								case EnumAlignment.VERTICAL_TRIM_LEFT:
+								case EnumAlignment.LEFT_TOP:
 									sw.Write(" vertical:rl line:100% align:left");
 									break;
-								case EnumAlignment.VERTICAL_RIGHT:
+								case EnumAlignment.RIGHT_TOP:
 									sw.Write(" vertical:rl line:0% align:left");
 									break;
 							}
@@ -358,8 +358,8 @@ namespace ObneVel
 					var lineData = new SubLineData
 					{
 						Id = cueIdentifierMatch.Groups["Id"].Success ? cueIdentifierMatch.Groups["Id"].Value : (data.SubData.Count + 1).ToString(),
-						StartTime = PlayTime.FromTimeString((cueIdentifierMatch.Groups["Start"].Length > 9 ? "" : "00:") + cueIdentifierMatch.Groups["Start"].Value, TimeCode.WebVTT),
-						EndTime = PlayTime.FromTimeString((cueIdentifierMatch.Groups["End"].Length > 9 ? "" : "00:") + cueIdentifierMatch.Groups["End"].Value, TimeCode.WebVTT),
+						StartTime = PlayTime.FromTimeString((cueIdentifierMatch.Groups["Start"].Length > 9 ? "" : "00:") + cueIdentifierMatch.Groups["Start"].Value, TimeCode.MilliSeconds),
+						EndTime = PlayTime.FromTimeString((cueIdentifierMatch.Groups["End"].Length > 9 ? "" : "00:") + cueIdentifierMatch.Groups["End"].Value, TimeCode.MilliSeconds),
 					};
 					// Only the first align: setting is used; any vertical: setting wins over align
 					// and always maps to VERTICAL_TRIM_LEFT, so VERTICAL_RIGHT does not survive a
@@ -367,7 +367,7 @@ namespace ObneVel
 					var settings = cueIdentifierMatch.Groups["Setting"].Captures.OfType<Capture>();
 					if (settings.Any(c => c.Value.StartsWith("vertical:")))
 					{
-						lineData.AlignmentEnum = EnumAlignment.VERTICAL_TRIM_LEFT;
+						lineData.AlignmentEnum = EnumAlignment.LEFT_TOP;
 					}
 					else if (settings.Any(c => c.Value.StartsWith("align:")))
 					{
@@ -375,23 +375,23 @@ namespace ObneVel
 						{
 							case "start":
 							case "left":
-								lineData.AlignmentEnum = EnumAlignment.LEFT;
+								lineData.AlignmentEnum = EnumAlignment.BOTTOM_LEFT;
 								break;
 							case "end":
 							case "right":
-								lineData.AlignmentEnum = EnumAlignment.RIGHT;
+								lineData.AlignmentEnum = EnumAlignment.BOTTOM_RIGHT;
 								break;
 							case "center":
 							// Unknown values such as "middle" fall back to centre rather than
 							// failing.
 							default:
-								lineData.AlignmentEnum = EnumAlignment.CENTER;
+								lineData.AlignmentEnum = EnumAlignment.BOTTOM_CENTER;
 								break;
 						}
 					}
 					else
 					{
-						lineData.AlignmentEnum = EnumAlignment.CENTER;
+						lineData.AlignmentEnum = EnumAlignment.BOTTOM_CENTER;
 					}
 
 					var lines = subtitle.Substring(cueIdentifierMatch.Index + cueIdentifierMatch.Length).Split('\n');

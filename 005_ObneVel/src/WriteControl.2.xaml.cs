@@ -354,7 +354,7 @@ namespace ObneVel
                     // The Dynamic edition marks nothing. Otherwise the row is magenta above the
                     // larger limit and yellow above the smaller one. For example, with limits 16
                     // and 13, a length of 14 gives yellow and 17 gives magenta.
-                    if (ec.Edition == EnumEdition.Dynamic) { newLength.Background = null; }
+                    if (ec.Edition == EnumEdition.BarriorFreeEditorForLibrary) { newLength.Background = null; }
                     else if (calculatedLength > Math.Max(ec.MaxLengthALine, ec.MaxLengthAVerticalLine)) { newLength.Background = Brushes.Magenta; }
                     else if (calculatedLength > Math.Min(ec.MaxLengthALine, ec.MaxLengthAVerticalLine)) { newLength.Background = Brushes.Yellow; }
                     else { newLength.Background = null; }
@@ -469,7 +469,7 @@ namespace ObneVel
                         var ec = EditorConfig.Current;
                         // This uses the same thresholds and colours as the incremental update, so
                         // both paths must change together.
-                        if (ec.Edition == EnumEdition.Dynamic) { newLength.Background = null; }
+                        if (ec.Edition == EnumEdition.BarriorFreeEditorForLibrary) { newLength.Background = null; }
                         else if (calculatedLength > Math.Max(ec.MaxLengthALine, ec.MaxLengthAVerticalLine)) { newLength.Background = Brushes.Magenta; }
                         else if (calculatedLength > Math.Min(ec.MaxLengthALine, ec.MaxLengthAVerticalLine)) { newLength.Background = Brushes.Yellow; }
                         else { newLength.Background = null; }

@@ -170,7 +170,7 @@ namespace ObneVel
         {
             try
             {
-                if (edition == EnumEdition.Public)
+                if (edition == EnumEdition.BarriorFreeEditorForLibrary)
                 {
                     this.contextMenuStrip.Items.Remove(this.stringMemoriesToolStripMenuItem);
                     this.contextMenuStrip.Items.Remove(this.toolStripSeparator2);

@@ -66,10 +66,10 @@ namespace ObneVel
 				// Vertical layouts become LeftTop when HorizonAlign is 0 and RightTop otherwise.
 				// Horizontal layouts use 0 for left, 2 for right and anything else, including a
 				// missing value, for Bottom.
-				alignment = Int32.TryParse(item.Element("DirectionVertical").Value, NumberStyles.Integer, CultureInfo.InvariantCulture, out v) && v != 0 ? (h == 0 ? ZaltaLix.EnumAlignment.LeftTop : ZaltaLix.EnumAlignment.RightTop) : h == 0 ? ZaltaLix.EnumAlignment.LeftBottom : h == 2 ? ZaltaLix.EnumAlignment.RightBottom : ZaltaLix.EnumAlignment.Bottom;
+				alignment = Int32.TryParse(item.Element("DirectionVertical").Value, NumberStyles.Integer, CultureInfo.InvariantCulture, out v) && v != 0 ? (h == 0 ? ZaltaLix.EnumAlignment.LEFT_TOP : ZaltaLix.EnumAlignment.RIGHT_TOP) : h == 0 ? ZaltaLix.EnumAlignment.BOTTOM_LEFT : h == 2 ? ZaltaLix.EnumAlignment.BOTTOM_RIGHT : ZaltaLix.EnumAlignment.BOTTOM_CENTER;
 				// Only TextAlign 0 gives Normal; any other or unparsable value becomes TopFixed,
 				// matching the 1 written by CreateLayout.
-				arrangement = Int32.TryParse(item.Element("TextAlign").Value, NumberStyles.Integer, CultureInfo.InvariantCulture, out itextalign) && itextalign == 0 ? ZaltaLix.EnumArrangement.Normal : ZaltaLix.EnumArrangement.TopFixed;
+				arrangement = Int32.TryParse(item.Element("TextAlign").Value, NumberStyles.Integer, CultureInfo.InvariantCulture, out itextalign) && itextalign == 0 ? ZaltaLix.EnumArrangement.CENTER : ZaltaLix.EnumArrangement.HEAD;
 				return new { Index = index, Layout = new { Color = color, IsItalic = isItalic, Alignment = alignment, Arrangement = arrangement } };
 			}).ToDictionary(x => x.Index, x => x.Layout);
 
@@ -83,7 +83,7 @@ namespace ObneVel
 				if (!Int32.TryParse(item.Attribute("layoutindex").Value, NumberStyles.Integer, CultureInfo.InvariantCulture, out layoutIndex) ||
 					!layouts.TryGetValue(layoutIndex, out var layout))
 				{
-					layout = new { Color = Color.White.ToArgb(), IsItalic = false, Alignment = ZaltaLix.EnumAlignment.Bottom, Arrangement = ZaltaLix.EnumArrangement.TopFixed };
+					layout = new { Color = Color.White.ToArgb(), IsItalic = false, Alignment = ZaltaLix.EnumAlignment.BOTTOM_CENTER, Arrangement = ZaltaLix.EnumArrangement.HEAD };
 				}
 
 				// Ids are the 1-based order in the file, not anything stored in the item.
@@ -205,26 +205,26 @@ namespace ObneVel
 			string name;
 			switch (alignment)
 			{
-				case ZaltaLix.EnumAlignment.LeftBottom:
+				case ZaltaLix.EnumAlignment.BOTTOM_LEFT:
 					name = "画面下部左";
 					break;
-				case ZaltaLix.EnumAlignment.Bottom:
+				case ZaltaLix.EnumAlignment.BOTTOM_CENTER:
 					name = "画面下部";
 					break;
-				case ZaltaLix.EnumAlignment.RightBottom:
+				case ZaltaLix.EnumAlignment.BOTTOM_RIGHT:
 					name = "画面下部右";
 					break;
-				case ZaltaLix.EnumAlignment.RightTop:
+				case ZaltaLix.EnumAlignment.RIGHT_TOP:
 					name = "画面右部縦書き";
 					break;
-				case ZaltaLix.EnumAlignment.LeftTop:
+				case ZaltaLix.EnumAlignment.LEFT_TOP:
 					name = "画面左部縦書き";
 					break;
 				default:
 					name = "画面下部";
 					break;
 			}
-			if (arrangement == ZaltaLix.EnumArrangement.TopFixed)
+			if (arrangement == ZaltaLix.EnumArrangement.HEAD)
 			{
 				name += "行頭";
 			}
@@ -252,27 +252,27 @@ namespace ObneVel
 			bool isVertical;
 			switch (alignment)
 			{
-				case ZaltaLix.EnumAlignment.LeftBottom:
+				case ZaltaLix.EnumAlignment.BOTTOM_LEFT:
 					h = 0;
 					v = 2;
 					isVertical = false;
 					break;
-				case ZaltaLix.EnumAlignment.Bottom:
+				case ZaltaLix.EnumAlignment.BOTTOM_CENTER:
 					h = 1;
 					v = 2;
 					isVertical = false;
 					break;
-				case ZaltaLix.EnumAlignment.RightBottom:
+				case ZaltaLix.EnumAlignment.BOTTOM_RIGHT:
 					h = 2;
 					v = 2;
 					isVertical = false;
 					break;
-				case ZaltaLix.EnumAlignment.RightTop:
+				case ZaltaLix.EnumAlignment.RIGHT_TOP:
 					h = 2;
 					v = 0;
 					isVertical = true;
 					break;
-				case ZaltaLix.EnumAlignment.LeftTop:
+				case ZaltaLix.EnumAlignment.LEFT_TOP:
 					h = 0;
 					v = 0;
 					isVertical = true;
@@ -330,7 +330,7 @@ namespace ObneVel
 				new XElement("FadeOutActive", 0),
 				new XElement("FadeOutTime", 1000),
 				new XElement("ScrollDirectionIndex", 0),
-				new XElement("TextAlign", arrangement == ZaltaLix.EnumArrangement.TopFixed ? 1 : 0),
+				new XElement("TextAlign", arrangement == ZaltaLix.EnumArrangement.HEAD ? 1 : 0),
 				new XElement("DirectionRightToLeft", isVertical ? 1 : 0),
 				new XElement("FontUnderlineWidth", 0.05f),
 				new XElement("FontStrikeOutWidth", 0.05f),
@@ -366,8 +366,8 @@ namespace ObneVel
 		{
 			// The shift is subtracted from both ends. The dot is swapped for a comma, which Import
 			// also accepts.
-			var start = (lineData.StartTime - shiftedSpan).ToTimeString(SeldaVex.TimeCode.HHmmssff).Replace(".", ",");
-			var end = (lineData.EndTime - shiftedSpan).ToTimeString(SeldaVex.TimeCode.HHmmssff).Replace(".", ",");
+			var start = (lineData.StartTime - shiftedSpan).ToTimeString(SeldaVex.TimeCode.MilliSeconds, SeldaVex.FrameUnit.Normal).Replace(".", ",");
+			var end = (lineData.EndTime - shiftedSpan).ToTimeString(SeldaVex.TimeCode.MilliSeconds, SeldaVex.FrameUnit.Normal).Replace(".", ",");
 
 			string sub = string.Empty;
 			bool isFirst = true;

@@ -166,7 +166,7 @@ namespace ObneVel
                 data.TimeCode = timeCode;
                 // Times are parsed with the supplied time code, and the frame unit is fixed here
                 // and not read from the file.
-                data.FrameUnit = SeldaVex.FrameUnit.First;
+                data.FrameUnit = SeldaVex.FrameUnit.Normal;
                 data.ShiftedSpan = shiftedSpan;
 
                 var workbook = new ClosedXML.Excel.XLWorkbook(fileName);

@@ -210,35 +210,35 @@ namespace ObneVel
 
 					// This mapping mirrors the one read back in Import. Any alignment and
 					// arrangement pair not listed leaves both cells blank.
-					if (data.SubData[index].AlignmentEnum == EnumAlignment.写植右)
+					if (data.SubData[index].AlignmentEnum == EnumAlignment.RIGHT_TOP)
 					{
 						if (config.SubSpreadsheetAlignmentColumnIndex > 0)
 							sheet.Cell(row, config.SubSpreadsheetAlignmentColumnIndex).SetValue("縦右");
 						if (config.SubSpreadsheetArrangementColumnIndex > 0)
 							sheet.Cell(row, config.SubSpreadsheetArrangementColumnIndex).SetValue("行頭");
 					}
-					else if (data.SubData[index].AlignmentEnum == EnumAlignment.写植左)
+					else if (data.SubData[index].AlignmentEnum == EnumAlignment.LEFT_TOP)
 					{
 						if (config.SubSpreadsheetAlignmentColumnIndex > 0)
 							sheet.Cell(row, config.SubSpreadsheetAlignmentColumnIndex).SetValue("縦左");
 						if (config.SubSpreadsheetArrangementColumnIndex > 0)
 							sheet.Cell(row, config.SubSpreadsheetArrangementColumnIndex).SetValue("行頭");
 					}
-					else if (data.SubData[index].AlignmentEnum == EnumAlignment.TV標準)
+					else if (data.SubData[index].AlignmentEnum == EnumAlignment.BOTTOM_LEFT)
 					{
 						if (config.SubSpreadsheetAlignmentColumnIndex > 0)
 							sheet.Cell(row, config.SubSpreadsheetAlignmentColumnIndex).SetValue("横下");
 						if (config.SubSpreadsheetArrangementColumnIndex > 0)
 							sheet.Cell(row, config.SubSpreadsheetArrangementColumnIndex).SetValue("行頭");
 					}
-					else if (data.SubData[index].AlignmentEnum == EnumAlignment.センタリング && data.SubData[index].ArrangementEnum == EnumArrangement.センタリング)
+					else if (data.SubData[index].AlignmentEnum == EnumAlignment.BOTTOM_CENTER && data.SubData[index].ArrangementEnum == EnumArrangement.CENTER)
 					{
 						if (config.SubSpreadsheetAlignmentColumnIndex > 0)
 							sheet.Cell(row, config.SubSpreadsheetAlignmentColumnIndex).SetValue("横下");
 						if (config.SubSpreadsheetArrangementColumnIndex > 0)
 							sheet.Cell(row, config.SubSpreadsheetArrangementColumnIndex).SetValue("中央");
 					}
-					else if (data.SubData[index].AlignmentEnum == EnumAlignment.リアルタイム || data.SubData[index].ArrangementEnum == EnumArrangement.行末)
+					else if (data.SubData[index].AlignmentEnum == EnumAlignment.BOTTOM_RIGHT || data.SubData[index].ArrangementEnum == EnumArrangement.FOOT)
 					{
 						if (config.SubSpreadsheetAlignmentColumnIndex > 0)
 							sheet.Cell(row, config.SubSpreadsheetAlignmentColumnIndex).SetValue("横下");
@@ -316,7 +316,7 @@ namespace ObneVel
 				var data = new ZentalioData();
 				data.TimeCode = timeCode;
 				// The frame unit is always frames, whatever format the sheet's times use.
-				data.FrameUnit = FrameUnit.フレーム;
+				data.FrameUnit = FrameUnit.Normal;
 				data.ShiftedSpan = shiftedSpan;
 
 				var book = new XLWorkbook(fileName);
@@ -438,13 +438,13 @@ namespace ObneVel
 						var value = sheet.Cell(row, config.SubSpreadsheetAlignmentColumnIndex).GetValue<string>();
 						if (value == "縦右")
 						{
-							line.AlignmentEnum = EnumAlignment.写植右;
-							line.ArrangementEnum = EnumArrangement.行頭;
+							line.AlignmentEnum = EnumAlignment.RIGHT_TOP;
+							line.ArrangementEnum = EnumArrangement.HEAD;
 						}
 						else if (value == "縦左")
 						{
-							line.AlignmentEnum = EnumAlignment.写植左;
-							line.ArrangementEnum = EnumArrangement.行頭;
+							line.AlignmentEnum = EnumAlignment.LEFT_TOP;
+							line.ArrangementEnum = EnumArrangement.HEAD;
 						}
 						else if (value == "横下")
 						{
@@ -453,26 +453,26 @@ namespace ObneVel
 							value = config.SubSpreadsheetArrangementColumnIndex > 0 ? sheet.Cell(row, config.SubSpreadsheetArrangementColumnIndex).GetValue<string>() : string.Empty;
 							if (value == "行頭")
 							{
-								line.AlignmentEnum = EnumAlignment.TV標準;
-								line.ArrangementEnum = EnumArrangement.行頭;
+								line.AlignmentEnum = EnumAlignment.BOTTOM_LEFT;
+								line.ArrangementEnum = EnumArrangement.HEAD;
 							}
 							else if (value == "行末")
 							{
-								line.AlignmentEnum = EnumAlignment.リアルタイム;
-								line.ArrangementEnum = EnumArrangement.行末;
+								line.AlignmentEnum = EnumAlignment.BOTTOM_RIGHT;
+								line.ArrangementEnum = EnumArrangement.FOOT;
 							}
 							else
 							{
-								line.AlignmentEnum = EnumAlignment.センタリング;
-								line.ArrangementEnum = EnumArrangement.センタリング;
+								line.AlignmentEnum = EnumAlignment.BOTTOM_CENTER;
+								line.ArrangementEnum = EnumArrangement.CENTER;
 							}
 						}
 						else
 						{
 							// Any other alignment value, including an empty cell, gives centering
 							// alignment with 行頭 arrangement.
-							line.AlignmentEnum = EnumAlignment.センタリング;
-							line.ArrangementEnum = EnumArrangement.行頭;
+							line.AlignmentEnum = EnumAlignment.BOTTOM_CENTER;
+							line.ArrangementEnum = EnumArrangement.HEAD;
 						}
 					}
 

@@ -45,8 +45,8 @@ namespace ObneVel {
 
 		public ZentalioData() {
 			try {
-				this.timeCode = TimeCode.DropFrame30_TimeCode;
-				this.frameUnit = FrameUnit.FfOnly;
+				this.timeCode = TimeCode.DropFrames29_97;
+				this.frameUnit = FrameUnit.Normal;
 				this.subData = new List<SubLineData>();
 				this.guideData = new List<GuideLineData>();
 				this.signData = new List<SignLineData>();
@@ -77,7 +77,7 @@ namespace ObneVel {
 					return this.timeCode;
 				} catch (Exception err) {
 					ErrMsg.Show(err, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
-					return TimeCode.DropFrame30_TimeCode;
+					return TimeCode.DropFrames29_97;
 				}
 			}
 			set {
@@ -95,7 +95,7 @@ namespace ObneVel {
 					return this.frameUnit;
 				} catch (Exception err) {
 					ErrMsg.Show(err, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
-					return FrameUnit.FfOnly;
+					return FrameUnit.Normal;
 				}
 			}
 			set {

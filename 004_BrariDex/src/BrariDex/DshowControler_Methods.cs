@@ -118,19 +118,19 @@ namespace BrariDex
                 try
                 {
                     // The kind is read only from which pointers are set. No filter graph means
-                    // NO_MEDIA, a graph without a DVD builder means a file, and both mean DVD.
+                    // None, a graph without a DVD builder means a file, and both mean DVD.
                     // Pointers left set after closing would misreport the kind.
                     if (pFilterGraph == null)
-                        mediaKind = EnumMediaKind.NO_MEDIA;
+                        mediaKind = EnumMediaKind.None;
                     else if (pDvdGraphBuilder == null)
-                        mediaKind = EnumMediaKind.MEDIA_FILE;
+                        mediaKind = EnumMediaKind.MediaFile;
                     else
-                        mediaKind = EnumMediaKind.DVD;
+                        mediaKind = EnumMediaKind.Dvd;
                 }
                 catch (Exception e)
                 {
                     ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
-                    mediaKind = EnumMediaKind.NO_MEDIA;
+                    mediaKind = EnumMediaKind.None;
                 }
                 return mediaKind;
             }
@@ -139,6 +139,18 @@ namespace BrariDex
         /// <summary>画面サイズの設定</summary>
         public Size AspectRatio
         {
+            get
+            {
+                Size size;
+                try
+                { size = aspectRatio.IsEmpty ? GetNativeAspectRatio() : aspectRatio; }
+                catch (Exception e)
+                {
+                    ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
+                    size = Size.Empty;
+                }
+                return size;
+            }
             set
             {
                 try
@@ -299,7 +311,7 @@ namespace BrariDex
             {
                 // With no media this does nothing. The clamp stops the position going below zero:
                 // at 3 s, rewinding 5 s lands on 0.
-                if (MediaKind != EnumMediaKind.NO_MEDIA)
+                if (MediaKind != EnumMediaKind.None)
                     if (CurrentPosition - PlayTime.Zero < span)
                         CurrentPosition = PlayTime.Zero;
                     else
@@ -324,7 +336,7 @@ namespace BrariDex
             Exception e = null;
             try
             {
-                if (MediaKind != EnumMediaKind.NO_MEDIA)
+                if (MediaKind != EnumMediaKind.None)
                     if (Duration - (CurrentPosition - PlayTime.Zero) < span)
                     {
                         var x = Duration;
@@ -351,7 +363,7 @@ namespace BrariDex
             try
             {
                 // Frame stepping applies to files only. For a DVD or no media it is a no-op.
-                if (MediaKind == EnumMediaKind.MEDIA_FILE)
+                if (MediaKind == EnumMediaKind.MediaFile)
                 {
                     var timeSpan = TimeSpan.Get1Frame(frameRate);
                     var p = CurrentPosition - timeSpan;
@@ -380,7 +392,7 @@ namespace BrariDex
             Exception e = null;
             try
             {
-                if (MediaKind == EnumMediaKind.MEDIA_FILE)
+                if (MediaKind == EnumMediaKind.MediaFile)
                 {
                     var timeSpan = TimeSpan.Get1Frame(frameRate);
                     var p = CurrentPosition + timeSpan;
@@ -410,7 +422,7 @@ namespace BrariDex
             Exception e = null;
             try
             {
-                if (MediaKind == EnumMediaKind.MEDIA_FILE)
+                if (MediaKind == EnumMediaKind.MediaFile)
                 {
                     var oneFrame = TimeSpan.Get1Frame(frameRate);
 
@@ -460,7 +472,7 @@ namespace BrariDex
 
         /// <summary>
         /// Only forgets the stored pointers and calls no Release, so anything still held must be
-        /// released before this runs. Afterwards MediaKind reports NO_MEDIA. It dereferences
+        /// released before this runs. Afterwards MediaKind reports None. It dereferences
         /// ppEqualizers, so the constructor's allocation must have happened.
         /// </summary>
         public unsafe void TakeInterfacesNull()

@@ -126,8 +126,8 @@ namespace EvsaZo
         /// Native module handles, held alongside the interface pointers for the lifetime of the
         /// controller.
         /// </summary>
-        protected HINSTANCE__* moduleAqtk;
-        protected HINSTANCE__* moduleWavSrcFlt;
+        protected IntPtr moduleAqtk;
+        protected IntPtr moduleWavSrcFlt;
         /// <summary>
         /// Unmanaged data buffer paired with dataSize. Null means no buffer is held.
         /// </summary>
