@@ -86,6 +86,8 @@ namespace Tests
             var privatePeer = new RoomTalkClient();
             Assert.True(privatePeer.Connect("127.0.0.1", port));
             privatePeer.BeginReceive();
+            // The server starts reading before the accept handler runs, so the handler is given time.
+            Thread.Sleep(300);
             privatePeer.SendData(Command("phase", "finalized", "text", "private"));
             Assert.Null(received.Take(500));
 

@@ -25,16 +25,16 @@ namespace ZaltaLix
 		/// Each edition keeps its settings in its own file under LocalApplicationData\QUADENO. The
 		/// constructor creates that folder so that saving on close can succeed.
 		/// </summary>
-		protected static string OKOSUKE_PRO3_CONFIG = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\MASC\okosuke_pro3.config";
-		protected static string OKOSUKE_COMMUNITY_CONFIG = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\MASC\okosuke_community.config";
-		protected static string OKOSUKE_GUIDE_CONFIG = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\MASC\okosuke_guide.config";
-		protected static string OKOSUKE_PRO_CONFIG = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\MASC\okosuke_pro.config";
-		protected static string OTOMI_CONFIG = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\MASC\otomi.config";
-		protected static string OKIKU_CONFIG = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\MASC\okiku.config";
-		protected static string BFPLAYER_CONFIG = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\MASC\bfplayer.config";
-		protected static string BFEDITOR_CONFIG = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\MASC\bfeditor.config";
-		protected static string DOWNLOADED_OXV = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\MASC\tmp.oxv";
-		protected static string OXZ_EXTRACT_PATH = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\MASC\oxz";
+		protected static string OKOSUKE_PRO3_CONFIG = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "MASC", "okosuke_pro3.config");
+		protected static string OKOSUKE_COMMUNITY_CONFIG = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "MASC", "okosuke_community.config");
+		protected static string OKOSUKE_GUIDE_CONFIG = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "MASC", "okosuke_guide.config");
+		protected static string OKOSUKE_PRO_CONFIG = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "MASC", "okosuke_pro.config");
+		protected static string OTOMI_CONFIG = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "MASC", "otomi.config");
+		protected static string OKIKU_CONFIG = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "MASC", "okiku.config");
+		protected static string BFPLAYER_CONFIG = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "MASC", "bfplayer.config");
+		protected static string BFEDITOR_CONFIG = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "MASC", "bfeditor.config");
+		protected static string DOWNLOADED_OXV = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "MASC", "tmp.oxv");
+		protected static string OXZ_EXTRACT_PATH = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "MASC", "oxz");
 		protected const int POSITION_TIMER_INTERVAL = 10;
 		protected const int SUB_TIMER_INTERVAL = 10;
 		protected const int GUIDE_TIMER_INTERVAL = 10;
@@ -191,7 +191,7 @@ namespace ZaltaLix
 				this.signPanel = _signPanel;
 				this.toolTip = _toolTip;
 
-				string path = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\MASC";
+				string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "MASC");
 				if (!Directory.Exists(path)) Directory.CreateDirectory(path);
 
 				positionTimer = new Timer();

@@ -21,7 +21,7 @@ namespace ObneVel
             0, 0, ref sbytes[0], ref bytesLength, ref ps[0], ref scores
             );
             Encoding encoding = Encoding.GetEncoding((int)ps[0].nCodePage);
-            Marshal.FinalReleaseComObject(obj);            
+            if (Marshal.IsComObject(obj)) Marshal.FinalReleaseComObject(obj);
             return encoding;
         }
     }

@@ -2442,7 +2442,7 @@ namespace ObneVel
 		{
 			try
 			{
-				var assistantFileName = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\MASC\assistant.oxv";
+				var assistantFileName = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "MASC", "assistant.oxv");
 				var data = dataEditManager.GetData();
 				var assistant = data.ToAssistantForSave();
 				Assistant.ToEncryptoXml(assistantFileName, assistant);

@@ -346,7 +346,7 @@ namespace ObneVel {
                         isForbiddenDrawGuide = true;
                         string[] MediaType = new string[] { "*.avi", "*.wav", "*.asf", "*.wm", "*.wmv", "*.wma", "*.mpg", "*.mpeg", "*.mpe", "*.mpv", "*.mpv2", "*.m1v", "*.mp3", "*.mp2", "*.mpa", "*.mp4", "*.m4v", "*.mp4v", "*.m4a", "*.aac", "*.adt", "*.adts", "*.3gp", "*.3g2", "*.3gp2", "*.3gpp", "*.aif", "*.aifc", "*.aiff", "*.mov", "*.qt", "*.au", "*.snd", "*.ivf", "*.flv", "*.fll", "*.mkv", "*.ogm", "*.ogg" };
                         using (OpenFileDialog dialog = new OpenFileDialog() {
-                                Filter = string.Format(Properties.Resources.FileFilterFormat, Properties.Resources.Media, string.Join(";", MediaType)),
+                                Filter = string.Format(Properties.Resources.FileFilterFormat, Properties.Resources.Media, string.Join(";", MediaType).TrimStart('*', '.')),
                                 InitialDirectory = ((EditorConfig) config).MediaDialogDirectory
                             }) {
                             if (DialogResult.OK == dialog.ShowDialog()) {
@@ -447,7 +447,7 @@ namespace ObneVel {
                         isForbiddenDrawGuide = true;
                         string[] MediaType = new string[] { "*.avi", "*.wav", "*.asf", "*.wm", "*.wmv", "*.wma", "*.mpg", "*.mpeg", "*.mpe", "*.mpv", "*.mpv2", "*.m1v", "*.mp3", "*.mp2", "*.mpa", "*.mp4", "*.m4v", "*.mp4v", "*.m4a", "*.aac", "*.adt", "*.adts", "*.3gp", "*.3g2", "*.3gp2", "*.3gpp", "*.aif", "*.aifc", "*.aiff", "*.mov", "*.qt", "*.au", "*.snd", "*.ivf", "*.flv", "*.fll", "*.mkv", "*.ogm", "*.ogg" };
                         using (OpenFileDialog dialog = new OpenFileDialog() {
-                                Filter = string.Format(Properties.Resources.FileFilterFormat, Properties.Resources.Media, String.Join(";", MediaType)),
+                                Filter = string.Format(Properties.Resources.FileFilterFormat, Properties.Resources.Media, String.Join(";", MediaType).TrimStart('*', '.')),
                                 InitialDirectory = ((EditorConfig) config).MediaDialogDirectory
                             }) {
                             if (DialogResult.OK == dialog.ShowDialog()) {

@@ -261,7 +261,7 @@ namespace ObneVel
 
 				// The backup lives under the local application data folder, in a QUADENO
 				// subfolder, with the name taken from config.
-				string path = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\MASC\" + ((EditorConfig)(config)).BackupFileName;
+				string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "MASC", ((EditorConfig)(config)).BackupFileName);
 
 				if(File.Exists(path) == false)
 				{

@@ -153,7 +153,7 @@ namespace ObneVel
             {
                 // Backups go under the per-user local application data folder, in a fixed "MASC"
                 // subfolder, and the name of the file comes from the config.
-                string directoryPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\MASC";
+                string directoryPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "MASC");
 
                 // CreateDirectory is called only when the folder is missing, so the first backup
                 // on a machine creates it and later backups write into it.
@@ -164,7 +164,7 @@ namespace ObneVel
 
                 // The second argument is false for a backup, which the regular save path can use
                 // to treat this write differently.
-                dataManager.Save(directoryPath + "\\" + ((EditorConfig)config).BackupFileName, false);
+                dataManager.Save(Path.Combine(directoryPath, ((EditorConfig)config).BackupFileName), false);
             }
             catch (Exception exception)
             {

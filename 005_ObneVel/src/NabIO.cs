@@ -1267,7 +1267,7 @@ namespace ObneVel
                                 privateChars.Add(externalChar);
                             }
                             var key = new CharSetAndCode(CharSet.Kanji, code);
-                            if (privateCharMap.ContainsKey(key))
+                            if (!privateCharMap.ContainsKey(key))
                             {
                                 privateCharMap.Add(key, temporalReplacement);
                             }
