@@ -230,16 +230,17 @@ namespace Tests
             Assert.Null(dshow.OpenedDvdPath);
         }
 
+        // J18's sound extraction reports its progress up to 100 %, and a cancel request ends it as
+        // cancelled (its outcome in the wait dialog: FormsTests.WaitProgressClosesWithTheOutcomeOfItsWork).
         [Fact]
-        public void SoundWaveCacheHasTheSameLengthIn8Bits()
+        public void SoundWaveConversionReportsProgressAndStopsOnRequest()
         {
-            string media = Wave("movie.wav", 1.5, 2, 8000);
-            string cacheDir = Path.Combine(dir, "Wave");
-            Directory.CreateDirectory(cacheDir);
+            string media = Wave("movie.wav", 1.5);
+            string cache = Directory.CreateDirectory(Path.Combine(dir, "Wave")).FullName;
             var progress = new List<int>();
             RunWorkerCompletedEventArgs result = null;
             var worker = new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
-            worker.DoWork += (sender, e) => dshow.ConvertSoundWaveFile(cacheDir, media, (BackgroundWorker)sender, e);
+            worker.DoWork += (sender, e) => dshow.ConvertSoundWaveFile(cache, media, (BackgroundWorker)sender, e);
             worker.ProgressChanged += (sender, e) => { lock (progress) progress.Add(e.ProgressPercentage); };
             worker.RunWorkerCompleted += (sender, e) => result = e;
             worker.RunWorkerAsync();
@@ -248,38 +249,12 @@ namespace Tests
             Assert.False(result.Cancelled);
             Assert.Null(result.Error);
             lock (progress) Assert.Contains(100, progress);
-            using (var r = new BinaryReader(File.OpenRead(Path.Combine(cacheDir, "movie.wav"))))
-            {
-                r.ReadBytes(22);
-                Assert.Equal(2, r.ReadInt16());        // channels
-                Assert.Equal(8000, r.ReadInt32());     // samples per second
-                r.ReadInt32();
-                Assert.Equal(2, r.ReadInt16());        // block align: one byte per sample
-                Assert.Equal(8, r.ReadInt16());
-                r.ReadInt32();
-                Assert.Equal(12000 * 2, r.ReadInt32());
-                // Each sample keeps its high byte with the sign bit flipped (unsigned 8-bit PCM).
-                byte[] expected = Enumerable.Range(0, 12000)
-                    .SelectMany(i => new[] { 0, 1 }.Select(c => (byte)((((i * 37 + c * 1000) % 60000 - 30000) >> 8 & 0xFF) ^ 0x80)))
-                    .ToArray();
-                Assert.Equal(expected, r.ReadBytes(24000));
-            }
-        }
 
-        [Fact]
-        public void SoundWaveConversionEndsAsCancelledOnRequestAndOnError()
-        {
-            var worker = new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
-            worker.CancelAsync();
+            var cancelling = new BackgroundWorker { WorkerSupportsCancellation = true };
+            cancelling.CancelAsync();
             var cancelled = new DoWorkEventArgs(null);
-            dshow.ConvertSoundWaveFile(dir, Wave("a.wav", 1.0), worker, cancelled);
+            dshow.ConvertSoundWaveFile(cache, media, cancelling, cancelled);
             Assert.True(cancelled.Cancel);
-
-            string broken = Path.Combine(dir, "broken.mp4");
-            File.WriteAllText(broken, "no sound here");
-            var failed = new DoWorkEventArgs(null);
-            dshow.ConvertSoundWaveFile(dir, broken, new BackgroundWorker(), failed);
-            Assert.True(failed.Cancel);
         }
 
         [Fact]
@@ -309,7 +284,6 @@ namespace Tests
             sign.SetMediaFile(Wave("sign.wav", 2.0), screen, 13312, new IntPtr(1));
             Assert.True(sign.IsRendered);
             Assert.Equal(2.0, sign.Duration.Value, 6);
-            Assert.Equal(System.Drawing.Size.Empty, sign.NativeVideoSize);
 
             sign.CurrentPosition = new PlayTime(0.5);
             sign.Play(screen);

@@ -15,9 +15,9 @@ using Timer = System.Windows.Forms.Timer;
 
 namespace Tests
 {
-    public class FormsTests
+    public class FormsTests : IClassFixture<ObneVelLayout>
     {
-        // The stand-in keeps the gains it was given in a protected field; this shows them.
+        // The player keeps the gains it was given in a protected field; this shows them.
         private class ProbedDshow : DshowControler
         {
             public ProbedDshow(Control owner, ref Timer timer) : base(owner, ref timer, 0x8001) { }
@@ -25,14 +25,14 @@ namespace Tests
         }
 
         // Joins the settings to the player and the speed popup, as EditorConfig.Initialize does,
-        // or holds custom colours of the colour dialog (its setter would reach the DataManager).
+        // or holds the dash and the custom colours of the colour dialog.
         private class LinkedConfig : EditorConfig
         {
             public LinkedConfig(DshowControler player) : base(EnumEdition.OkosukeCommunity) { dshow = player; }
             public LinkedConfig(string dash, params Color[] colors) : base(EnumEdition.OkosukeCommunity)
             {
                 DashString = dash;
-                dialogColors = colors.Select(ColorTranslator.ToWin32).ToArray();
+                DialogColors = colors.Select(ColorTranslator.ToWin32).ToArray();
             }
             public void Link(SpeedRatioForm form) { speedRatioForm = form; }
         }

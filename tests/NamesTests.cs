@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Runtime.Serialization;
 using System.Text;
 using System.Windows.Forms;
 using ObneVel;
@@ -18,61 +16,18 @@ namespace Tests
     /// The time codes, frame units and layouts that the files named in their own ways, followed
     /// through the code that uses them.
     /// </summary>
-    public class NamesTests : IDisposable
+    public class NamesTests : IClassFixture<ObneVelLayout>, IDisposable
     {
-        private readonly Form form = new Form { Width = 600, Height = 300 };
-        private readonly Grid grid = new Grid { Dock = DockStyle.Fill, AllowUserToAddRows = false };
-        private readonly DataGridViewImageColumn locked = new DataGridViewImageColumn();
-        private readonly DataGridViewImageColumn layout = new DataGridViewImageColumn();
-        private readonly DataGridViewTextBoxColumn id = new DataGridViewTextBoxColumn(), start = new DataGridViewTextBoxColumn(),
-            end = new DataGridViewTextBoxColumn(), duration = new DataGridViewTextBoxColumn(), lengthPerSec = new DataGridViewTextBoxColumn(),
-            text = new DataGridViewTextBoxColumn(), original = new DataGridViewTextBoxColumn(), comment = new DataGridViewTextBoxColumn();
-        private readonly SubEditingControl editingControl = new SubEditingControl { Enabled = false };
         private readonly string dir = Path.Combine(Path.GetTempPath(), "names-" + Guid.NewGuid().ToString("N"));
-        private SubGridEditManager manager;
 
         public NamesTests()
         {
-            EditorConfig.Current = new EditorConfig();
-            locked.DefaultCellStyle.NullValue = null;
-            grid.Columns.AddRange(locked, id, start, end, duration, lengthPerSec, layout, text, original, comment);
-            form.Controls.Add(grid);
-            form.Show();
             Directory.CreateDirectory(dir);
         }
 
         public void Dispose()
         {
-            manager?.Dispose();
-            form.Dispose();
-            editingControl.Dispose();
             Directory.Delete(dir, true);
-        }
-
-        /// <summary>
-        /// Builds the subtitle grid manager on one row, as DataManager.Initialize does, with the
-        /// start cell selected. The title column is passed but not in the grid, as in the main form.
-        /// </summary>
-        private void BuildRow(TimeCode timeCode, FrameUnit frameUnit, string startText)
-        {
-            var data = new ZentalioData { TimeCode = timeCode, FrameUnit = frameUnit };
-            data.SubData.Add(new SubLineData { Id = "1", StartTime = PlayTime.FromTimeString(startText, timeCode), EndTime = new PlayTime(600), Text = "字幕" });
-            var mementoes = new Mementoes<IDataMemento>();
-            mementoes.Initialize(new SubGridMemento { Data = data });
-            manager = new SubGridEditManager(mementoes, (Editor)FormatterServices.GetUninitializedObject(typeof(Editor)),
-                (DataManager)FormatterServices.GetUninitializedObject(typeof(DataManager)), grid, locked, id,
-                new DataGridViewTextBoxColumn(), start, end, duration, lengthPerSec, layout, original, text, comment, editingControl,
-                new TimeSpan(1), Color.White, Color.Yellow, Color.Red, false, new SecondsAndFrames(0, 0), new SecondsAndFrames(0, 0),
-                new SecondsAndFrames(0, 0), false, new SecondsAndFrames(1, 0), new SecondsAndFrames(10, 0), true, 10, 20, 20,
-                new Dictionary<string, float>(), 2, KanjiLearningGrade.AllKanji, form.Font, new int[16]);
-            manager.ReflectMementoToControls();
-            manager.InitializeMementoes();
-            grid.CurrentCell = grid[start.Index, 0];
-        }
-
-        private string StartText(TimeCode timeCode, FrameUnit frameUnit)
-        {
-            return manager.GetData().SubData[0].StartTime.ToTimeString(timeCode, frameUnit);
         }
 
         /// <summary>Runs an action that ends with a message box and closes the box.</summary>
@@ -82,7 +37,7 @@ namespace Tests
             {
                 timer.Tick += (sender, e) =>
                 {
-                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
+                    foreach (Form dialog in Application.OpenForms.Cast<Form>().ToList())
                         dialog.Close();
                 };
                 timer.Start();
@@ -119,23 +74,6 @@ namespace Tests
             }
         }
 
-        private const string NeedsDataManager = "The grid manager and the settings hold DataManager, whose WPF fields do not load under Mono (README)";
-
-        // J44: Q moves the selected start time by one frame unit of the project's code, the unit
-        // the time-code dialog offers (a tenth in the Community's code).
-        [Theory(Skip = NeedsDataManager)]
-        [InlineData(TimeCode.NonDropFrames23_976, FrameUnit.OneThirdSecond, "00:01:00:00", "00:01:00:08")]
-        [InlineData(TimeCode.NonDropFrames24_0, FrameUnit.HalfSecond, "00:01:00:00", "00:01:00:12")]
-        [InlineData(TimeCode.NonDropFrames25_0, FrameUnit.OneThirdSecond, "00:01:00:00", "00:01:01:00")]
-        [InlineData(TimeCode.NonDropFrames29_97, FrameUnit.HalfSecond, "00:01:00:00", "00:01:00:15")]
-        [InlineData(TimeCode.DeciSeconds, FrameUnit.Normal, "00:01:00.0", "00:01:00.1")]
-        public void TrimStepIsOneFrameUnitOfTheCode(TimeCode timeCode, FrameUnit frameUnit, string startText, string expected)
-        {
-            BuildRow(timeCode, frameUnit, startText);
-            manager.TrimTiming(true, false, false);
-            Assert.Equal(expected, StartText(timeCode, frameUnit));
-        }
-
         // The duration a row shows is written in the row's time code and read back with that
         // code's own divisor, so every code gives the same 2.5 s (2.4 s at 25 fps).
         [Theory]
@@ -153,7 +91,8 @@ namespace Tests
 
         // Changing the time code rescales the frame parts of the timing settings: tenths count
         // 10 a second, milliseconds 1000, and the frame codes 30, 24 or 25 (clamped below that).
-        [Fact(Skip = NeedsDataManager)]
+        // The setters run with no DataManager and no tool bar, as before EditorConfig.Initialize.
+        [Fact]
         public void TimeCodeChangeRescalesFramePartsByEachCodesUnit()
         {
             var config = new EditorConfig();

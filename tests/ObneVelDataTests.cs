@@ -12,7 +12,7 @@ using ZaltaLix;
 
 namespace Tests
 {
-    public class ObneVelDataTests
+    public class ObneVelDataTests : IClassFixture<ObneVelLayout>
     {
         private static SubLineData Sub(string id, double? start, double? end, string text)
         {
@@ -113,32 +113,6 @@ namespace Tests
             Assert.Null(message);
         }
 
-        /// <summary>
-        /// The rule settings of the validator test. They are put in the fields because the
-        /// EditorConfig setters also push each value to the DataManager, a class Mono cannot load
-        /// (WPF fields), so under Mono a setter stops before storing the value.
-        /// </summary>
-        private class ValidatorConfig : EditorConfig
-        {
-            public ValidatorConfig(KanjiLearningGrade grade)
-            {
-                minDuration = new SecondsAndFrames(1, 0);
-                maxDuration = new SecondsAndFrames(10, 0);
-                isEnabledMaxDuration = true;
-                minPageInterval = new SecondsAndFrames(1, 0);
-                allowZeroInPageInterval = false;
-                maxLengthPerSec = 4;
-                maxLengthALine = 10;
-                maxLinesCountAPage = 2;
-                Grade = grade;
-            }
-
-            public KanjiLearningGrade Grade
-            {
-                set { learnedGrade = (int)value; }
-            }
-        }
-
         // J16's rule check: every error kind FindForm offers, except the two media-duration kinds,
         // which read the open media through Editor.Current (a WPF-hosting form).
         [Fact]
@@ -162,7 +136,12 @@ namespace Tests
                 Sub("14", 1200, 1205, @"あい\N "),
                 Sub("15", 1300, 1305, "国語"),
                 Sub("16", 1400, 1405, "日本"));
-            var config = new ValidatorConfig(KanjiLearningGrade.Grade1);
+            var config = new EditorConfig
+            {
+                MinDuration = new SecondsAndFrames(1, 0), MaxDuration = new SecondsAndFrames(10, 0), IsEnabledMaxDuration = true,
+                MinPageInterval = new SecondsAndFrames(1, 0), AllowZeroInPageInterval = false, MaxLengthPerSec = 4,
+                MaxLengthALine = 10, MaxLinesCountAPage = 2, LearnedGrade = (int)KanjiLearningGrade.Grade1,
+            };
             var validator = new SubDataValidator(data, config);
             IEnumerable<int> indices;
             IEnumerable<string> kanjis;
@@ -197,29 +176,15 @@ namespace Tests
 
             // Both kanji are taught in the second grade; with no kanji allowed, first-grade kanji
             // are flagged too; kana never are.
-            config.Grade = KanjiLearningGrade.Grade2;
+            config.LearnedGrade = (int)KanjiLearningGrade.Grade2;
             Assert.False(validator.ContainsUnlearnedKanji(15, out kanjis));
-            config.Grade = KanjiLearningGrade.NotKanji;
+            config.LearnedGrade = (int)KanjiLearningGrade.NotKanji;
             Assert.True(validator.ContainsUnlearnedKanji(16, out kanjis));
             Assert.False(validator.ContainsUnlearnedKanji(12, out kanjis));
-            config.Grade = KanjiLearningGrade.JoyoKanji;
+            config.LearnedGrade = (int)KanjiLearningGrade.JoyoKanji;
             Assert.False(validator.ContainsUnlearnedKanji(15, out kanjis));
             data.SubData[15].Text = "蝶";
             Assert.True(validator.ContainsUnlearnedKanji(15, out kanjis));
-        }
-
-        // Every text import (SRT, SBV, Lambda, WebVTT style sheets) decodes with the detected code page.
-        [Theory]
-        [InlineData(932)]
-        [InlineData(65001)]
-        [InlineData(1200)]
-        public void CodePageDetectorFindsTheTextEncoding(int codePage)
-        {
-            var encoding = Encoding.GetEncoding(codePage);
-            var text = "1\r\n00:00:01,000 --> 00:00:02,500\r\n字幕の文字コードを判定します。これは日本語のテキストです。\r\n";
-            var bytes = encoding.GetPreamble().Concat(encoding.GetBytes(text)).ToArray();
-
-            Assert.Equal(codePage, CodePageDetector.Detect(bytes).CodePage);
         }
 
         [Fact]

@@ -2665,6 +2665,10 @@ namespace ObneVel
 				{
 					dataEditManager?.DeleteCellValue();
 				}
+				else
+				{
+					writePanel.Delete();
+				}
 			}
 			catch (Exception ex)
 			{

@@ -79,6 +79,8 @@ namespace ObneVel {
                             return;
                         }
                     }
+                    // 音声認識の待ち受けを止める
+                    dataManager.StopSpeechRecognition();
                     ((EditorConfig) config).TimeCode = data.TimeCode;
                     ((EditorConfig) config).FrameUnit = data.FrameUnit;
 
@@ -231,7 +233,7 @@ namespace ObneVel {
                         if (result == DialogResult.Yes) {
                             // With no file name yet, the user must pick one. Cancelling that
                             // dialog returns false, so the caller also aborts.
-                            if (dataManager.OpenedFileName == string.Empty) {
+                            if (string.IsNullOrEmpty(dataManager.OpenedFileName)) {
                                 using (SaveFileDialog dialog = new SaveFileDialog()) {
                                     // The community edition saves with the oxc extension, and all
                                     // other editions use oxk.

@@ -647,6 +647,21 @@ namespace ObneVel
 		// 入力補助メソッド
 		public override void PaintCells(int title, PlayTime currentPosition, TimeSpan shiftSpan, TimeSpan length)
 		{
+			try
+			{
+				// 現在行の背景色変更（表示されている行だけ）
+				int currentGridIndex = PositionToRowIndex(title, currentPosition);
+				int gridBorder = grid.ColumnHeadersHeight;
+				for (int i = grid.FirstDisplayedScrollingRowIndex; gridBorder < grid.DisplayRectangle.Height && i < grid.RowCount; i++)
+				{
+					grid.Rows[i].DefaultCellStyle.BackColor = (i == currentGridIndex) ? currentCellColor : defaultCellColor;
+					gridBorder += grid.Rows[i].Height;
+				}
+			}
+			catch (Exception ex)
+			{
+				ErrMsg.Show(ex, Assembly.GetExecutingAssembly(), MethodInfo.GetCurrentMethod());
+			}
 		}
 
 		// 画面変更に応じて変化する値の要求メソッド

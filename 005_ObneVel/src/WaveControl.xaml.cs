@@ -124,15 +124,15 @@ namespace ObneVel
             
                         List<Byte[]> byteArrays = new List<Byte[]>();
                         // The loop counts whole frames (byteLength / blockAlign), but only
-                        // numChannels bytes are read per frame. Example: with 44100 Hz audio and a
-                        // viewModel.SampleRate of 100, the modulus is 441, so frames 0, 441, 882
-                        // and so on are kept. A SampleRate above the file rate makes the integer
-                        // divisor zero and throws, which lands in the catch below.
+                        // numChannels bytes are read per frame. The first frame at or after each
+                        // 1 / viewModel.SampleRate second is kept. Example: with 44100 Hz audio and
+                        // a viewModel.SampleRate of 100, frames 0, 441, 882 and so on are kept; with
+                        // 22050 Hz, frames 0, 221, 441, 662 and so on, still 100 per second.
                         for (int i = 0; i < byteLength / blockAlign; i++)
                         {
                             byte[] values = new byte[numChannels];
                             for (int j = 0; j < numChannels; j++) { values[j] = br.ReadByte(); }
-                            if (i % (sampleRate /(int)viewModel.SampleRate) == 0) byteArrays.Add(values);
+                            if ((long)i * (int)viewModel.SampleRate % sampleRate < viewModel.SampleRate) byteArrays.Add(values);
                         }
             
                         viewModel.WaveValues = new ObservableCollection<byte[]>(byteArrays);

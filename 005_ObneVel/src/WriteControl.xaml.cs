@@ -251,6 +251,19 @@ namespace ObneVel
                 SyveRex.ErrMsg.Show(ex, System.Reflection.Assembly.GetExecutingAssembly(), System.Reflection.MethodBase.GetCurrentMethod());
             }
         }
+        private void textBox_ScrollChanged(object sender, ScrollChangedEventArgs e)
+        {
+            try
+            {
+                // The length column has no scroll bar of its own; it follows the text box's
+                // vertical offset so that each length stays beside its line.
+                this.lengthScrollViewer.ScrollToVerticalOffset(e.VerticalOffset);
+            }
+            catch (Exception ex)
+            {
+                SyveRex.ErrMsg.Show(ex, System.Reflection.Assembly.GetExecutingAssembly(), System.Reflection.MethodBase.GetCurrentMethod());
+            }
+        }
         private void Cut_Executed(object sender, ExecutedRoutedEventArgs e)
         {
             try
