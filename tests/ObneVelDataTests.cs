@@ -215,5 +215,15 @@ namespace Tests
                 File.Delete(fileName);
             }
         }
+
+        // Every text import reads its bytes through CodePageDetector before decoding them.
+        [Fact]
+        public void CodePageDetectorTellsShiftJisUtf8AndUtf16Apart()
+        {
+            const string text = "字幕の読み込みが完了しました。日本語のテキストです。";
+            Assert.Equal(932, CodePageDetector.Detect(Encoding.GetEncoding(932).GetBytes(text)).CodePage);
+            Assert.Equal(65001, CodePageDetector.Detect(Encoding.UTF8.GetBytes(text)).CodePage);
+            Assert.Equal(1200, CodePageDetector.Detect(Encoding.Unicode.GetPreamble().Concat(Encoding.Unicode.GetBytes(text)).ToArray()).CodePage);
+        }
     }
 }
