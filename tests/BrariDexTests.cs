@@ -249,6 +249,9 @@ namespace Tests
             Assert.False(result.Cancelled);
             Assert.Null(result.Error);
             lock (progress) Assert.Contains(100, progress);
+            // The cache WAV (the waveform view's source) lasts as long as the media: data bytes / byte rate.
+            byte[] cached = File.ReadAllBytes(Path.Combine(cache, "movie.wav"));
+            Assert.Equal(1.5, BitConverter.ToInt32(cached, 40) / (double)BitConverter.ToInt32(cached, 28), 3);
 
             var cancelling = new BackgroundWorker { WorkerSupportsCancellation = true };
             cancelling.CancelAsync();
