@@ -44,8 +44,6 @@ namespace ObneVel {
                 }
             }
 
-
-
         #endregion
 
         #region General Functions

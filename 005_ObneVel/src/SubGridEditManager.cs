@@ -735,19 +735,9 @@ namespace ObneVel
                 List<int> rowIndexes = GetUnlockedRowIndexes();
                 if (rowIndexes.Count <= 0) return;
 
-                //ダイアログの色は0x00BBGGRRなので、不透明のARGBに直す
-                List<int> colors = new List<int> { Color.White.ToArgb() };
-                foreach (int dialogColor in dialogColors ?? new int[0])
-                {
-                    int argb = ColorTranslator.FromWin32(dialogColor).ToArgb();
-                    if (!colors.Contains(argb)) colors.Add(argb);
-                }
-
                 //最初の行の文字の色から次の色を決める
-                int index = colors.IndexOf(GetCharactors(data.SubData[rowIndexes[0]]).Select(c => c.Color.ToArgb()).DefaultIfEmpty(Color.White.ToArgb()).First());
-                if (isReverse) index = (index <= 0) ? colors.Count - 1 : index - 1;
-                else index = (index < 0 || index >= colors.Count - 1) ? 0 : index + 1;
-                ApplyColor(rowIndexes, Color.FromArgb(colors[index]));
+                int color = GetCharactors(data.SubData[rowIndexes[0]]).Select(c => c.Color.ToArgb()).DefaultIfEmpty(Color.White.ToArgb()).First();
+                ApplyColor(rowIndexes, Color.FromArgb(NextGeneralColor(color, dialogColors, isReverse)));
             }
             catch (Exception ex)
             {
@@ -1233,7 +1223,7 @@ namespace ObneVel
             {
                 int rowIndex = grid.CurrentCell.RowIndex;
                 SubLineData lineData = data.SubData[rowIndex];
-                if (!lineData.IsLocked && GetFoundTextColumn(lineData, str, fields) != null && lineData.ReplaceText(str, replacement, replacementRuby, fields))
+                if (!lineData.IsLocked && lineData.ReplaceText(str, replacement, replacementRuby, fields))
                 {
                     UpdateRows(new List<int> { rowIndex });
                 }
@@ -1749,10 +1739,32 @@ namespace ObneVel
         /// </summary>
         protected bool HasTextError(SubLineData lineData)
         {
-            float maxLength = (lineData.AlignmentEnum == EnumAlignment.RIGHT_TOP || lineData.AlignmentEnum == EnumAlignment.LEFT_TOP) ? maxLengthAVerticalLine : maxLengthALine;
+            float maxLength = lineData.IsVertical ? maxLengthAVerticalLine : maxLengthALine;
             return lineData.GetLengthALine(lengthDictionary).Any(length => length > maxLength)
                 || lineData.Lines.Count > maxLinesCountAPage
                 || GetWords(lineData).Where(w => !w.HasRubyOrMark).SelectMany(w => w.Text).Any(c => !learnedGrade.CanUse(c.Char));
+        }
+
+        /// <summary>
+        /// 汎用色（指定なしの白と、色の選択ダイアログのユーザー設定色）のうち、指定の色の次(逆方向なら前)の色を返します。
+        /// </summary>
+        /// <param name="color">今の色のARGB値です。汎用色でなければ最初(逆方向なら最後)の色を返します。</param>
+        /// <param name="dialogColors">色の選択ダイアログのユーザー設定色(0x00BBGGRR)です。</param>
+        /// <param name="isReverse">逆方向に切り替えるなら真です。</param>
+        internal static int NextGeneralColor(int color, int[] dialogColors, bool isReverse)
+        {
+            //ダイアログの色は0x00BBGGRRなので、不透明のARGBに直す
+            List<int> colors = new List<int> { Color.White.ToArgb() };
+            foreach (int dialogColor in dialogColors ?? new int[0])
+            {
+                int argb = ColorTranslator.FromWin32(dialogColor).ToArgb();
+                if (!colors.Contains(argb)) colors.Add(argb);
+            }
+
+            int index = colors.IndexOf(color);
+            if (isReverse) index = (index <= 0) ? colors.Count - 1 : index - 1;
+            else index = (index < 0 || index >= colors.Count - 1) ? 0 : index + 1;
+            return colors[index];
         }
 
         /// <summary>

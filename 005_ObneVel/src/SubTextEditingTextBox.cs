@@ -460,30 +460,8 @@ namespace ObneVel
                 {
                     return;
                 }
-                var colors = new List<int> { DefaultColor };
                 int[] dialogColors = EditorConfig.Current != null ? EditorConfig.Current.DialogColors : null;
-                if (dialogColors != null)
-                {
-                    // 色の設定ダイアログの色は 0x00BBGGRR なので、不透明の ARGB に直す。
-                    foreach (int dialogColor in dialogColors)
-                    {
-                        int argb = ColorTranslator.FromWin32(dialogColor).ToArgb();
-                        if (!colors.Contains(argb))
-                        {
-                            colors.Add(argb);
-                        }
-                    }
-                }
-                int index = colors.IndexOf(first.Color);
-                if (backward)
-                {
-                    index = index <= 0 ? colors.Count - 1 : index - 1;
-                }
-                else
-                {
-                    index = (index < 0 || index >= colors.Count - 1) ? 0 : index + 1;
-                }
-                int next = colors[index];
+                int next = SubGridEditManager.NextGeneralColor(first.Color, dialogColors, backward);
                 ChangeSelectedStyle(c => c.Color = next);
             }
             catch (Exception ex)

@@ -2,9 +2,9 @@
 // the navigator's IDvdControl2 and IDvdInfo2). They are Windows components and are not rebuilt here.
 // RenderDvdVideoVolume fails with VFW_E_DVD_RENDERFAIL, as DirectShow does when no disc is present, unless
 // the folder holds a readable VIDEO_TS.IFO. From the disc's IFO files the navigator reads the titles, their
-// chapters and times; it has no MPEG-2 decoder, so it reports the video, audio and sub-picture streams as
-// failed (S_FALSE) and draws nothing. Title time advances with the clock while the graph runs. Menu buttons
-// are not read from the disc: the whole menu counts as one button, and activating it resumes the title.
+// chapters and times; it has no MPEG-2 decoder, so it answers S_FALSE (some streams not rendered) and draws
+// nothing. Title time advances with the clock while the graph runs. Menu buttons are not read from the disc:
+// the whole menu counts as one button, and activating it resumes the title.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -14,7 +14,6 @@ using System.IO;
 /// <summary>DVD_DOMAIN</summary>
 public enum DVD_DOMAIN
 {
-    DVD_DOMAIN_FirstPlay = 1,
     DVD_DOMAIN_VideoManagerMenu = 2,
     DVD_DOMAIN_VideoTitleSetMenu = 3,
     DVD_DOMAIN_Title = 4,
@@ -37,7 +36,6 @@ public enum DVD_MENU_ID
 public enum DVD_CMD_FLAGS
 {
     DVD_CMD_FLAG_None = 0,
-    DVD_CMD_FLAG_Flush = 1,
 }
 
 /// <summary>DVD_TIMECODE_FLAGS</summary>
@@ -74,12 +72,9 @@ public struct DVD_PLAYBACK_LOCATION2
     public uint TimeCodeFlags;
 }
 
-/// <summary>AM_DVD_RENDERSTATUS（使うものだけ）</summary>
+/// <summary>AM_DVD_RENDERSTATUS（中身は使わない）</summary>
 public struct AM_DVD_RENDERSTATUS
 {
-    public bool bDvdVolInvalid;
-    public int iNumStreamsFailed;
-    public uint dwFailedStreamsFlag;
 }
 
 /// <summary>IDvdGraphBuilder</summary>
@@ -167,10 +162,7 @@ internal sealed unsafe class DvdGraphBuilder : ComObject
             return HResult.VFW_E_WRONG_STATE;
         var disc = path == null ? null : DvdDisc.Read(path);
         if (disc == null)
-        {
-            status.bDvdVolInvalid = true;
             return HResult.VFW_E_DVD_RENDERFAIL;
-        }
         // ビルダがグラフへの参照をひとつ持つ
         IGraphBuilder* pGraph;
         graph = new FilterGraph();
@@ -182,8 +174,6 @@ internal sealed unsafe class DvdGraphBuilder : ComObject
             renderer = new VideoMixingRenderer9();
         graph.AddFilter(renderer, "Video Mixing Renderer 9");
         // 復号器がないので、映像・音声・副映像のストリームは描画できない
-        status.iNumStreamsFailed = 3;
-        status.dwFailedStreamsFlag = 0x1 | 0x2 | 0x4;
         return HResult.S_FALSE;
     }
 

@@ -1,8 +1,8 @@
 // Stand-in for the DirectShow Video Mixing Renderer 9 (CLSID_VideoMixingRenderer9: IVMRFilterConfig9,
 // IVMRWindowlessControl9, IVMRMixerBitmap9). The VMR-9 is a Windows (Direct3D) renderer and is not rebuilt
-// here. This stand-in keeps what it is told (rendering mode, clipping window, video position, alpha bitmap)
-// and draws no video frames. The stand-in graph decodes no video, so the renderer's input stays unconnected
-// and GetNativeVideoSize answers VFW_E_NOT_CONNECTED, as an unconnected VMR-9 does.
+// here. This stand-in keeps the rendering mode, checks the clipping window, video position and alpha bitmap
+// it is given, and draws no video frames. The stand-in graph decodes no video, so the renderer's input stays
+// unconnected and GetNativeVideoSize answers VFW_E_NOT_CONNECTED, as an unconnected VMR-9 does.
 using System;
 
 /// <summary>VMR9Mode</summary>
@@ -108,10 +108,6 @@ public unsafe struct IVMRMixerBitmap9
 internal sealed unsafe class VideoMixingRenderer9 : BaseFilter
 {
     private VMR9Mode mode = VMR9Mode.VMR9Mode_Windowed;
-    private IntPtr clippingWindow;
-    private RECT source;
-    private RECT destination;
-    private VMR9AlphaBitmap alphaBitmap;
 
     protected override bool Implements(Type t)
     {
@@ -132,7 +128,6 @@ internal sealed unsafe class VideoMixingRenderer9 : BaseFilter
             return HResult.VFW_E_WRONG_STATE;
         if (hwnd == IntPtr.Zero)
             return HResult.E_INVALIDARG;
-        clippingWindow = hwnd;
         return HResult.S_OK;
     }
 
@@ -153,10 +148,6 @@ internal sealed unsafe class VideoMixingRenderer9 : BaseFilter
         if ((pSource != null && (pSource->right <= pSource->left || pSource->bottom <= pSource->top))
             || (pDestination != null && (pDestination->right < pDestination->left || pDestination->bottom < pDestination->top)))
             return HResult.E_INVALIDARG;
-        if (pSource != null)
-            source = *pSource;
-        if (pDestination != null)
-            destination = *pDestination;
         return HResult.S_OK;
     }
 
@@ -169,7 +160,6 @@ internal sealed unsafe class VideoMixingRenderer9 : BaseFilter
             && (((b.dwFlags & VMR9AlphaBitmapFlags.VMR9AlphaBitmap_hDC) != 0 && b.hdc == IntPtr.Zero)
                 || b.fAlpha < 0 || b.fAlpha > 1 || b.rDest.right <= b.rDest.left || b.rDest.bottom <= b.rDest.top))
             return HResult.E_INVALIDARG;
-        alphaBitmap = b;
         return HResult.S_OK;
     }
 }

@@ -4,9 +4,7 @@
 // of the enclosing ScrollViewer, disposes it when they leave, and reports the extent of all Bounds as its
 // desired size so that the ScrollViewer can scroll over it.
 using System;
-using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.Collections.Specialized;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -20,11 +18,7 @@ namespace Microsoft.Sample.Controls
     public class VirtualCanvas : Canvas
     {
         #region 宣言
-        private ObservableCollection<IVirtualChild> virtualChildren;
-        // BoundsChanged を購読している子要素
-        private List<IVirtualChild> children = new List<IVirtualChild>();
-        // 描画内容を作成済みの子要素とその描画内容
-        private Dictionary<IVirtualChild, UIElement> visuals = new Dictionary<IVirtualChild, UIElement>();
+        private ObservableCollection<IVirtualChild> virtualChildren = new ObservableCollection<IVirtualChild>();
         private ScrollViewer scrollViewer;
         private Size extent;
         #endregion
@@ -47,16 +41,13 @@ namespace Microsoft.Sample.Controls
             get { return virtualChildren; }
             set
             {
-                if (virtualChildren != null)
+                foreach (IVirtualChild child in virtualChildren.Where(c => c.Visual != null))
                 {
-                    virtualChildren.CollectionChanged -= VirtualChildren_CollectionChanged;
+                    RemoveVisual(child);
                 }
                 virtualChildren = value;
-                if (virtualChildren != null)
-                {
-                    virtualChildren.CollectionChanged += VirtualChildren_CollectionChanged;
-                }
-                Resynchronize();
+                UpdateExtent();
+                UpdateVisuals();
             }
         }
         #endregion
@@ -71,33 +62,11 @@ namespace Microsoft.Sample.Controls
             return extent;
         }
 
-        /// <summary>
-        /// 子要素の一覧を取り直し、一覧から外れた子要素の描画内容を破棄する。
-        /// </summary>
-        private void Resynchronize()
-        {
-            foreach (IVirtualChild child in children)
-            {
-                child.BoundsChanged -= Child_BoundsChanged;
-            }
-            children = (virtualChildren != null) ? virtualChildren.ToList() : new List<IVirtualChild>();
-            foreach (IVirtualChild child in children)
-            {
-                child.BoundsChanged += Child_BoundsChanged;
-            }
-            foreach (IVirtualChild child in visuals.Keys.Except(children).ToList())
-            {
-                RemoveVisual(child);
-            }
-            UpdateExtent();
-            UpdateVisuals();
-        }
-
         private void UpdateExtent()
         {
             double width = 0.0;
             double height = 0.0;
-            foreach (IVirtualChild child in children)
+            foreach (IVirtualChild child in virtualChildren)
             {
                 width = Math.Max(width, child.Bounds.Right);
                 height = Math.Max(height, child.Bounds.Bottom);
@@ -112,18 +81,17 @@ namespace Microsoft.Sample.Controls
         private void UpdateVisuals()
         {
             Rect view = GetViewRect();
-            foreach (IVirtualChild child in children)
+            foreach (IVirtualChild child in virtualChildren)
             {
                 bool isInView = view.IntersectsWith(child.Bounds);
-                if (isInView && !visuals.ContainsKey(child))
+                if (isInView && child.Visual == null)
                 {
                     UIElement visual = child.CreateVisual(this);
                     SetLeft(visual, child.Bounds.Left);
                     SetTop(visual, child.Bounds.Top);
                     Children.Add(visual);
-                    visuals.Add(child, visual);
                 }
-                else if (!isInView && visuals.ContainsKey(child))
+                else if (!isInView && child.Visual != null)
                 {
                     RemoveVisual(child);
                 }
@@ -132,8 +100,7 @@ namespace Microsoft.Sample.Controls
 
         private void RemoveVisual(IVirtualChild child)
         {
-            Children.Remove(visuals[child]);
-            visuals.Remove(child);
+            Children.Remove(child.Visual);
             child.DisposeVisual();
         }
 
@@ -182,25 +149,6 @@ namespace Microsoft.Sample.Controls
         /// </summary>
         private void ScrollViewer_ScrollChanged(object sender, ScrollChangedEventArgs e)
         {
-            UpdateVisuals();
-        }
-
-        private void VirtualChildren_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
-        {
-            Resynchronize();
-        }
-
-        /// <summary>
-        /// 位置・サイズが変わった子要素は描画内容を作り直す。
-        /// </summary>
-        private void Child_BoundsChanged(object sender, EventArgs e)
-        {
-            IVirtualChild child = (IVirtualChild)sender;
-            if (visuals.ContainsKey(child))
-            {
-                RemoveVisual(child);
-            }
-            UpdateExtent();
             UpdateVisuals();
         }
         #endregion

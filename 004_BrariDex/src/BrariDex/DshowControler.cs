@@ -947,7 +947,7 @@ namespace BrariDex
         }
 
         /// <summary>音量（0～100）を減衰量（1/100 dB、-10000～0）にする</summary>
-        protected static int ToAttenuation(int value)
+        internal static int ToAttenuation(int value)
         {
             if (value <= 0)
                 return -10000;

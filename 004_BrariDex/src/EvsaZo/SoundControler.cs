@@ -107,15 +107,7 @@ namespace EvsaZo
                 {
                     if (pBasicAudio == null)
                         return;
-                    // 0～100を減衰量（1/100 dB、-10000～0）にする
-                    int attenuation;
-                    if (value <= 0)
-                        attenuation = -10000;
-                    else if (value >= 100)
-                        attenuation = 0;
-                    else
-                        attenuation = (int)(2000 * Math.Log10(value / 100.0));
-                    ThrowIfFailed(pBasicAudio->put_Volume(attenuation), FAILED_TO_SET_VOLUME);
+                    ThrowIfFailed(pBasicAudio->put_Volume(BrariDex.DshowControler.ToAttenuation(value)), FAILED_TO_SET_VOLUME);
                 }
                 catch (Exception e)
                 { ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod()); }
