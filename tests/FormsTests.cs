@@ -118,24 +118,25 @@ namespace Tests
             foreach (var create in dialogs)
             {
                 Control dialog = create();
-                Form form = dialog as Form ?? new Form { ClientSize = dialog.Size, Controls = { dialog } };
-                form.Show();
-                Application.DoEvents();
-                void Check(Control parent)
+                using (Form form = dialog as Form ?? new Form { ClientSize = dialog.Size, Controls = { dialog } })
                 {
-                    foreach (Control c in parent.Controls.Cast<Control>().Where(c => c.Visible))
+                    form.Show();
+                    Application.DoEvents();
+                    void Check(Control parent)
                     {
-                        string where = dialog.GetType().Name + "." + c.Name;
-                        bool swatch = c is Button && c.BackColor != SystemColors.Control;
-                        if ((c is ButtonBase || c is Label || c is GroupBox) && !swatch)
-                            Assert.False(string.IsNullOrEmpty(c.Text), where + " has no text");
-                        Assert.True(c.Left >= 0 && c.Top >= 0 && c.Right <= parent.ClientSize.Width && c.Bottom <= parent.ClientSize.Height,
-                            where + " lies outside " + parent.Name);
-                        Check(c);
+                        foreach (Control c in parent.Controls.Cast<Control>().Where(c => c.Visible))
+                        {
+                            string where = dialog.GetType().Name + "." + c.Name;
+                            bool swatch = c is Button && c.BackColor != SystemColors.Control;
+                            if ((c is ButtonBase || c is Label || c is GroupBox) && !swatch)
+                                Assert.False(string.IsNullOrEmpty(c.Text), where + " has no text");
+                            Assert.True(c.Left >= 0 && c.Top >= 0 && c.Right <= parent.ClientSize.Width && c.Bottom <= parent.ClientSize.Height,
+                                where + " lies outside " + parent.Name);
+                            Check(c);
+                        }
                     }
+                    Check(form);
                 }
-                Check(form);
-                form.Dispose();
             }
         }
 

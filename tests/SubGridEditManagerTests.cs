@@ -161,11 +161,13 @@ namespace Tests
             Assert.Equal(new[] { @"{\i1}A", @"{\i1}B", @"{\i1}B" }, Texts);
         }
 
-        // J12, J13: a commit in the row editor reaches the row and the grid, and can be undone and redone.
+        // J12, J13: a commit in the row editor reaches the row and the grid, and can be undone and redone;
+        // a cancelled edit is not kept.
         [Fact]
         public void UndoesAndRedoesACommitFromTheRowEditor()
         {
             Build(Line("1", 1, 2, "A"), Line("2", 3, 4, "B"));
+            editingControl.EndEdit += (sender, e) => editingControl.Enabled = false; // as Editor.EndSubEdit
             manager.SetStringMemories(new[] { "X" });
             SelectRows(1);
             manager.ReflectCurrentRowToEditingControl();
@@ -181,6 +183,17 @@ namespace Tests
             Assert.Equal("B", Rows[1].Text);
             Assert.Equal("B", grid[text.Index, 1].Value);
             manager.Redo();
+            Assert.Equal("BX", Rows[1].Text);
+
+            // Cancel (Editor.EndSubEdit closes the row editor), reopen the same row and commit: the
+            // cancelled edit is gone.
+            SelectRows(1);
+            manager.ReflectCurrentRowToEditingControl();
+            editingControl.Enabled = true;
+            manager.InsertStringMemory(0);
+            editingControl.Enabled = false;
+            editingControl.Enabled = true;
+            manager.Commit();
             Assert.Equal("BX", Rows[1].Text);
         }
 
@@ -239,18 +252,18 @@ namespace Tests
             Assert.Equal("11", grid[id.Index, 2].Value);
         }
 
-        // J48
+        // J48: from the topmost of the rows selected downwards, not the last one selected.
         [Fact]
         public void ShiftsTheSelectedRowAndLaterExceptLockedRows()
         {
-            Build(Line("1", 1, 2, "A"), Line("2", 3, 4, "B"), Line("3", 5, 6, "C"));
-            SelectRows(2);
+            Build(Line("1", 1, 2, "A"), Line("2", 3, 4, "B"), Line("3", 5, 6, "C"), Line("4", 7, 8, "D"));
+            SelectRows(3);
             manager.SwitchLockedRow(true);
-            SelectRows(1);
+            SelectRows(1, 2);
 
             manager.TimeShift(new TimeSpan(1), TimeShiftSubject.SelectedRowAndLater, false);
 
-            Assert.Equal(new[] { 1.0, 4.0, 5.0 }, Rows.Select(line => Math.Round(line.StartTime.Value, 1)));
+            Assert.Equal(new[] { 1.0, 4.0, 6.0, 7.0 }, Rows.Select(line => Math.Round(line.StartTime.Value, 1)));
             AssertTime(5, Rows[1].EndTime);
         }
 

@@ -1193,10 +1193,7 @@ namespace ObneVel
                     case TimeShiftSubject.SelectedRowAndLater:
                         if (grid.SelectedRows.Count > 0)
                         {
-                            // "Selected and later" starts from SelectedRows[0], which is not
-                            // guaranteed to be the topmost selected row, and continues to the end
-                            // of the list.
-                            for (int rIndex = grid.SelectedRows[0].Index; rIndex < rowsCount; rIndex++)
+                            for (int rIndex = grid.SelectedRows.Cast<DataGridViewRow>().Min(r => r.Index); rIndex < rowsCount; rIndex++)
                             {
                                 if (GetType() == typeof(SubGridEditManager))
                                 {

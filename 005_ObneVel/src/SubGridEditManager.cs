@@ -120,6 +120,8 @@ namespace ObneVel
                 //字幕編集コントロールで確定した編集をグリッドと編集メモリーに反映する
                 subEditingControl.LineDataChanged += subEditingControl_LineDataChanged;
                 subEditingControl.StringMemoriesChanged += subEditingControl_StringMemoriesChanged;
+                //字幕編集コントロールが閉じられたら現在の行を表示し直して、取り消した編集を捨てる
+                subEditingControl.EnabledChanged += subEditingControl_EnabledChanged;
             }
             catch (Exception ex)
             {
@@ -136,6 +138,7 @@ namespace ObneVel
             {
                 subEditingControl.LineDataChanged -= subEditingControl_LineDataChanged;
                 subEditingControl.StringMemoriesChanged -= subEditingControl_StringMemoriesChanged;
+                subEditingControl.EnabledChanged -= subEditingControl_EnabledChanged;
                 base.Dispose();
             }
             catch (Exception ex)
@@ -1027,6 +1030,14 @@ namespace ObneVel
             {
                 ErrMsg.Show(ex, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
             }
+        }
+
+        /// <summary>
+        /// 字幕編集コントロールが閉じられたら、現在の行を表示し直します。
+        /// </summary>
+        private void subEditingControl_EnabledChanged(object sender, EventArgs e)
+        {
+            ReflectCurrentRowToEditingControl();
         }
 
         /// <summary>

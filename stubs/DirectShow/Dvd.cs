@@ -507,7 +507,7 @@ internal sealed class DvdDisc
             }
             return disc.Titles.Count == 0 ? null : disc;
         }
-        catch (Exception e) when (e is IOException || e is IndexOutOfRangeException || e is UnauthorizedAccessException)
+        catch (Exception e) when (e is IOException || e is IndexOutOfRangeException || e is ArgumentException || e is UnauthorizedAccessException)
         {
             return null;
         }

@@ -241,7 +241,12 @@ internal sealed unsafe class FilterGraph : ComObject
                 Monitor.PulseAll(Sync);
             }
             else
+            {
+                // 終端で再び走らせると、すぐにまた終わる
+                completed = false;
+                completion.Reset();
                 ScheduleCompletion();
+            }
             return HResult.S_OK;
         }
     }
