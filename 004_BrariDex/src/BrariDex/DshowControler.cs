@@ -794,7 +794,7 @@ namespace BrariDex
         /// <summary>
         /// HRESULTが失敗を表すときは、メッセージとHRESULTを載せた例外を投げる
         /// </summary>
-        protected static void ThrowIfFailed(int hr, string message)
+        protected internal static void ThrowIfFailed(int hr, string message)
         {
             if (hr < 0)
                 throw new COMException(message + Environment.NewLine + HRESULT_HEAD + hr.ToString("X8"), hr);

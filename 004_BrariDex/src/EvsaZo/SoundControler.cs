@@ -4,6 +4,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using SeldaVex;
 using SyveRex;
+using static BrariDex.DshowControler;
 using TimeSpan = SeldaVex.TimeSpan;
 namespace EvsaZo
 {
@@ -202,15 +203,6 @@ namespace EvsaZo
         #endregion 音声メディアを開いて操作する作業
 
         #region クラス内部で使用するフィールドとメソッド
-
-        /// <summary>
-        /// HRESULTが失敗を表すときは、メッセージとHRESULTを載せた例外を投げる
-        /// </summary>
-        protected static void ThrowIfFailed(int hr, string message)
-        {
-            if (hr < 0)
-                throw new COMException(message + Environment.NewLine + HRESULT_HEAD + hr.ToString("X8"), hr);
-        }
 
         /// <summary>レンダリングできなかったメディア</summary>
         protected string failedFileName;

@@ -5,6 +5,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using SeldaVex;
 using SyveRex;
+using static BrariDex.DshowControler;
 using TimeSpan = SeldaVex.TimeSpan;
 namespace MivaVex
 {
@@ -291,15 +292,6 @@ namespace MivaVex
         #endregion 描画先画像を開いて字幕メディアプロパティを操作する作業
 
         #region クラス内部で使用するフィールドとメソッド
-
-        /// <summary>
-        /// HRESULTが失敗を表すときは、メッセージとHRESULTを載せた例外を投げる
-        /// </summary>
-        protected static void ThrowIfFailed(int hr, string message)
-        {
-            if (hr < 0)
-                throw new COMException(message + Environment.NewLine + HRESULT_HEAD + hr.ToString("X8"), hr);
-        }
 
         /// <summary>レンダリングできなかったメディア</summary>
         protected string failedFileName;
