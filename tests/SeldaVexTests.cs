@@ -11,6 +11,8 @@ namespace Tests
         {
             PlayTime frames = PlayTime.FromTimeString("01:02:03:04", TimeCode.NonDropFrames29_97);
             Assert.Equal("01:02:03:04", frames.ToTimeString(TimeCode.NonDropFrames29_97, FrameUnit.Normal));
+            // Compared as objects, as a collection lookup does.
+            Assert.True(frames.Equals((object)PlayTime.FromTimeString("01:02:03:04", TimeCode.NonDropFrames29_97)));
 
             PlayTime ms = PlayTime.FromTimeString("00:10:20.345", TimeCode.MilliSeconds);
             Assert.Equal(620.345, ms.Value, 6);

@@ -869,7 +869,7 @@ namespace SeldaVex {
 
     public override bool Equals(object o){
       try {
-        return object.Equals(this, o);
+        return (o is PlayTime) && this._value.Equals(((PlayTime)o)._value);
 
       } catch(Exception ex) {
         SyveRex.ErrMsg.Show(ex, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
