@@ -194,12 +194,12 @@ namespace SeldaVex
                 else
                 {
                     // 時、分、秒値を取得する
-                    int h = (int)Math.Floor(_value) / 3600;
-                    int m = ((int)Math.Floor(_value) % 3600) / 60;
-                    int s = ((int)Math.Floor(_value) % 60) / 1;
+                    int h = (int)Math.Floor(Math.Abs(_value)) / 3600;
+                    int m = ((int)Math.Floor(Math.Abs(_value)) % 3600) / 60;
+                    int s = ((int)Math.Floor(Math.Abs(_value)) % 60) / 1;
 
                     // 文字列を取得する
-                    return h.ToString("D") + ":" + m.ToString("D2") + ":" + s.ToString("D2");
+                    return (_value < 0 ? "-" : string.Empty) + h.ToString("D") + ":" + m.ToString("D2") + ":" + s.ToString("D2");
                 }
             }
             catch (Exception err) { ErrMsg.Show(err, Assembly.GetExecutingAssembly(), MethodInfo.GetCurrentMethod()); return string.Empty; }
