@@ -1125,6 +1125,8 @@ namespace ZaltaLix
 			try
 			{
 
+				Assistant loadedAssistant;
+				TimeSpan loadedShiftedSpan;
 				// アシスタント
 				if (ZipFile.IsZipFile (fileName, false))
 				{
@@ -1145,30 +1147,39 @@ namespace ZaltaLix
 								throw new InvalidDataException ("展開先フォルダの外を指すエントリが含まれています: " + entry.FileName);
 							}
 						}
+						if (Directory.Exists (OXZ_EXTRACT_PATH))
+						{
+							foreach (FileInfo oldFile in new DirectoryInfo (OXZ_EXTRACT_PATH).GetFiles ())
+							{
+								oldFile.Delete ();
+							}
+						}
 						using (ZipProgressForm form = new ZipProgressForm (zf, ZipActionType.ExtractAll, OXZ_EXTRACT_PATH))
 						{
 							form.ShowDialog ();
 						}
-		        		// Only the first *.oxv found in the extract folder is loaded. Old files
-		        		// that stay in the folder from a previous archive can therefore compete
-		        		// with the new one.
+		        		// Only the first *.oxv found in the extract folder is loaded. The folder
+		        		// is emptied before extraction, so only files from this archive are
+		        		// present.
 		        		DirectoryInfo dir = new DirectoryInfo (OXZ_EXTRACT_PATH);
 						// アシスタント開いて
-						this.assistant = Assistant.FromXml (dir.GetFiles (@"*.oxv")[0].FullName, out this.shiftedSpanForEncryptoOxv);
+						loadedAssistant = Assistant.FromXml (dir.GetFiles (@"*.oxv")[0].FullName, out loadedShiftedSpan);
 					}
 				}
 				else
 				{
 					// アシスタント開いて
-					this.assistant = Assistant.FromXml (fileName, out this.shiftedSpanForEncryptoOxv);
+					loadedAssistant = Assistant.FromXml (fileName, out loadedShiftedSpan);
 				}
 
 				// FromXml can return null. Any re-initialisation of panels, config and title text
 				// is then skipped, so the window keeps its previous caption and menu state.
-				if (this.assistant == null)
+				if (loadedAssistant == null)
 				{
 					return;
 				}
+				this.assistant = loadedAssistant;
+				this.shiftedSpanForEncryptoOxv = loadedShiftedSpan;
 
 				// The new assistant must be pushed into config, screen and signPanel. Each of them
 				// holds its own reference, and the old one would keep drawing otherwise.
@@ -2263,7 +2274,7 @@ namespace ZaltaLix
 				this.seekBar.Minimum = 0;
 				// The bar uses the raw Value of the duration and position, truncated to int.
 				this.seekBar.Maximum = (int)duration.Value;
-				this.seekBar.Value = (int)position.Value;
+				this.seekBar.Value = Math.Min ((int)position.Value, this.seekBar.Maximum);
 				this.DrawTimeString ();
 				if (dshow.MediaKind == EnumMediaKind.Dvd)
 				{
