@@ -83,22 +83,33 @@ namespace ZaltaLix
 
         /// <summary>
         /// Mirrors the native INPUT union: the type tag comes first and the mouse, keyboard and
-        /// hardware records overlap after it. The offset of 4 matches only a 32-bit process, where
-        /// the union follows the tag directly.
+        /// hardware records overlap after it. The union is placed after the tag with its natural
+        /// alignment, so its offset suits both 32-bit and 64-bit processes.
         /// </summary>
-        [StructLayout(LayoutKind.Explicit)]
+        [StructLayout(LayoutKind.Sequential)]
         struct Input
         {
-            [FieldOffset(0)]
             public InputType type;
 
-            [FieldOffset(4)]
+            InputUnion u;
+
+            public MouseInput mi { get { return u.mi; } set { u.mi = value; } }
+
+            public KeyboardInput ki { get { return u.ki; } set { u.ki = value; } }
+
+            public HardwareInput hi { get { return u.hi; } set { u.hi = value; } }
+        }
+
+        [StructLayout(LayoutKind.Explicit)]
+        struct InputUnion
+        {
+            [FieldOffset(0)]
             public MouseInput mi;
 
-            [FieldOffset(4)]
+            [FieldOffset(0)]
             public KeyboardInput ki;
 
-            [FieldOffset(4)]
+            [FieldOffset(0)]
             public HardwareInput hi;
         }
 
