@@ -447,7 +447,7 @@ namespace ZaltaLix
 					{
 						this.videoVolume = value;
 					}
-					if (this.dshow != null)
+					if (this.dshow != null && !this.isVideoMute)
 					{
 						this.dshow.Volume = this.videoVolume;
 					}
