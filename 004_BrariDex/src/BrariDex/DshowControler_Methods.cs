@@ -482,6 +482,7 @@ namespace BrariDex
                 pDvdGraphBuilder = null;
                 pFilterGraph = null;
                 pWindowlessControl = null;
+                pMixerBitmap = null;
                 pBasicAudio = null;
                 pMediaControl = null;
                 pMediaSeeking = null;
