@@ -10,7 +10,9 @@ namespace ObneVel
         public static Encoding Detect(byte[] bytes)
         {
             // The array cast reinterprets the same bytes as sbyte without copying, matching the
-            // interop signature; an empty array makes sbytes[0] throw.
+            // interop signature; an empty array has nothing to detect and gets the default encoding.
+            if (bytes.Length == 0)
+                return Encoding.Default;
             sbyte[] sbytes = (sbyte[])(Array)bytes;
             int bytesLength = sbytes.Length;
             IMultiLanguage2 obj = new CMultiLanguageClass();
