@@ -648,7 +648,7 @@ namespace ObneVel
 				ZentalioData data;
 				// The Short edition keeps project files encrypted. A file saved by one edition
 				// cannot be read by the other.
-				using (var fileStream = new FileStream(fileName, FileMode.Open))
+				using (var fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
 				{
 					if (EditorConfig.Current.Edition == EnumEdition.OkosukeCommunity)
 					{
@@ -792,7 +792,7 @@ namespace ObneVel
 				var serializer = new XmlSerializer(typeof(ZentalioData));
 				var collection = fileNames.Select(fileName =>
 				{
-					using (var fileStream = new FileStream(fileName, FileMode.Open))
+					using (var fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
 					{
 						if (EditorConfig.Current.Edition == EnumEdition.OkosukeCommunity)
 						{
@@ -913,6 +913,10 @@ namespace ObneVel
 				if (data.EditedText != null && data.EditedText != String.Empty)
 				{
 					this.writePanel.Text = data.EditedText.Replace("&#xD;&#xA;", Environment.NewLine);
+				}
+				else
+				{
+					this.writePanel.Text = String.Empty;
 				}
 
 				this.bookmarkForm.Initialize(dataEditManager.GetBookmarks(), data.TimeCode, data.FrameUnit, data.ShiftedSpan);
@@ -1055,6 +1059,7 @@ namespace ObneVel
 				// The current time code and shift span are passed in, so times are read relative
 				// to the open project's settings.
 				data = SrtIO.Import(fileName, data.TimeCode, data.ShiftedSpan);
+				this.openedFileName = null;
 				data.AddEmptyLineIfHasEmptyData();
 				memento.Data = data;
 				var mementoes = new Mementoes<IDataMemento>();
@@ -1131,6 +1136,7 @@ namespace ObneVel
 				}
 
 				data = SbvIO.Import(fileName, data.TimeCode, data.ShiftedSpan);
+				this.openedFileName = null;
 				data.AddEmptyLineIfHasEmptyData();
 				memento.Data = data;
 				var mementoes = new Mementoes<IDataMemento>();
@@ -1222,6 +1228,7 @@ namespace ObneVel
 					if (data2 == null) return;
 					data = ZentalioData.Mix(data1, data2);
 				}
+				this.openedFileName = null;
 				data.AddEmptyLineIfHasEmptyData();
 				memento.Data = data;
 				var mementoes = new Mementoes<IDataMemento>();
@@ -1298,6 +1305,7 @@ namespace ObneVel
 				}
 
 				data = WebVttIO.Import(fileName, cssFileName);
+				this.openedFileName = null;
 				data.AddEmptyLineIfHasEmptyData();
 				memento.Data = data;
 				var mementoes = new Mementoes<IDataMemento>();
@@ -1374,6 +1382,7 @@ namespace ObneVel
 				}
 
 				data = Srv3IO.Import(fileName);
+				this.openedFileName = null;
 				data.AddEmptyLineIfHasEmptyData();
 				memento.Data = data;
 				var mementoes = new Mementoes<IDataMemento>();
@@ -1450,6 +1459,7 @@ namespace ObneVel
 				}
 
 				data = XSubtitleIO.Import(fileName);
+				this.openedFileName = null;
 				data.AddEmptyLineIfHasEmptyData();
 				memento.Data = data;
 				var mementoes = new Mementoes<IDataMemento>();
@@ -1528,6 +1538,7 @@ namespace ObneVel
 				// This format is read using the current project's frame rate, not its time code or
 				// shift span.
 				data = NabIO.Import(fileName, data.FrameUnit);
+				this.openedFileName = null;
 				data.AddEmptyLineIfHasEmptyData();
 				memento.Data = data;
 				var mementoes = new Mementoes<IDataMemento>();
@@ -1604,6 +1615,7 @@ namespace ObneVel
 				}
 
 				data = ElraRoIO.Import(fileName);
+				this.openedFileName = null;
 				data.AddEmptyLineIfHasEmptyData();
 				memento.Data = data;
 				var mementoes = new Mementoes<IDataMemento>();
@@ -1680,6 +1692,7 @@ namespace ObneVel
 				}
 
 				data = XlsSubIO.Import(fileName, sheetIndex, config, title, data.TimeCode, data.ShiftedSpan);
+				this.openedFileName = null;
 				data.AddEmptyLineIfHasEmptyData();
 				memento.Data = data;
 				var mementoes = new Mementoes<IDataMemento>();
@@ -1756,6 +1769,7 @@ namespace ObneVel
 				}
 
 				data = OdsSubIO.Import(fileName, sheetIndex, config, title, data.TimeCode, data.ShiftedSpan);
+				this.openedFileName = null;
 				data.AddEmptyLineIfHasEmptyData();
 				memento.Data = data;
 				var mementoes = new Mementoes<IDataMemento>();
@@ -1836,6 +1850,7 @@ namespace ObneVel
 				}
 
 				data = XlsGuideIO.Import(fileName, sheetIndex, config, title, data.TimeCode, data.ShiftedSpan);
+				this.openedFileName = null;
 				data.AddEmptyLineIfHasEmptyData();
 				memento.Data = data;
 				var mementoes = new Mementoes<IDataMemento>();
@@ -1909,6 +1924,7 @@ namespace ObneVel
 				}
 
 				data = OdsGuideIO.Import(fileName, sheetIndex, config, title, data.TimeCode, data.ShiftedSpan);
+				this.openedFileName = null;
 				data.AddEmptyLineIfHasEmptyData();
 				memento.Data = data;
 				var mementoes = new Mementoes<IDataMemento>();
@@ -1987,7 +2003,7 @@ namespace ObneVel
 				}
 
 				ZentalioData data;
-				using (var fileStream = new FileStream(fileName, FileMode.Open))
+				using (var fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
 				{
 					data = (ZentalioData)serializer.Deserialize(fileStream);
 				}
@@ -2049,6 +2065,7 @@ namespace ObneVel
 				}
 				else
 				{
+					this.writePanel.Text = String.Empty;
 					toolControl.SelectedEditingMode = EditingMode.Sub;
 				}
 
@@ -2088,7 +2105,7 @@ namespace ObneVel
 				}
 
 				ZentalioData data;
-				using (var fileStream = new FileStream(fileName, FileMode.Open))
+				using (var fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
 				{
 					using (var rijndael = Cryptograph.CreateRijndael())
 					using (var decryptor = rijndael.CreateDecryptor())
