@@ -577,7 +577,7 @@ namespace ObneVel {
                     if (isForbiddenUpdatePosition)
                         return;
 
-                    if (((EditorConfig) config).IsLoopEnabled) {
+                    if (((EditorConfig) config).IsLoopEnabled && subDataGridView.CurrentCell != null) {
                         // The grid's current row index is used directly as an index into
                         // data.SubData, so grid rows and SubData must stay in the same order and
                         // count.
