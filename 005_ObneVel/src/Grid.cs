@@ -136,6 +136,7 @@ namespace ObneVel
 		{
 			try
 			{
+				isAutoScrollEnabled = value;
 				if (value)
 				{
 					autoScrollTimer.Start();
@@ -153,6 +154,7 @@ namespace ObneVel
 
 		bool isAutoScrolling;
 		bool isForbiddenAutoScroll;
+		bool isAutoScrollEnabled = true;
 		
 		private void AutoScrollTimer_Tick(object sender, EventArgs e)
 		{
@@ -180,14 +182,17 @@ namespace ObneVel
 			try
 			{
 				// Fires only once, after the user stops scrolling or clicking. It snaps back to
-				// the current cell and then resumes playback auto-scroll.
+				// the current cell and then resumes playback auto-scroll if it is enabled.
 				forbidAutoScrollTimer.Stop();
 
 				dataManager.ScrollToCurrentCell();
 				Invalidate();
 
                 isForbiddenAutoScroll = false;
-				autoScrollTimer.Start();
+				if (isAutoScrollEnabled)
+				{
+					autoScrollTimer.Start();
+				}
 			}
 			catch (Exception ex)
 			{
@@ -377,8 +382,7 @@ namespace ObneVel
 				}
 
 				// Painting and subtitle updates stay suspended while the key is applied. If an
-				// exception is thrown below, the catch does not clear these flags, so they stay
-				// set.
+				// exception is thrown below, the catch clears these flags as well.
 				editor.SetForbidPaint(true);
 				editor.SetForbidUpdateSubs(true);
 
@@ -452,6 +456,8 @@ namespace ObneVel
 			}
 			catch (Exception ex)
 			{
+				editor.SetForbidPaint(false);
+				editor.SetForbidUpdateSubs(false);
 				ErrMsg.Show(ex, Assembly.GetExecutingAssembly(), MethodInfo.GetCurrentMethod());
 			}
 		}
@@ -478,7 +484,7 @@ namespace ObneVel
                     dshow.ShiftedCurrentPosition = currentPosition;
 				}
 
-				if (e.ColumnIndex >= 0)
+				if (e.ColumnIndex >= 0 && e.RowIndex >= 0)
 				{
 					var grid = sender as Grid;
 
