@@ -566,7 +566,7 @@ namespace ObneVel
                     // Row positions come from the id cell minus one, not from the grid row index,
                     // so this relies on ids being numbered 1, 2, 3… in list order; if the ids were
                     // out of step with the list, the wrong rows would be joined.
-                    _listIndex.Add((int)dataGridViewRow.Cells[this.idColumn.Index].Value - 1);
+                    _listIndex.Add(Convert.ToInt32(dataGridViewRow.Cells[this.idColumn.Index].Value) - 1);
                 }
                 _listIndex.Sort();
 
@@ -633,7 +633,7 @@ namespace ObneVel
             {
                 // The row to split is also found from its id minus one, under the same rule that
                 // ids follow list order.
-                int index = (int)this.grid.SelectedRows[0].Cells[this.idColumn.Index].Value - 1;
+                int index = Convert.ToInt32(this.grid.SelectedRows[0].Cells[this.idColumn.Index].Value) - 1;
 
                 GuideLineData current = this.data.GuideData[index];
                 if (currentPosition < current.StartTime || currentPosition > current.EndTime)
@@ -658,6 +658,7 @@ namespace ObneVel
 
                 splits[0] = new GuideLineData();
                 splits[0].Id = current.Id;
+                splits[0].Kind = current.Kind;
                 splits[0].Title = current.Title;
                 splits[0].StartTime = current.StartTime;
                 // The first half ends one auto-insert interval before the split point and the
@@ -672,6 +673,7 @@ namespace ObneVel
                 // The second half gets a new id one past the current maximum guide id, while the
                 // first half keeps the original id.
                 splits[1].Id = (this.data.MaxGuideId + 1).ToString();
+                splits[1].Kind = current.Kind;
                 splits[1].Title = current.Title;
                 splits[1].StartTime = currentPosition;
                 splits[1].EndTime = current.EndTime;
@@ -936,9 +938,8 @@ namespace ObneVel
                     GuideLineData newInfoData = new GuideLineData();
 
                     newInfoData.Kind = GuideKind.Info;
-                    // Each added info row takes the current maximum sound-info id, without adding
-                    // one.
-                    newInfoData.Id = this.data.MaxSoundInfoId.ToString();
+                    // Each added info row takes one past the current maximum sound-info id.
+                    newInfoData.Id = (this.data.MaxSoundInfoId + 1).ToString();
                     newInfoData.Title = subData.Title;
                     newInfoData.StartTime = subData.StartTime;
                     newInfoData.EndTime = subData.EndTime;
