@@ -1012,14 +1012,14 @@ namespace ObneVel
         {
             try
             {
-                // Assigns the text field directly, so the Text setter's parsing does not run here.
+                // Assigns through the Text setter, so Lines is parsed from the raw text here.
                 return new GuideLineData()
                 {
                     title = 0,
                     start = PlayTime.Empty,
                     end = PlayTime.Empty,
                     memo = string.Empty,
-                    text = value,
+                    Text = value,
                     comment = string.Empty
                 };
             }
@@ -1086,15 +1086,17 @@ namespace ObneVel
         {
             try
             {
-                // Copies the fields directly, so the Text setter's parsing does not run, and id,
-                // kind and lines keep the constructor's values.
+                // Copies the fields directly, and assigns the text through the Text setter so the
+                // copy gets its own parsed lines.
                 return new GuideLineData()
                 {
+                    id = this.id,
+                    kind = this.kind,
                     title = this.title,
                     start = this.start,
                     end = this.end,
                     memo = this.memo,
-                    text = this.text,
+                    Text = this.text,
                     comment = this.comment
                 };
             }
