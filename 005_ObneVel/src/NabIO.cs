@@ -225,7 +225,7 @@ namespace ObneVel
                 FrameUnit = frameUnit
             };
             var privateChars = new List<PrivateChar>();
-            using (var fs = new FileStream(fileName, FileMode.Open))
+            using (var fs = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 using (var reader = new BigEndianReader(fs))
                 {
@@ -396,7 +396,7 @@ namespace ObneVel
                     break;
                 case 0x7A:
                     size = new Size(24, 20);
-                    byteCount = 64;
+                    byteCount = 60;
                     break;
                 case 0x7B:
                     size = new Size(24, 12);
