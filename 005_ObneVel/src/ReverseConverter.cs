@@ -174,11 +174,11 @@ namespace ObneVel
                 // try converting hiragana to katakana
                 textOut = new string(textOut.Select((ch, i) =>
                 {
-                    if (IsHiragana(ch))
+                    if (IsHiragana(ch) && !replacementChars.ContainsKey(i))
                     {
                         // Index i here is a textOut position, the same numbering as k, so this
                         // shares keys with the escapes and sound marks above; a position already
-                        // holding one of those makes Add throw.
+                        // holding one of those is left as it is.
                         replacementChars.Add(i, new string(ch, 1));
                         // Hiragana and katakana blocks are parallel, so the fixed offset maps e.g.
                         // 'か' to 'カ'.
