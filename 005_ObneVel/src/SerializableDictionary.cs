@@ -76,7 +76,7 @@ namespace ObneVel
 
 				// Each Deserialize call consumes one KeyValue element, so the loop stops at the
 				// wrapper's end tag.
-				while ( reader.NodeType != XmlNodeType.EndElement )
+				while ( reader.MoveToContent() != XmlNodeType.EndElement )
 				{
 					KeyValue kv = (KeyValue)keySer.Deserialize( reader );
 
