@@ -110,6 +110,7 @@ namespace ObneVel
 
                         lines = new List<string>();
                     }
+                    lines = new List<string>();
                 }
                 else
                 {
