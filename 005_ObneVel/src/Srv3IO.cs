@@ -80,9 +80,9 @@ namespace ObneVel
                     pen = new Pen(false, 0xFFFFFF, RubyType.None, false);
                 }
                 // Tags are written only when a run's pen differs from the previous text run's pen.
-                // Starting from the paragraph pen means its own attributes produce no opening
-                // tags.
-                Pen previousPen = pen;
+                // Starting from the default pen means the paragraph pen's own attributes produce
+                // opening tags too.
+                Pen previousPen = new Pen(false, 0xFFFFFF, RubyType.None, false);
                 var builder = new System.Text.StringBuilder();
                 void ReadText(System.Xml.Linq.XElement element, Pen pen)
                 {
