@@ -234,6 +234,11 @@ namespace Tests
             Assert.Equal(1, CountDialogs(() => manager.ReplaceTextAll("猫", "ねこ", string.Empty, FindTextFields.MainText)));
             Assert.Equal(new[] { "ねこ", "犬とねこ", "猫" }, Texts);
             Assert.Equal("犬とねこ", grid[text.Index, 1].Value);
+
+            // A comma is stored escaped in the text, and is searched for as typed.
+            Rows[0].Text = @"a\,b";
+            CountDialogs(() => manager.ReplaceTextAll("a,b", "c", string.Empty, FindTextFields.MainText));
+            Assert.Equal("c", Texts.First());
         }
 
         // J49, J50

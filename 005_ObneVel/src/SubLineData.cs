@@ -1045,8 +1045,12 @@ namespace ObneVel
                         // The dash substitute in the search and replacement strings is turned into
                         // the dash escape, so both work on the marked-up text. For example, with
                         // substitute "—", "—a" becomes "\Da".
-                        string fromString = string.IsNullOrEmpty(EditorConfig.Current.SubstituteForDash) ? str : str.Replace(EditorConfig.Current.SubstituteForDash, @"\D");
-                        string toString = string.IsNullOrEmpty(EditorConfig.Current.SubstituteForDash) ? replacement : replacement.Replace(EditorConfig.Current.SubstituteForDash, @"\D");
+                        // The search and replacement strings are also escaped the same way as the
+                        // marked-up text.
+                        string escapedString = str.Replace(@"\", @"\\").Replace(",", @"\,").Replace(Environment.NewLine, @"\N");
+                        string escapedReplacement = replacement.Replace(@"\", @"\\").Replace(",", @"\,").Replace(Environment.NewLine, @"\N");
+                        string fromString = string.IsNullOrEmpty(EditorConfig.Current.SubstituteForDash) ? escapedString : escapedString.Replace(EditorConfig.Current.SubstituteForDash, @"\D");
+                        string toString = string.IsNullOrEmpty(EditorConfig.Current.SubstituteForDash) ? escapedReplacement : escapedReplacement.Replace(EditorConfig.Current.SubstituteForDash, @"\D");
 
                         // 置換
                         string fromText = this.Text;
