@@ -100,6 +100,10 @@ namespace ObneVel
 					this.oneThirdSecondsRadioButton.Text = "8 " + Properties.Resources.Frames;
 					this.halfSecondsRadioButton.Text = "12 " + Properties.Resources.Frames;
 					this.secondRadioButton.Text = "25 " + Properties.Resources.Frames;
+					if (frameUnit == FrameUnit.OneThirdSecond || frameUnit == FrameUnit.HalfSecond)
+					{
+						frameUnit = FrameUnit.Normal;
+					}
 					break;
                 // Unknown values are treated like MilliSeconds.
                 default:
@@ -394,8 +398,12 @@ namespace ObneVel
 					this.halfSecondsRadioButton.Text = "12 " + Properties.Resources.Frames;
 					this.secondRadioButton.Text = "25 " + Properties.Resources.Frames;
 					this.frameUnitGroupBox.Enabled = true;
-					// Disables the third and half buttons without moving the check, so a unit
-					// chosen earlier can remain selected.
+					// Disables the third and half buttons, moving the check to Frame if either
+					// of them was selected.
+					if (this.oneThirdSecondsRadioButton.Checked || this.halfSecondsRadioButton.Checked)
+					{
+						this.frameRadioButton.Checked = true;
+					}
 					this.oneThirdSecondsRadioButton.Enabled = false;
 					this.halfSecondsRadioButton.Enabled = false;
 					this.currentTimeGroupBox.Enabled = true;
