@@ -148,6 +148,7 @@ namespace ObneVel
         switch (key)
         {
         case Keys.Up:
+        case Keys.Home:
             this.Select(0, 1);
             e.Handled = true;
             break;
@@ -179,6 +180,7 @@ namespace ObneVel
             e.Handled = true;
             break;
         case Keys.Down:
+        case Keys.End:
             this.Select(this.TextLength - 1, 1);
             e.Handled = true;
             break;
