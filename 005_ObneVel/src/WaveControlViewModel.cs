@@ -130,8 +130,8 @@ namespace ObneVel
                     case "WaveValues":
                         this.UpdateWaveFigure();
 						// Index of the last sample, so the drawn width spans sample 0 to the last
-						// one; an empty collection gives -1.
-						WaveRight = WaveValues.Count - 1;
+						// one; an empty collection gives 0.
+						WaveRight = Math.Max(WaveValues.Count - 1, 0);
                         break;
                     case "WaveRight":
                         Width = WaveRight * ScaleX;
