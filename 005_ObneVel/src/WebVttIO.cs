@@ -333,7 +333,7 @@ namespace ObneVel
 			// Matches ::cue(v[voice=...]) rules with quoted or unquoted names and takes the first
 			// color value up to ";" or "}". Newlines are replaced with spaces before matching
 			// because "." does not cross lines.
-			var cssCueRegex = new Regex("::cue\\(v\\[voice=(?<Q>[\"']?)(?<Name>.+?)\\k<Q>\\]\\)\\s*\\{.*?color\\s*:\\s*(?<Color>.+?)\\s*[;\\}]");
+			var cssCueRegex = new Regex("::cue\\(v\\[voice=(?<Q>[\"']?)(?<Name>.+?)\\k<Q>\\]\\)\\s*\\{[^}]*?(?<![-\\w])color\\s*:\\s*(?<Color>.+?)\\s*[;\\}]");
 			var voiceColors = new Dictionary<string, Color>();
 			if (!string.IsNullOrWhiteSpace(cssFileName))
 			{
@@ -341,7 +341,15 @@ namespace ObneVel
 				using (StreamReader sr = new StreamReader(cssFileName, enc, true))
 					foreach (var match in cssCueRegex.Matches(sr.ReadToEnd().Replace("\n", " ")).OfType<Match>())
 					{
-						var color = ColorTranslator.FromHtml(match.Groups["Color"].Value);
+						Color color;
+						try
+						{
+							color = ColorTranslator.FromHtml(match.Groups["Color"].Value);
+						}
+						catch (Exception)
+						{
+							continue;
+						}
 						// A later rule for the same voice overrides an earlier one, in the
 						// separate sheet and in STYLE blocks alike.
 						if (voiceColors.ContainsKey(match.Groups["Name"].Value))
@@ -483,7 +491,15 @@ namespace ObneVel
 				{
 					foreach (var match in cssCueRegex.Matches(subtitle.Replace("\n", " ")).OfType<Match>())
 					{
-						var color = ColorTranslator.FromHtml(match.Groups["Color"].Value);
+						Color color;
+						try
+						{
+							color = ColorTranslator.FromHtml(match.Groups["Color"].Value);
+						}
+						catch (Exception)
+						{
+							continue;
+						}
 						if (voiceColors.ContainsKey(match.Groups["Name"].Value))
 							voiceColors[match.Groups["Name"].Value] = color;
 						else
