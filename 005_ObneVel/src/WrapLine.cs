@@ -54,9 +54,11 @@ namespace ObneVel
                     if (rubyMatch.Success)
                     {
                         // Opening a ruby group flushes the pending plain text as its own word with
-                        // no ruby, even when that text is empty, so a line starting with the
-                        // marker yields an empty first word.
-                        words.Add(new WrapWord(text, string.Empty, ref _isItalic, ref _hasMark, ref _color));
+                        // no ruby; empty pending text adds no word.
+                        if (text != string.Empty)
+                        {
+                            words.Add(new WrapWord(text, string.Empty, ref _isItalic, ref _hasMark, ref _color));
+                        }
                         text = string.Empty;
                         ruby = string.Empty;
                         isText = true;
