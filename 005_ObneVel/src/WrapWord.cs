@@ -46,6 +46,8 @@ namespace ObneVel
             try
             {
                 PointF drawPointer = point;
+                PointF rubyStart = point;
+                float wrapOffset = 0;
                 float fTermWidth;
                 float fLeftMargin;
                 float fScale;
@@ -67,6 +69,11 @@ namespace ObneVel
                     {
                         drawPointer.X = 10;
                         drawPointer.Y += this.Text[i].GetSize(graphics, textFont, false, false).Height;
+                        wrapOffset += this.Text[i].GetSize(graphics, textFont, false, false).Height;
+                    }
+                    if (i == 0)
+                    {
+                        rubyStart = new PointF(drawPointer.X, point.Y + wrapOffset);
                     }
                     this.Text[i].Draw(graphics, textFont, drawPointer,
                         isTopLine,
@@ -78,9 +85,9 @@ namespace ObneVel
                 // ルビ文字列
                 if (this.Ruby.Count > 0)
                 {
-                    // Ruby placement restarts from the word's starting point, not where character
-                    // drawing ended.
-                    drawPointer = point;
+                    // Ruby placement restarts from where the word's first character was drawn, not
+                    // where character drawing ended.
+                    drawPointer = rubyStart;
                     if (!isTopLine)
                     {
                         // Below-line ruby is placed one text row under the base text.
@@ -136,7 +143,7 @@ namespace ObneVel
                 }
                 // Only Y is returned to the caller; the line advances X itself by the word's
                 // measured width.
-                point.Y = drawPointer.Y;
+                point.Y += wrapOffset;
 
             }
             catch (Exception e)
