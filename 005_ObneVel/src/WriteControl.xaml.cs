@@ -210,7 +210,11 @@ namespace ObneVel
                 // edit.
                 if (this.Text != s)
                 {
+                    int caret = this.textBox.CaretIndex;
+                    int removed = this.textBox.Text.Take(caret).Count(
+                        ch => (Char.IsControl(ch) && !Environment.NewLine.Contains(ch)));
                     this.Text = s;
+                    this.textBox.CaretIndex = caret - removed;
                 }
                 else
                 {
