@@ -5,6 +5,23 @@ namespace ObneVel
 {
     public class XlsGuideIO
     {
+        internal static string[] SplitStoredLines(string s)
+        {
+            var lines = new System.Collections.Generic.List<string>();
+            var sb = new System.Text.StringBuilder();
+            for (int k = 0; k < s.Length; k++)
+            {
+                if (s[k] == '\\' && k + 1 < s.Length)
+                {
+                    if (s[k + 1] == '\\') { sb.Append('\\'); k++; continue; }
+                    if (s[k + 1] == 'N') { lines.Add(sb.ToString()); sb.Clear(); k++; continue; }
+                }
+                sb.Append(s[k]);
+            }
+            lines.Add(sb.ToString());
+            return lines.ToArray();
+        }
+
         /// <summary>
         /// Writes a header row, then one row per guide entry starting at row 2. A column index of
         /// zero or less disables that column on both export and import, so the same config must be
@@ -60,9 +77,9 @@ namespace ObneVel
                     if (config.GuideSpreadsheetMemoColumnIndex > 0)
                     {
                         // Stored text marks line breaks with the two-character sequence
-                        // backslash-N, so each segment becomes its own rich-text line; a value
-                        // with no marker yields one segment and is written unchanged.
-                        string[] lines = data.GuideData[i].Memo.Split(new string[] { "\\N" }, StringSplitOptions.None);
+                        // backslash-N, so each segment becomes its own rich-text line, and a
+                        // doubled backslash is written as one.
+                        string[] lines = SplitStoredLines(data.GuideData[i].Memo);
                         bool firstLine = true;
                         foreach (var l in lines)
                         {
@@ -75,7 +92,7 @@ namespace ObneVel
                     }
                     if (config.GuideSpreadsheetTextColumnIndex > 0)
                     {
-                        string[] lines = data.GuideData[i].Text.Split(new string[] { "\\N" }, StringSplitOptions.None);
+                        string[] lines = SplitStoredLines(data.GuideData[i].Text);
                         bool firstLine = true;
                         foreach (var l in lines)
                         {
@@ -88,7 +105,7 @@ namespace ObneVel
                     }
                     if (config.GuideSpreadsheetCommentColumnIndex > 0)
                     {
-                        string[] lines = data.GuideData[i].Comment.Split(new string[] { "\\N" }, StringSplitOptions.None);
+                        string[] lines = SplitStoredLines(data.GuideData[i].Comment);
                         bool firstLine = true;
                         foreach (var l in lines)
                         {
