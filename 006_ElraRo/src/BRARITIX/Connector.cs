@@ -95,6 +95,7 @@ namespace BRARITIX
                 _roomTalkAdvertiser.Start(ipAddress);
                 return true;
             }
+            _roomTalkServer = null;
             return false;
         }
 
