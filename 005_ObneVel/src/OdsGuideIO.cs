@@ -440,8 +440,8 @@ namespace ObneVel
                             // inside these strings. Each piece becomes its own paragraph in the
                             // cell, and import joins paragraphs back with the same marker. Memo is
                             // used here without a null check, so it must be non-null. "a\\Nb"
-                            // becomes two paragraphs, a and b.
-                            foreach (string line in data.GuideData[i].Memo.Split(new string[] { "\\N" }, StringSplitOptions.None))
+                            // becomes two paragraphs, a and b, and a doubled backslash becomes one.
+                            foreach (string line in XlsGuideIO.SplitStoredLines(data.GuideData[i].Memo))
                             {
                                 contentWriter.WriteElementString("text:p", line);
                             }
@@ -467,7 +467,7 @@ namespace ObneVel
                             contentWriter.WriteAttributeString("table:style-name", "ce2");
                             // Text is split on the same "\\N" marker and is used without a null
                             // check.
-                            foreach (string line in data.GuideData[i].Text.Split(new string[] { "\\N" }, StringSplitOptions.None))
+                            foreach (string line in XlsGuideIO.SplitStoredLines(data.GuideData[i].Text))
                             {
                                 contentWriter.WriteElementString("text:p", line);
                             }
@@ -480,7 +480,7 @@ namespace ObneVel
                             contentWriter.WriteAttributeString("table:style-name", "ce2");
                             // Comment is split on the same "\\N" marker and is used without a null
                             // check.
-                            foreach (string line in data.GuideData[i].Comment.Split(new string[] { "\\N" }, StringSplitOptions.None))
+                            foreach (string line in XlsGuideIO.SplitStoredLines(data.GuideData[i].Comment))
                             {
                                 contentWriter.WriteElementString("text:p", line);
                             }
