@@ -12,7 +12,7 @@ namespace Tests
     public class CommunityTests : IClassFixture<ObneVelLayout>
     {
         // J10 / start-up: the Community settings are written on close and read at start-up through
-        // XmlSerializer(EditorConfig) (Editor.3 MainForm_Closing, Editor.2 constructor).
+        // XmlSerializer(EditorConfig) (Editor MainForm_Closing and constructor).
         [Fact]
         public void CommunitySettingsRoundTripThroughTheSettingsFile()
         {
