@@ -514,12 +514,12 @@ namespace ObneVel
                         Regex regD = new Regex(@"^\\D", RegexOptions.None);
                         Regex regComma = new Regex(@"^\\,", RegexOptions.None);
                         Regex regBackSlash = new Regex(@"^\\\\", RegexOptions.None);
-                        Regex regBold = new Regex(@"^\{\\i(0|1)\}", RegexOptions.None);
+                        Regex regItalic = new Regex(@"^\{\\i(0|1)\}", RegexOptions.None);
                         Regex regColor = new Regex(@"^\{\\c(0x[0-9A-Fa-f]+|\-?[0-9]+)\}", RegexOptions.None);
                         Regex regRubi = new Regex(@"^\{\\r(0|1|2)\}", RegexOptions.None);
 
                         // フォント属性
-                        int bold = 0;
+                        int italic = 0;
                         // -1 passed to Color.FromArgb is opaque white (all bits set), which is the
                         // colour used until a colour tag appears.
                         int currentColor = -1;
@@ -536,12 +536,12 @@ namespace ObneVel
                         while (i < value.Length)
                         {
                             string s = value.Substring(i);
-                            Match mN, mD, mComma, mBackSlash, mBold, mColor, mRubi;
+                            Match mN, mD, mComma, mBackSlash, mItalic, mColor, mRubi;
                             mN = regN.Match(s);
                             mD = regD.Match(s);
                             mComma = regComma.Match(s);
                             mBackSlash = regBackSlash.Match(s);
-                            mBold = regBold.Match(s);
+                            mItalic = regItalic.Match(s);
                             mColor = regColor.Match(s);
                             mRubi = regRubi.Match(s);
 
@@ -549,7 +549,7 @@ namespace ObneVel
                             {
                                 // A line break ends the current word with an empty character and
                                 // closes the line. Parsing continues in a fresh line and word.
-                                Charactor c = new Charactor(string.Empty, bold > 0, false, Color.FromArgb(currentColor));
+                                Charactor c = new Charactor(string.Empty, italic > 0, false, Color.FromArgb(currentColor));
                                 ww.Text.Add(c);
                                 wl.Words.Add(ww);
                                 this.originalTextLines.Add(wl);
@@ -559,7 +559,7 @@ namespace ObneVel
                             }
                             else if (mD.Success)
                             {
-                                Charactor c = new Charactor(@"\D", bold > 0, false, Color.FromArgb(currentColor));
+                                Charactor c = new Charactor(@"\D", italic > 0, false, Color.FromArgb(currentColor));
                                 // Ruby state decides where the character goes. After {\r1} and
                                 // {\r2} it belongs to the reading (Ruby). After {\r1} only, it
                                 // joins the open base word. Outside ruby, each character becomes
@@ -583,7 +583,7 @@ namespace ObneVel
                             }
                             else if (mComma.Success)
                             {
-                                Charactor c = new Charactor(@"\,", bold > 0, false, Color.FromArgb(currentColor));
+                                Charactor c = new Charactor(@"\,", italic > 0, false, Color.FromArgb(currentColor));
                                 if (rubyStartPos >= 0f && rubyEndPos >= 0f)
                                 {
                                     ww.Ruby.Add(c);
@@ -603,7 +603,7 @@ namespace ObneVel
                             }
                             else if (mBackSlash.Success)
                             {
-                                Charactor c = new Charactor(@"\\", bold > 0, false, Color.FromArgb(currentColor));
+                                Charactor c = new Charactor(@"\\", italic > 0, false, Color.FromArgb(currentColor));
                                 if (rubyStartPos >= 0f && rubyEndPos >= 0f)
                                 {
                                     ww.Ruby.Add(c);
@@ -620,12 +620,12 @@ namespace ObneVel
                                 }
                                 i += mBackSlash.Length;
                             }
-                            else if (mBold.Success)
+                            else if (mItalic.Success)
                             {
-                                // {\i0} or {\i1} switches the bold flag used for the following
+                                // {\i0} or {\i1} switches the italic flag used for the following
                                 // characters.
-                                bold = int.Parse(mBold.Groups[1].Value);
-                                i += mBold.Length;
+                                italic = int.Parse(mItalic.Groups[1].Value);
+                                i += mItalic.Length;
                             }
                             else if (mColor.Success)
                             {
@@ -668,7 +668,7 @@ namespace ObneVel
                                 // combining marks stay together. i advances by the element's
                                 // length.
                                 string next = StringInfo.GetNextTextElement(s);
-                                Charactor c = new Charactor(next, bold > 0, false, Color.FromArgb(currentColor));
+                                Charactor c = new Charactor(next, italic > 0, false, Color.FromArgb(currentColor));
                                 if (rubyStartPos >= 0f && rubyEndPos >= 0f)
                                 {
                                     ww.Ruby.Add(c);
@@ -689,7 +689,7 @@ namespace ObneVel
                         }
 
                         // 最後の文字
-                        Charactor c1 = new Charactor(string.Empty, bold > 0, false, Color.FromArgb(currentColor));
+                        Charactor c1 = new Charactor(string.Empty, italic > 0, false, Color.FromArgb(currentColor));
                         ww.Text.Add(c1);
                         wl.Words.Add(ww);
                         this.originalTextLines.Add(wl);
@@ -741,7 +741,7 @@ namespace ObneVel
             {
                 try
                 {
-                    // The note reduced to plain text: bold and colour tags are dropped, escapes
+                    // The note reduced to plain text: italic and colour tags are dropped, escapes
                     // are turned into characters, and ruby readings are left out.
                     StringBuilder stripped = new StringBuilder();
 
@@ -750,7 +750,7 @@ namespace ObneVel
                     Regex regD = new Regex(@"^\\D", RegexOptions.None);
                     Regex regComma = new Regex(@"^\\,", RegexOptions.None);
                     Regex regBackSlash = new Regex(@"^\\\\", RegexOptions.None);
-                    Regex regBold = new Regex(@"^\{\\i(0|1)\}", RegexOptions.None);
+                    Regex regItalic = new Regex(@"^\{\\i(0|1)\}", RegexOptions.None);
                     Regex regColor = new Regex(@"^\{\\c(0x[0-9A-Fa-f]+|\-?[0-9]+)\}", RegexOptions.None);
                     Regex regRubi = new Regex(@"^\{\\r(0|1|2)\}", RegexOptions.None);
                     bool rubiFlag = false;
@@ -761,12 +761,12 @@ namespace ObneVel
                     while (i < this.comment.Length)
                     {
                         string s = this.comment.Substring(i);
-                        Match mN, mD, mComma, mBackSlash, mBold, mColor, mRubi;
+                        Match mN, mD, mComma, mBackSlash, mItalic, mColor, mRubi;
                         mN = regN.Match(s);
                         mD = regD.Match(s);
                         mComma = regComma.Match(s);
                         mBackSlash = regBackSlash.Match(s);
-                        mBold = regBold.Match(s);
+                        mItalic = regItalic.Match(s);
                         mColor = regColor.Match(s);
                         mRubi = regRubi.Match(s);
 
@@ -808,10 +808,10 @@ namespace ObneVel
 
                             i += mBackSlash.Length;
                         }
-                        else if (mBold.Success)
+                        else if (mItalic.Success)
                         {
                             // 太字は除く
-                            i += mBold.Length;
+                            i += mItalic.Length;
                         }
                         else if (mColor.Success)
                         {
@@ -1060,15 +1060,15 @@ namespace ObneVel
                         // Each state variable holds the last value written to toText. A repeated
                         // tag with the same value is dropped, so "{\i1}a{\i1}b" is written as
                         // "{\i1}ab".
-                        Regex regBold = new Regex(@"\{\\h([01])\}");
+                        Regex regCombined = new Regex(@"\{\\h([01])\}");
                         Regex regRubyStart = new Regex(@"\{\\r1\}");
                         // The reading together with its closing {\r0} is matched as one unit. The
                         // non-greedy match stops at the first {\r0}.
                         Regex regRubyEnd = new Regex(@"\{\\r2\}.*?\{\\r0\}");
 
-                        int currentBold = 0;
-                        int currentColor = -1;
                         int currentItalic = 0;
+                        int currentColor = -1;
+                        int currentCombined = 0;
                         bool rubyFlag = false;
 
                         int i = 0;
@@ -1078,17 +1078,17 @@ namespace ObneVel
                             // accept a tag only when it starts exactly at i.
                             Match mItalic = regItalic.Match(fromText, i);
                             Match mColor = regColor.Match(fromText, i);
-                            Match mBold = regBold.Match(fromText, i);
+                            Match mCombined = regCombined.Match(fromText, i);
                             Match mRubyStart = regRubyStart.Match(fromText, i);
                             Match mRubyEnd = regRubyEnd.Match(fromText, i);
 
                             if (mItalic.Success && mItalic.Index == i)
                             {
                                 int italic = int.Parse(mItalic.Groups[1].Value);
-                                if (italic != currentBold)
+                                if (italic != currentItalic)
                                 {
                                     toText += mItalic.Value;
-                                    currentBold = italic;
+                                    currentItalic = italic;
                                 }
 
                                 // 一致部分を飛ばす
@@ -1111,17 +1111,17 @@ namespace ObneVel
                                 // 一致部分を飛ばす
                                 i += mColor.Length;
                             }
-                            else if (mBold.Success && mBold.Index == i)
+                            else if (mCombined.Success && mCombined.Index == i)
                             {
-                                int bold = int.Parse(mBold.Groups[1].Value);
-                                if (bold != currentItalic)
+                                int combined = int.Parse(mCombined.Groups[1].Value);
+                                if (combined != currentCombined)
                                 {
-                                    toText += mBold.Value;
-                                    currentItalic = bold;
+                                    toText += mCombined.Value;
+                                    currentCombined = combined;
                                 }
 
                                 // 一致部分を飛ばす
-                                i += mBold.Length;
+                                i += mCombined.Length;
                             }
                             else if (mRubyStart.Success && mRubyStart.Index == i)
                             {
@@ -1160,9 +1160,9 @@ namespace ObneVel
                                 // the way go into the temporaries, so they can be reapplied after
                                 // the replacement.
                                 string charactor = string.Empty;
-                                int currentBoldTemp = currentBold;
-                                int currentColortemp = currentColor;
                                 int currentItalicTemp = currentItalic;
+                                int currentColortemp = currentColor;
+                                int currentCombinedTemp = currentCombined;
 
                                 // マッチ確認
                                 int p = i;
@@ -1170,13 +1170,13 @@ namespace ObneVel
                                 {
                                     mItalic = regItalic.Match(fromText, p);
                                     mColor = regColor.Match(fromText, p);
-                                    mBold = regBold.Match(fromText, p);
+                                    mCombined = regCombined.Match(fromText, p);
                                     mRubyStart = regRubyStart.Match(fromText, p);
                                     mRubyEnd = regRubyEnd.Match(fromText, p);
 
                                     if (mItalic.Success && mItalic.Index == p)
                                     {
-                                        currentBoldTemp = int.Parse(mItalic.Groups[1].Value);
+                                        currentItalicTemp = int.Parse(mItalic.Groups[1].Value);
                                         p += mItalic.Length;
                                     }
                                     else if (mColor.Success && mColor.Index == p)
@@ -1188,10 +1188,10 @@ namespace ObneVel
 
                                         p += mColor.Length;
                                     }
-                                    else if (mBold.Success && mBold.Index == p)
+                                    else if (mCombined.Success && mCombined.Index == p)
                                     {
-                                        currentItalicTemp = int.Parse(mBold.Groups[1].Value);
-                                        p += mBold.Length;
+                                        currentCombinedTemp = int.Parse(mCombined.Groups[1].Value);
+                                        p += mCombined.Length;
                                     }
                                     else if (mRubyStart.Success && mRubyStart.Index == p)
                                     {
@@ -1246,11 +1246,11 @@ namespace ObneVel
                                         toText += @"{\r1}" + toString + @"{\r2}" + replacementRuby + @"{\r0}";
                                     }
 
-                                    // ボールド変化してたら
-                                    if (currentBoldTemp != currentBold)
+                                    // イタリック変化してたら
+                                    if (currentItalicTemp != currentItalic)
                                     {
-                                        toText += @"{\i" + currentBoldTemp.ToString() + "}";
-                                        currentBold = currentBoldTemp;
+                                        toText += @"{\i" + currentItalicTemp.ToString() + "}";
+                                        currentItalic = currentItalicTemp;
                                     }
 
                                     // 色変化してたら
@@ -1262,11 +1262,11 @@ namespace ObneVel
                                         currentColor = currentColortemp;
                                     }
 
-                                    // イタリック変化してたら
-                                    if (currentItalicTemp != currentItalic)
+                                    // 縦中横変化してたら
+                                    if (currentCombinedTemp != currentCombined)
                                     {
-                                        toText += @"{\h" + currentItalicTemp.ToString() + "}";
-                                        currentItalic = currentItalicTemp;
+                                        toText += @"{\h" + currentCombinedTemp.ToString() + "}";
+                                        currentCombined = currentCombinedTemp;
                                     }
 
                                     // 一致部分を飛ばす
