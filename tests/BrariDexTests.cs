@@ -12,6 +12,7 @@ using EvsaZo;
 using MivaVex;
 using SeldaVex;
 using Xunit;
+using ScreenPanel = ZaltaLix.ScreenPanel;
 using TimeSpan = SeldaVex.TimeSpan;
 using Timer = System.Windows.Forms.Timer;
 
@@ -19,9 +20,6 @@ namespace Tests
 {
     public class BrariDexTests : IDisposable
     {
-        // The number Player hands to DshowControler; ScreenPanel calls OnEvent when it arrives.
-        private const int MEDIA_COMPLETE_WINDOW_MSG = 0x1400;
-
         // Receives the graph's notify message as the player's screen panel does.
         private class ScreenLikePanel : Panel
         {
@@ -31,10 +29,10 @@ namespace Tests
             protected override void WndProc(ref Message m)
             {
                 base.WndProc(ref m);
-                if (m.Msg != MEDIA_COMPLETE_WINDOW_MSG && m.Msg != 0x2400)
+                if (m.Msg != ScreenPanel.MEDIA_COMPLETE_WINDOW_MSG && m.Msg != ScreenPanel.AUDIO_COMPLETE_WINDOW_MSG)
                     return;
                 Received.Add(m.LParam);
-                if (m.Msg == MEDIA_COMPLETE_WINDOW_MSG)
+                if (m.Msg == ScreenPanel.MEDIA_COMPLETE_WINDOW_MSG)
                     Dshow.OnEvent();
             }
         }
@@ -47,7 +45,7 @@ namespace Tests
         public BrariDexTests()
         {
             Directory.CreateDirectory(dir);
-            dshow = new DshowControler(screen, ref positionTimer, MEDIA_COMPLETE_WINDOW_MSG);
+            dshow = new DshowControler(screen, ref positionTimer, ScreenPanel.MEDIA_COMPLETE_WINDOW_MSG);
             screen.Dshow = dshow;
         }
 
@@ -265,7 +263,7 @@ namespace Tests
         {
             var sound = new SoundControler();
             var param = new IntPtr(3);
-            sound.SetMedia(Wave("guide.wav", 0.3), screen, 0x2400, param);
+            sound.SetMedia(Wave("guide.wav", 0.3), screen, ScreenPanel.AUDIO_COMPLETE_WINDOW_MSG, param);
             Assert.True(sound.IsRendered);
             Assert.Equal(0.3, sound.Duration.Value, 6);
 
@@ -284,7 +282,7 @@ namespace Tests
         public void SignVideoPausesAndResumes()
         {
             var sign = new SignPlayer();
-            sign.SetMediaFile(Wave("sign.wav", 2.0), screen, 13312, new IntPtr(1));
+            sign.SetMediaFile(Wave("sign.wav", 2.0), screen, ZaltaLix.SubScreenPanel.SIGN_COMPLETE_WINDOW_MSG, new IntPtr(1));
             Assert.True(sign.IsRendered);
             Assert.Equal(2.0, sign.Duration.Value, 6);
 

@@ -154,7 +154,7 @@ namespace Tests
                 caption.Controls.Add(screen);
                 form.Controls.Add(caption);
                 form.Show();
-                assistant.Initialize(null, null, screen, caption, sign, 9216, 13312, config);
+                assistant.Initialize(null, null, screen, caption, sign, ScreenPanel.AUDIO_COMPLETE_WINDOW_MSG, SubScreenPanel.SIGN_COMPLETE_WINDOW_MSG, config);
 
                 assistant.DrawSub(1, new PlayTime(2.5));
                 Assert.Equal(new[] { 0 }, assistant.Shown);

@@ -665,7 +665,7 @@ namespace ObneVel
 							dshow.SetFrameRate ( 29.97 ) ;
 						}
 
-						assistant.Initialize ( ( Player ) this , dshow , screen , captionPanel , signPanel , 9216 , 13312 , config );
+						assistant.Initialize ( ( Player ) this , dshow , screen , captionPanel , signPanel , ScreenPanel.AUDIO_COMPLETE_WINDOW_MSG , SubScreenPanel.SIGN_COMPLETE_WINDOW_MSG , config );
 
 						( ( EditorConfig ) config ).Initialize ( edition , this , dshow , assistant , dataManager , timeShiftForm , 
 																fontSizeForm , volumeForm , toolControl , speedRatioForm ) ;

@@ -354,8 +354,7 @@ namespace ObneVel
                 // A new assistant is built from the new data. It must be initialized before
                 // config, screen and sign panel, which receive it.
                 assistant = data.ToAssistant();
-                // 9216 and 13312 are passed as they stand.
-                assistant.Initialize(this, dshow, screen, captionPanel, signPanel, 9216, 13312, config);
+                assistant.Initialize(this, dshow, screen, captionPanel, signPanel, ScreenPanel.AUDIO_COMPLETE_WINDOW_MSG, SubScreenPanel.SIGN_COMPLETE_WINDOW_MSG, config);
                 config.Initialize(edition, this, dshow, assistant, timeShiftForm, videoSizeForm, fontSizeForm, volumeForm);
                 screen.Initialize(dshow, assistant);
                 signPanel.Initialize(assistant);

@@ -267,7 +267,7 @@ namespace ZaltaLix
 					volumeForm = new VolumeForm(ref config);
 					volumeForm.StartPosition = FormStartPosition.Manual;
 
-					assistant.Initialize(this, dshow, screen, captionPanel, signPanel, 9216, 13312, config);
+					assistant.Initialize(this, dshow, screen, captionPanel, signPanel, ScreenPanel.AUDIO_COMPLETE_WINDOW_MSG, SubScreenPanel.SIGN_COMPLETE_WINDOW_MSG, config);
 					config.Initialize(edition, this, dshow, assistant, timeShiftForm, videoSizeForm, fontSizeForm, volumeForm);
 					videoSizeForm.SetValue();
 					fontSizeForm.SetValue();
@@ -1183,7 +1183,7 @@ namespace ZaltaLix
 
 				// The new assistant must be pushed into config, screen and signPanel. Each of them
 				// holds its own reference, and the old one would keep drawing otherwise.
-				this.assistant.Initialize (this, this.dshow, this.screen, this.captionPanel, this.signPanel, 9216, 13312, this.config);
+				this.assistant.Initialize (this, this.dshow, this.screen, this.captionPanel, this.signPanel, ScreenPanel.AUDIO_COMPLETE_WINDOW_MSG, SubScreenPanel.SIGN_COMPLETE_WINDOW_MSG, this.config);
 				this.config.Initialize (edition, this, this.dshow, this.assistant, this.timeShiftForm, this.videoSizeForm, this.fontSizeForm, this.volumeForm);
 				this.screen.Initialize (this.dshow, this.assistant);
 				this.signPanel.Initialize (this.assistant);
