@@ -259,7 +259,7 @@ namespace ObneVel
 					return;
 				}
 
-				// The backup lives under the local application data folder, in a QUADENO
+				// The backup lives under the local application data folder, in a MASC
 				// subfolder, with the name taken from config.
 				string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "MASC", ((EditorConfig)(config)).BackupFileName);
 

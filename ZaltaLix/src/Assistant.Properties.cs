@@ -581,9 +581,9 @@ namespace ZaltaLix
                     {
                         using (RijndaelManaged rijndael = Cryptograph.CreateRijndael())
                         {
-                            using (ICryptoTransform encryptor = rijndael.CreateDecryptor())
+                            using (ICryptoTransform decryptor = rijndael.CreateDecryptor())
                             {
-                                using (CryptoStream cs = new CryptoStream(fs, encryptor, CryptoStreamMode.Read))
+                                using (CryptoStream cs = new CryptoStream(fs, decryptor, CryptoStreamMode.Read))
                                 {
                                     XmlSerializer xs = new XmlSerializer(typeof(Assistant));
                                     assistant = ((Assistant)(xs.Deserialize(cs)));

@@ -165,13 +165,13 @@ namespace ZaltaLix
                 var height = 0.0f;
                 var baseFontHeight = textFont.GetHeight(graphics);
 
-                foreach (var line in this.boxes)
+                foreach (var box in this.boxes)
                 {
-                    var size = line.GetSize(graphics, textFont, rubyFont, vertical);
+                    var size = box.GetSize(graphics, textFont, rubyFont, vertical);
 
                     if (vertical)
                     {
-                        if (line.IsHorizontal)
+                        if (box.IsHorizontal)
                         {
                             width = Math.Max(width, size.Width);
                             height += size.Height;
@@ -234,9 +234,9 @@ namespace ZaltaLix
                 var size = this.GetSize(graphics, textFont, rubyFont, vertical);
                 var baseFontHeight = textFont.GetHeight(graphics);
 
-                foreach (var line in this.boxes)
+                foreach (var box in this.boxes)
                 {
-                    var size2 = line.GetSize(graphics, textFont, rubyFont, vertical);
+                    var size2 = box.GetSize(graphics, textFont, rubyFont, vertical);
                     var location2 = location_tmp;
 
                     if (vertical)
@@ -264,7 +264,7 @@ namespace ZaltaLix
                             }
                         }
 
-                        if (line.IsHorizontal)
+                        if (box.IsHorizontal)
                         {
                             if (this.HasRubyOrMark(vertical))
                             {
@@ -300,8 +300,8 @@ namespace ZaltaLix
 
                     // The box is told to draw ruby space only when this line has ruby and the box
                     // runs in the line's main direction.
-                    line.Draw(graphics, textFont, rubyFont, location2, vertical,
-                        (this.HasRubyOrMark(vertical) && (vertical ? !line.IsHorizontal : true)),
+                    box.Draw(graphics, textFont, rubyFont, location2, vertical,
+                        (this.HasRubyOrMark(vertical) && (vertical ? !box.IsHorizontal : true)),
                         isTopLine, useNarrowRuby);
 
                     if (vertical)

@@ -22,7 +22,7 @@ namespace ZaltaLix
 	{
 
 		/// <summary>
-		/// Each edition keeps its settings in its own file under LocalApplicationData\QUADENO. The
+		/// Each edition keeps its settings in its own file under LocalApplicationData\MASC. The
 		/// constructor creates that folder so that saving on close can succeed.
 		/// </summary>
 		protected static string OKOSUKE_PRO3_CONFIG = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "MASC", "okosuke_pro3.config");
@@ -219,8 +219,9 @@ namespace ZaltaLix
 				prevChapterTimer.Interval = DOUBLE_CLICK_INTERVAL;
 
 				// The position timer is handed to the DirectShow wrapper by reference together
-				// with a fixed number. The wrapper drives position updates from it.
-				this.dshow = new DshowControler(screen, ref positionTimer, 5120);
+				// with the window message the graph posts to the screen for its events. The
+				// wrapper drives position updates from the timer.
+				this.dshow = new DshowControler(screen, ref positionTimer, ScreenPanel.MEDIA_COMPLETE_WINDOW_MSG);
 				this.assistant = new Assistant();
 
 				// ビューワ
@@ -2049,7 +2050,7 @@ namespace ZaltaLix
 					double aspectRatio = (double)dshow.AspectRatio.Height / (double)dshow.AspectRatio.Width;
 					if (dshow.AspectRatio.IsEmpty)
 					{
-						aspectRatio = (double)9.0 / 16.0;
+						aspectRatio = 9.0 / 16.0;
 					}
 					if (config.SignEnabled && assistant.SignEvents.Count > 0)
 					{

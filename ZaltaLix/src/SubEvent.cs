@@ -344,7 +344,7 @@ namespace ZaltaLix
                     // before plain text, so a backslash or brace that forms a token is never drawn
                     // as a character.
                     var newline = new Regex(@"^\\N");
-                    var delimiter = new Regex(@"^\\D");
+                    var dash = new Regex(@"^\\D");
                     var comma = new Regex(@"^\\,");
                     var backSlash = new Regex(@"^\\\\");
 
@@ -353,7 +353,7 @@ namespace ZaltaLix
                     var controlRuby = new Regex(@"^\{\\r(0|1|2)\}");
                     var direct = new Regex(@"^\{\\h(0|1)\}");
 
-                    Match newlineMatch, delimiterMatch, commaMatch, backSlashMatch;
+                    Match newlineMatch, dashMatch, commaMatch, backSlashMatch;
 
                     Match italicMatch, colorMatch, controlRubyMatch, directMatch;
 
@@ -362,8 +362,8 @@ namespace ZaltaLix
                     var rubyMode = 0;
 
                     var beginRuby = 0.0f;
-                    var beginSubText = -1.0f;
-                    var beginMainText = -1.0f;
+                    var beginBaseText = -1.0f;
+                    var beginRubyText = -1.0f;
 
                     var progress = 0;
                     var directValue = 0;
@@ -375,7 +375,7 @@ namespace ZaltaLix
                     box.IsHorizontal = directValue > 0;
                     var word = new Word();
 
-                    Charactor delimiterCharactor;
+                    Charactor dashCharactor;
                     Charactor commaCharactor;
                     Charactor backSlashCharactor;
 
@@ -387,7 +387,7 @@ namespace ZaltaLix
                         head = value.Substring(progress);
 
                         newlineMatch = newline.Match(head);
-                        delimiterMatch = delimiter.Match(head);
+                        dashMatch = dash.Match(head);
                         commaMatch = comma.Match(head);
                         backSlashMatch = backSlash.Match(head);
 
@@ -414,37 +414,37 @@ namespace ZaltaLix
                             word = new Word();
                             progress += newlineMatch.Length;
                         }
-                        else if (delimiterMatch.Success)
+                        else if (dashMatch.Success)
                         {
-                            delimiterCharactor = new Charactor(@"\D", isItalic > 0, false, Color.FromArgb(colorValue));
-                            // Ruby state: beginSubText >= 0 means a base-text run is open ({\r1}),
+                            dashCharactor = new Charactor(@"\D", isItalic > 0, false, Color.FromArgb(colorValue));
+                            // Ruby state: beginBaseText >= 0 means a base-text run is open ({\r1}),
                             // and both >= 0 means ruby text is being read ({\r2}). In ruby text,
                             // characters go to Ruby; in base text they gather in one word; outside
                             // ruby, each character becomes its own word.
-                            if ((beginSubText >= 0.0f) && (beginMainText >= 0.0f))
+                            if ((beginBaseText >= 0.0f) && (beginRubyText >= 0.0f))
                             {
-                                word.Ruby.Add(delimiterCharactor);
+                                word.Ruby.Add(dashCharactor);
                             }
-                            else if (beginSubText >= 0.0f)
+                            else if (beginBaseText >= 0.0f)
                             {
-                                word.Text.Add(delimiterCharactor);
+                                word.Text.Add(dashCharactor);
                             }
                             else
                             {
-                                word.Text.Add(delimiterCharactor);
+                                word.Text.Add(dashCharactor);
                                 box.Words.Add(word);
                                 word = new Word();
                             }
-                            progress += delimiterMatch.Length;
+                            progress += dashMatch.Length;
                         }
                         else if (commaMatch.Success)
                         {
                             commaCharactor = new Charactor(@"\,", isItalic > 0, false, Color.FromArgb(colorValue));
-                            if ((beginSubText >= 0.0f) && (beginMainText >= 0.0f))
+                            if ((beginBaseText >= 0.0f) && (beginRubyText >= 0.0f))
                             {
                                 word.Ruby.Add(commaCharactor);
                             }
-                            else if (beginSubText >= 0.0f)
+                            else if (beginBaseText >= 0.0f)
                             {
                                 word.Text.Add(commaCharactor);
                             }
@@ -459,11 +459,11 @@ namespace ZaltaLix
                         else if (backSlashMatch.Success)
                         {
                             backSlashCharactor = new Charactor(@"\\", isItalic > 0, false, Color.FromArgb(colorValue));
-                            if ((beginSubText >= 0.0f) && (beginMainText >= 0.0f))
+                            if ((beginBaseText >= 0.0f) && (beginRubyText >= 0.0f))
                             {
                                 word.Ruby.Add(backSlashCharactor);
                             }
-                            else if (beginSubText >= 0.0f)
+                            else if (beginBaseText >= 0.0f)
                             {
                                 word.Text.Add(backSlashCharactor);
                             }
@@ -510,18 +510,18 @@ namespace ZaltaLix
                                     // ルビ終了
                                     box.Words.Add(word);
                                     word = new Word();
-                                    beginSubText = -1.0f;
-                                    beginMainText = -1.0f;
+                                    beginBaseText = -1.0f;
+                                    beginRubyText = -1.0f;
                                     break;
 
                                 case 1:
                                     // 親文字開始
-                                    beginSubText = beginRuby;
+                                    beginBaseText = beginRuby;
                                     break;
 
                                 case 2:
                                     // ルビ文字開始
-                                    beginMainText = beginRuby;
+                                    beginRubyText = beginRuby;
                                     break;
                             }
                             progress += controlRubyMatch.Length;
@@ -543,18 +543,18 @@ namespace ZaltaLix
                             // together, so progress moves by the element's full UTF-16 length, not
                             // by one char.
                             var single = StringInfo.GetNextTextElement(head);
-                            var charactors = new Charactor(single, isItalic > 0, false, Color.FromArgb(colorValue));
-                            if ((beginSubText >= 0.0f) && (beginMainText >= 0.0f))
+                            var charactor = new Charactor(single, isItalic > 0, false, Color.FromArgb(colorValue));
+                            if ((beginBaseText >= 0.0f) && (beginRubyText >= 0.0f))
                             {
-                                word.Ruby.Add(charactors);
+                                word.Ruby.Add(charactor);
                             }
-                            else if (beginSubText >= 0.0f)
+                            else if (beginBaseText >= 0.0f)
                             {
-                                word.Text.Add(charactors);
+                                word.Text.Add(charactor);
                             }
                             else
                             {
-                                word.Text.Add(charactors);
+                                word.Text.Add(charactor);
                                 box.Words.Add(word);
                                 word = new Word();
                             }

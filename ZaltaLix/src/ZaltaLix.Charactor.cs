@@ -203,7 +203,7 @@ namespace ZaltaLix {
 		/// <summary>指定した文字をGraphicsで描画した場合のサイズを得る</summary>
 		public SizeF GetSize(Graphics graphics, Font font, bool isVerticalLine, bool isHorizontalBox) {
 			try {
-				SizeF pos;
+				SizeF size;
 
 				Font fontReal = GetFont(font, isVerticalLine, isHorizontalBox);
 				StringFormat format = new StringFormat(StringFormat.GenericTypographic);
@@ -218,25 +218,25 @@ namespace ZaltaLix {
 				// "\D" is a dash escape: it is measured as one dash stretched by half again along
 				// the writing direction, so a 20-unit dash measures 30.
 				if (charactor == "\\D") {
-					pos = graphics.MeasureString("―", fontReal, extent, format);
+					size = graphics.MeasureString("―", fontReal, extent, format);
 					if (isVerticalLine && !isHorizontalBox)
-						pos.Height *= 1.5f;
+						size.Height *= 1.5f;
 					else
-						pos.Width *= 1.5f;
+						size.Width *= 1.5f;
 				}
 				else if (charactor == "\\,") {
-					pos = graphics.MeasureString(",", fontReal, extent, format);
+					size = graphics.MeasureString(",", fontReal, extent, format);
 				}
 				else if (charactor == "\\\\") {
-					pos = graphics.MeasureString("\\", fontReal, extent, format);
+					size = graphics.MeasureString("\\", fontReal, extent, format);
 				}
 				else {
-					pos = graphics.MeasureString(charactor, fontReal, extent, format);
+					size = graphics.MeasureString(charactor, fontReal, extent, format);
 				}
 				// Disposed only on success; an exception here skips cleanup.
 				format.Dispose();
 				fontReal.Dispose();
-				return pos;
+				return size;
 			}
 			catch (Exception e) {
 				SyveRex.ErrMsg.Show(e,

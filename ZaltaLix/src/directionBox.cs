@@ -46,8 +46,8 @@ namespace ZaltaLix
                 // The patterns are anchored with ^, so each pass only checks whether a marker
                 // starts at the current position. Everything else is consumed one character at a
                 // time.
-                Regex newRubyRegex, oldRubyRegex, newMarkRegex;
-                Match newRuby, oldRuby, newMark;
+                Regex rubyStartRegex, rubyBorderRegex, rubyEndRegex;
+                Match rubyStart, rubyBorder, rubyEnd;
                 string text = string.Empty;
                 string ruby = string.Empty;
                 bool isTextLine = true;
@@ -56,46 +56,46 @@ namespace ZaltaLix
                 this.words = new List<Word>();
 
                 // マッチング文字列の生成
-                newRubyRegex = new Regex(@"^\{\\r1\}", RegexOptions.None);
-                oldRubyRegex = new Regex(@"^\{\\r2\}", RegexOptions.None);
-                newMarkRegex = new Regex(@"^\{\\r0\}", RegexOptions.None);
+                rubyStartRegex = new Regex(@"^\{\\r1\}", RegexOptions.None);
+                rubyBorderRegex = new Regex(@"^\{\\r2\}", RegexOptions.None);
+                rubyEndRegex = new Regex(@"^\{\\r0\}", RegexOptions.None);
 
                 // Each pass removes either one marker or one character, so the loop always ends.
                 // An empty line produces no words at all.
                 while (line.Length > 0)
                 {
                     // マッチングチェック
-                    newRuby = newRubyRegex.Match(line);
-                    oldRuby = oldRubyRegex.Match(line);
-                    newMark = newMarkRegex.Match(line);
+                    rubyStart = rubyStartRegex.Match(line);
+                    rubyBorder = rubyBorderRegex.Match(line);
+                    rubyEnd = rubyEndRegex.Match(line);
 
                     // "ルビ二重枠開始"の場合
-                    if (newRuby.Success)
+                    if (rubyStart.Success)
                     {
                         // 一区切り分の文字列を格納し、初期化する
                         this.words.Add(new Word(text, string.Empty, ref _isItalic, ref _hasMark, ref _color));
                         text = string.Empty;
                         ruby = string.Empty;
                         isTextLine = true;
-                        line = line.Substring(newRuby.Length);
+                        line = line.Substring(rubyStart.Length);
                     }
-                    else if (oldRuby.Success)
+                    else if (rubyBorder.Success)
                     {// "ルビ枠開始"の場合
                         // ルビ付き文字列のルビ部分を格納し、初期化する
                         ruby = string.Empty;
                         // From here on, characters go into the ruby instead of the base text,
                         // until a {\r0} marker is reached.
                         isTextLine = false;
-                        line = line.Substring(oldRuby.Length);
+                        line = line.Substring(rubyBorder.Length);
                     }
-                    else if (newMark.Success)
+                    else if (rubyEnd.Success)
                     {// "ルビ枠終了"の場合
                         // ルビ付き文字列を文字列配列に追加する
                         this.words.Add(new Word(text, ruby, ref _isItalic, ref _hasMark, ref _color));
                         text = string.Empty;
                         ruby = string.Empty;
                         isTextLine = true;
-                        line = line.Substring(newMark.Length);
+                        line = line.Substring(rubyEnd.Length);
                     }
                     else
                     {
@@ -290,8 +290,8 @@ namespace ZaltaLix
             try
             {
                 PointF position = location;
-                float lowerDirectionBoxSize = textFont.GetHeight(graphics);
-                float upperDirectionBoxSize = rubyFont.GetHeight(graphics);
+                float textFontHeight = textFont.GetHeight(graphics);
+                float rubyFontHeight = rubyFont.GetHeight(graphics);
 
                 // 縦中横ボックスの場合
                 if (isVerticalLine && this.IsHorizontal)
@@ -319,11 +319,11 @@ namespace ZaltaLix
                         // The offset is 0.3 of half the gap between the line height and the total
                         // italic width. For example, with a text height of 20 and an italic width
                         // of 12, the box moves up by 1.2.
-                        position.Y -= (lowerDirectionBoxSize - italicSpase) / 2.0f * 0.3f;
+                        position.Y -= (textFontHeight - italicSpase) / 2.0f * 0.3f;
                     }
                     if (hasRubyOrMark)
                     {
-                        position.Y += upperDirectionBoxSize;
+                        position.Y += rubyFontHeight;
                     }
                 }
 
