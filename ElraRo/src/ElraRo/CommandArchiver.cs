@@ -22,14 +22,14 @@ namespace ElraRo
                     binaryCommand.Add(kv.Key, kv.Value);
             }
 
-            string jsonCommand2 = Newtonsoft.Json.JsonConvert.SerializeObject(jsonCommand);
+            string jsonText = Newtonsoft.Json.JsonConvert.SerializeObject(jsonCommand);
 
             List<object> dataList = new List<object>();
             List<object> data;
 
             data = new List<object>();
             data.Add(Encoding.UTF8.GetBytes("JSON"));
-            data.Add(Encoding.UTF8.GetBytes(jsonCommand2));
+            data.Add(Encoding.UTF8.GetBytes(jsonText));
             dataList.Add(data);
 
             foreach (var kv in binaryCommand)
@@ -44,10 +44,10 @@ namespace ElraRo
             recursiveData(stream, dataList);
 
             {
-                byte[] data2 = new byte[stream.Length];
+                byte[] archived = new byte[stream.Length];
 
-                Buffer.BlockCopy(stream.ToArray(), 0, data2, 0, (int)stream.Length);
-                return data2;
+                Buffer.BlockCopy(stream.ToArray(), 0, archived, 0, (int)stream.Length);
+                return archived;
             }
         }
 
@@ -57,15 +57,15 @@ namespace ElraRo
             {
                 if(data.GetType().Equals(typeof(List<object>)))
                 {
-                    MemoryStream iteratorStream = new MemoryStream();
-                    recursiveData(iteratorStream, (List<object>)data);
+                    MemoryStream childStream = new MemoryStream();
+                    recursiveData(childStream, (List<object>)data);
 
-                    int length = (int)iteratorStream.Length;
+                    int length = (int)childStream.Length;
                     byte[] lengthData = BitConverter.GetBytes(length);
                     lengthData = lengthData.Reverse().ToArray();
 
                     stream.Write(lengthData, 0, lengthData.Length);
-                    iteratorStream.WriteTo(stream);
+                    childStream.WriteTo(stream);
                 }
                 else
                 {

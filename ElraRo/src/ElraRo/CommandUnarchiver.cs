@@ -36,8 +36,8 @@ namespace ElraRo
                 scanedLength += 4;
                 dataLength -= 4+ length;
 
-                string parentString = "";
-                byte[] iteratorData = null;
+                string key = "";
+                byte[] valueData = null;
 
                 {
                     byte[] lengthData2 = new byte[4];
@@ -52,10 +52,10 @@ namespace ElraRo
                     if (length2 < 0 || length2 > stream.Length - stream.Position)
                         return new Dictionary<string, object>();
 
-                    byte[] iteratorData2 = new byte[length2];
-                    stream.Read(iteratorData2, 0, length2);
+                    byte[] keyData = new byte[length2];
+                    stream.Read(keyData, 0, length2);
 
-                    parentString = Encoding.UTF8.GetString(iteratorData2, 0, iteratorData2.Length);
+                    key = Encoding.UTF8.GetString(keyData, 0, keyData.Length);
                     scanedLength += length2;
                 }
 
@@ -72,15 +72,15 @@ namespace ElraRo
                     if (length2 < 0 || length2 > stream.Length - stream.Position)
                         return new Dictionary<string, object>();
 
-                    iteratorData = new byte[length2];
-                    stream.Read(iteratorData, 0, length2);
+                    valueData = new byte[length2];
+                    stream.Read(valueData, 0, length2);
 
                     scanedLength += length2;
                 }
 
-                if (parentString == "JSON")
+                if (key == "JSON")
                 {
-                    string jsonData = Encoding.UTF8.GetString(iteratorData, 0, iteratorData.Length);
+                    string jsonData = Encoding.UTF8.GetString(valueData, 0, valueData.Length);
                     Dictionary<string, object> dic = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<string, object>>(jsonData);
 
                     if (dic != null)
@@ -93,7 +93,7 @@ namespace ElraRo
                 }
                 else
                 {
-                    command[parentString] = iteratorData;
+                    command[key] = valueData;
                 }
             }
 

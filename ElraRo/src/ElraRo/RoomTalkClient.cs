@@ -67,7 +67,7 @@ namespace ElraRo
         {
             sendDataEvent.Reset();
             abortSendDataThread = false;
-            sendDataThread = new Thread(() => loop());
+            sendDataThread = new Thread(() => SendDataLoop());
             sendDataThread.Start();
             
             try
@@ -105,11 +105,11 @@ namespace ElraRo
             stream.Write(lengthData, 0, lengthData.Length);
             stream.Write(data, 0, data.Length);
 
-            byte[] rdata = new byte[stream.Length];
-            Buffer.BlockCopy(stream.GetBuffer(), 0, rdata, 0, (int)stream.Length);
+            byte[] packet = new byte[stream.Length];
+            Buffer.BlockCopy(stream.GetBuffer(), 0, packet, 0, (int)stream.Length);
 
             Dictionary<string, object> command = new Dictionary<string, object>();
-            command["data"] = rdata;
+            command["data"] = packet;
 
             Monitor.Enter(sendDataListSyncObject);
             sendDataList.Add(command);
@@ -190,7 +190,7 @@ namespace ElraRo
             }
         }
 
-        private void loop()
+        private void SendDataLoop()
         {
             while (abortSendDataThread == false)
             {
