@@ -24,10 +24,8 @@ namespace BrariDex
         /// <param name="_wm">イベント通知用メッセージ</param>
         public DshowControler(Control _ownerControl, ref Timer _positionTimer, int _wm)
         {
-            // Kept only so the caught exception can be inspected; every failure in this
-            // constructor is shown through ErrMsg and not rethrown, so a half-initialised
-            // controller can still be returned.
-            Exception ex = null;
+            // Every failure in this constructor is shown through ErrMsg and not rethrown, so a
+            // half-initialised controller can still be returned.
             try
             {
                 // The frame timer is created disabled and only PlayUntilNextFrame turns it on. Its
@@ -65,8 +63,7 @@ namespace BrariDex
             }
             catch (Exception e)
             {
-                ex = e;
-                ErrMsg.Show(ex, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
+                ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
             }
         }
         #endregion 初期化メソッド
@@ -191,11 +188,8 @@ namespace BrariDex
                 PlayTime shiftedCurrentPosition;
                 try
                 {
-                    //現在の実再生位置
-                    var cp = CurrentPosition;
-
                     //再生位置ずれ幅と現在の実再生位置の合計
-                    shiftedCurrentPosition = cp + shiftedSpan;
+                    shiftedCurrentPosition = CurrentPosition + shiftedSpan;
                 }
                 catch (Exception e)
                 {
@@ -209,11 +203,9 @@ namespace BrariDex
             {
                 try
                 {
-                    //sをずれ幅から再生位置に換算（引き算で再生位置が負値になっても構わない）
-                    var z = value - shiftedSpan;
-
-                    //sを再生位置に登録する＋[0, 終端]にまるめておく
-                    CurrentPosition = z;
+                    //valueをずれ幅から再生位置に換算し（引き算で再生位置が負値になっても構わない）、
+                    //再生位置に登録する＋[0, 終端]にまるめておく
+                    CurrentPosition = value - shiftedSpan;
                 }
                 catch (Exception e)
                 { ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod()); }
@@ -306,7 +298,6 @@ namespace BrariDex
         /// <param name="span">時間差</param>
         public void Rewind(TimeSpan span)
         {
-            Exception e = null;
             try
             {
                 // With no media this does nothing. The clamp stops the position going below zero:
@@ -316,13 +307,11 @@ namespace BrariDex
                         CurrentPosition = PlayTime.Zero;
                     else
                     {
-                        var s = CurrentPosition - span;
-                        CurrentPosition = s;
+                        CurrentPosition = CurrentPosition - span;
                     }
             }
-            catch (Exception ee)
+            catch (Exception e)
             {
-                e = ee;
                 ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
             }
         }
@@ -333,25 +322,20 @@ namespace BrariDex
         /// <param name="span">時間差</param>
         public void Skip(TimeSpan span)
         {
-            Exception e = null;
             try
             {
                 if (MediaKind != EnumMediaKind.None)
                     if (Duration - (CurrentPosition - PlayTime.Zero) < span)
                     {
-                        var x = Duration;
-                        var y = PlayTime.Zero + x;
-                        CurrentPosition = y;
+                        CurrentPosition = PlayTime.Zero + Duration;
                     }
                     else
                     {
-                        var s = CurrentPosition + span;
-                        CurrentPosition = s;
+                        CurrentPosition = CurrentPosition + span;
                     }
             }
-            catch (Exception ee)
+            catch (Exception e)
             {
-                e = ee;
                 ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
             }
         }
@@ -359,7 +343,6 @@ namespace BrariDex
         /// <summary>現在位置をひと時刻戻す</summary>
         public void BackToPrevFrame()
         {
-            Exception e = null;
             try
             {
                 // Frame stepping applies to files only. For a DVD or no media it is a no-op.
@@ -377,9 +360,8 @@ namespace BrariDex
                     CurrentPosition = s;
                 }
             }
-            catch (Exception ee)
+            catch (Exception e)
             {
-                e = ee;
                 ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
             }
         }
@@ -389,7 +371,6 @@ namespace BrariDex
         /// </summary>
         public void GoToNextFrame()
         {
-            Exception e = null;
             try
             {
                 if (MediaKind == EnumMediaKind.MediaFile)
@@ -406,9 +387,8 @@ namespace BrariDex
                     CurrentPosition = s;
                 }
             }
-            catch (Exception ee)
+            catch (Exception e)
             {
-                e = ee;
                 ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
             }
         }
@@ -419,7 +399,6 @@ namespace BrariDex
         /// <param name="returnPositionOffset"></param>
         public void PlayUntilNextFrame(int returnPositionOffset)
         {
-            Exception e = null;
             try
             {
                 if (MediaKind == EnumMediaKind.MediaFile)
@@ -445,9 +424,8 @@ namespace BrariDex
                     }
                 }
             }
-            catch (Exception ee)
+            catch (Exception e)
             {
-                e = ee;
                 ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
             }
         }

@@ -20,7 +20,6 @@ namespace EvsaZo
         public unsafe SoundControler()
         {
             // Failures are shown and not thrown, so the object is always constructed.
-            Exception ex = null;
             try
             {
                 pFilterGraph = null;
@@ -35,8 +34,7 @@ namespace EvsaZo
             }
             catch (Exception e)
             {
-                ex = e;
-                ErrMsg.Show(ex, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
+                ErrMsg.Show(e, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
             }
         }
         #endregion

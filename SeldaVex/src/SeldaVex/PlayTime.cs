@@ -97,8 +97,7 @@ namespace SeldaVex {
           return;
         }
 
-        double d = this._value;
-        double absolute = Math.Abs(d);
+        double absolute = Math.Abs(this._value);
 
         int n, h, m, s, f;
 
