@@ -892,15 +892,15 @@ namespace ObneVel
 				archive.AddEntry("meta.xml", metaMe);
 				
 				
-				MemoryStream settingsMe = new MemoryStream();
+				MemoryStream mimeTypeStream = new MemoryStream();
 				// The mimetype entry is plain ASCII with no byte-order mark or newline, so it is
 				// exactly the media type string.
-				StreamWriter settingsXmlDoc = new StreamWriter(settingsMe, Encoding.ASCII);
-				settingsXmlDoc.Write("application/vnd.oasis.opendocument.spreadsheet");
-				settingsXmlDoc.Flush();
+				StreamWriter mimeTypeWriter = new StreamWriter(mimeTypeStream, Encoding.ASCII);
+				mimeTypeWriter.Write("application/vnd.oasis.opendocument.spreadsheet");
+				mimeTypeWriter.Flush();
 				
-				settingsMe.Position = 0;
-				archive.AddEntry("mimetype", settingsMe);
+				mimeTypeStream.Position = 0;
+				archive.AddEntry("mimetype", mimeTypeStream);
 				
 
 				MemoryStream manifestMe = new MemoryStream();
@@ -956,12 +956,12 @@ namespace ObneVel
 				styleMe.Close();
 				metaXmlDoc.Close();
 				metaMe.Close();
-				settingsXmlDoc.Close();
-				settingsMe.Close();
+				mimeTypeWriter.Close();
+				mimeTypeStream.Close();
 				manifestXmlDoc.Close();
 				manifestMe.Close();
 				
-				System.GC.Collect((int)System.GC.MaxGeneration);
+				System.GC.Collect(System.GC.MaxGeneration);
 				
 				MessageBox.Show("エクスポートが完了しました。");
 				
@@ -1212,7 +1212,7 @@ namespace ObneVel
 			    	}
 				}
 			    
-			    System.GC.Collect((int)System.GC.MaxGeneration);
+			    System.GC.Collect(System.GC.MaxGeneration);
 				
 			    return data;
 			    

@@ -169,7 +169,7 @@ namespace ObneVel
             // Some hiragana-only input gets no result; retrying with the hiragana turned into
             // katakana usually does, and the original hiragana is recorded so it is restored in
             // the output text.
-            if (hResult != (int)Result.S_Ok || pMorph == IntPtr.Zero)
+            if (hResult != Result.S_Ok || pMorph == IntPtr.Zero)
             {
                 // try converting hiragana to katakana
                 textOut = new string(textOut.Select((ch, i) =>
@@ -188,7 +188,7 @@ namespace ObneVel
                 }).ToArray());
                 hResult = this.language.GetJMorphResult(
                         ConversionRequest.ReverseConversion, ConversionMode.MonoRuby, textOut.Length, textOut, pFeinfo, out pMorph);
-                if (hResult != (int)Result.S_Ok)
+                if (hResult != Result.S_Ok)
                 {
                     throw Marshal.GetExceptionForHR(hResult);
                 }

@@ -43,7 +43,7 @@ namespace ObneVel
 
         public static ZentalioData Import(string fileName, SeldaVex.TimeCode timeCode, SeldaVex.TimeSpan shiftedSpan)
         {
-            var task = new ZentalioData { TimeCode = timeCode, FrameUnit = SeldaVex.FrameUnit.Normal, ShiftedSpan = shiftedSpan };
+            var data = new ZentalioData { TimeCode = timeCode, FrameUnit = SeldaVex.FrameUnit.Normal, ShiftedSpan = shiftedSpan };
             // The whole file is read as bytes first so the code page can be detected before any
             // text is decoded.
             var document = File.ReadAllBytes(fileName);
@@ -68,7 +68,7 @@ namespace ObneVel
                         TimeSpan.TryParseExact(timecode[1], "g", CultureInfo.InvariantCulture, out end))
                     {
                         index++;
-                        task.SubData.Add(new SubLineData
+                        data.SubData.Add(new SubLineData
                         {
                             Id = index.ToString(),
                             Start = start.TotalSeconds,
@@ -77,7 +77,7 @@ namespace ObneVel
                         });
                     }
                 }
-                return task;
+                return data;
             }
         }
 

@@ -182,13 +182,13 @@ namespace ObneVel
                 int foreColor = 0xFFFFFF;
                 // True only while the first line is written. Its ruby goes before the base; ruby
                 // on later lines goes after it.
-                bool isTopToBottom = true;
+                bool isFirstLine = true;
                 var builder = new System.Text.StringBuilder();
                 foreach (var line in lineData.Lines)
                 {
                     // A newline goes before every line except the first, so there is no leading or
                     // trailing break.
-                    if (!isTopToBottom)
+                    if (!isFirstLine)
                     {
                         builder.Append('\n');
                     }
@@ -246,7 +246,7 @@ namespace ObneVel
                                         {
                                             // A style change inside the ruby splits it into
                                             // several ruby spans on the same side.
-                                            AddSpan(new Pen(isItalic, foreColor, isTopToBottom ? RubyType.Before : RubyType.After, isTextCombined), builder.ToString());
+                                            AddSpan(new Pen(isItalic, foreColor, isFirstLine ? RubyType.Before : RubyType.After, isTextCombined), builder.ToString());
                                             builder.Clear();
                                         }
                                         isItalic = charactor.IsItalic;
@@ -254,7 +254,7 @@ namespace ObneVel
                                     }
                                     builder.Append(charactor.Char switch { @"\\" => @"\", @"\," => ",", var x => x });
                                 }
-                                AddSpan(new Pen(isItalic, foreColor, isTopToBottom ? RubyType.Before : RubyType.After, isTextCombined), builder.ToString());
+                                AddSpan(new Pen(isItalic, foreColor, isFirstLine ? RubyType.Before : RubyType.After, isTextCombined), builder.ToString());
                                 builder.Clear();
                                 AddSpan(new Pen(isItalic, foreColor, RubyType.Parenthesis, isTextCombined), ")");
                             }
@@ -267,9 +267,9 @@ namespace ObneVel
                             builder.Clear();
                         }
                     }
-                    if (isTopToBottom)
+                    if (isFirstLine)
                     {
-                        isTopToBottom = false;
+                        isFirstLine = false;
                     }
                 }
                 // Leftover text is written with a non-combined, non-ruby pen.

@@ -28,9 +28,9 @@ namespace ObneVel
                 // Setting the direction here raises directionComboBox_SelectedIndexChanged, which
                 // replaces the alignment items with the three horizontal entries from
                 // Properties.Resources and selects index 1. The next line then sets index 1 again.
-                directionComboBox.SelectedIndex = 0;
-                alignmentComboBox.SelectedIndex = 1;
-                arrangementComboBox.SelectedIndex = 0;
+                directionComboBox.SelectedIndex = HorizontalLineIndex;
+                alignmentComboBox.SelectedIndex = BottomCenterIndex;
+                arrangementComboBox.SelectedIndex = HeadIndex;
                 // This gives clipboard and memory operations a target before any child has been
                 // entered.
                 lastSelectedControl = subTextEditingTextBox;
@@ -205,41 +205,41 @@ namespace ObneVel
                     switch (lineData.AlignmentEnum)
                     {
                         case EnumAlignment.RIGHT_TOP:
-                            directionComboBox.SelectedIndex = 1;
-                            alignmentComboBox.SelectedIndex = 0;
+                            directionComboBox.SelectedIndex = VerticalLineIndex;
+                            alignmentComboBox.SelectedIndex = RightTopIndex;
                             break;
                         case EnumAlignment.LEFT_TOP:
-                            directionComboBox.SelectedIndex = 1;
-                            alignmentComboBox.SelectedIndex = 1;
+                            directionComboBox.SelectedIndex = VerticalLineIndex;
+                            alignmentComboBox.SelectedIndex = LeftTopIndex;
                             break;
                         case EnumAlignment.BOTTOM_LEFT:
-                            directionComboBox.SelectedIndex = 0;
-                            alignmentComboBox.SelectedIndex = 0;
+                            directionComboBox.SelectedIndex = HorizontalLineIndex;
+                            alignmentComboBox.SelectedIndex = BottomLeftIndex;
                             break;
                         case EnumAlignment.BOTTOM_CENTER:
-                            directionComboBox.SelectedIndex = 0;
-                            alignmentComboBox.SelectedIndex = 1;
+                            directionComboBox.SelectedIndex = HorizontalLineIndex;
+                            alignmentComboBox.SelectedIndex = BottomCenterIndex;
                             break;
                         case EnumAlignment.BOTTOM_RIGHT:
-                            directionComboBox.SelectedIndex = 0;
-                            alignmentComboBox.SelectedIndex = 2;
+                            directionComboBox.SelectedIndex = HorizontalLineIndex;
+                            alignmentComboBox.SelectedIndex = BottomRightIndex;
                             break;
                         default:
-                            directionComboBox.SelectedIndex = 0;
-                            alignmentComboBox.SelectedIndex = 1;
+                            directionComboBox.SelectedIndex = HorizontalLineIndex;
+                            alignmentComboBox.SelectedIndex = BottomCenterIndex;
                             break;
                     }
                     switch (lineData.ArrangementEnum)
                     {
                         case ZaltaLix.EnumArrangement.HEAD:
                         default:
-                            arrangementComboBox.SelectedIndex = 0;
+                            arrangementComboBox.SelectedIndex = HeadIndex;
                             break;
                         case ZaltaLix.EnumArrangement.CENTER:
-                            arrangementComboBox.SelectedIndex = 1;
+                            arrangementComboBox.SelectedIndex = CenterIndex;
                             break;
                         case ZaltaLix.EnumArrangement.FOOT:
-                            arrangementComboBox.SelectedIndex = 2;
+                            arrangementComboBox.SelectedIndex = FootIndex;
                             break;
                     }
                     maxLengthTextBox.Text = lineData.GetMaxLengthStr(
@@ -436,8 +436,8 @@ namespace ObneVel
                 toolTip.SetToolTip(switchItalicButton, toolTipText);
 
                 //文字色ボタンを設定する。
-                canSwitchItalic = subTextEditingTextBox.CanChangeColor;
-                if (canSwitchItalic)
+                bool canChangeColor = subTextEditingTextBox.CanChangeColor;
+                if (canChangeColor)
                 {
                     c = SystemColors.Control;
                 }
@@ -445,12 +445,12 @@ namespace ObneVel
                 {
                     c = SystemColors.ControlDark;
                 }
-                changeColorButton.Enabled = canSwitchItalic;
+                changeColorButton.Enabled = canChangeColor;
                 changeColorButton.BackColor = c;
-                changeColorContextToolStripMenuItem.Enabled = canSwitchItalic;
-                switchToGeneralColorForwardToolStripMenuItem.Enabled = canSwitchItalic;
-                switchToGeneralColorBackwardToolStripMenuItem.Enabled = canSwitchItalic;
-                openColorDialogToolStripMenuItem.Enabled = canSwitchItalic;
+                changeColorContextToolStripMenuItem.Enabled = canChangeColor;
+                switchToGeneralColorForwardToolStripMenuItem.Enabled = canChangeColor;
+                switchToGeneralColorBackwardToolStripMenuItem.Enabled = canChangeColor;
+                openColorDialogToolStripMenuItem.Enabled = canChangeColor;
 
                 //ルビボタンを設定する。
                 bool canEditRuby = subTextEditingTextBox.CanEditRuby;
@@ -467,8 +467,8 @@ namespace ObneVel
                 editRubyContextToolStripMenuItem.Enabled = canEditRuby;
 
                 //縦文字内横組み(カッコ付き)を設定する。
-                canSwitchItalic = subTextEditingTextBox.CanSwitchBoxDirection;
-                if (canSwitchItalic)
+                bool canSwitchBoxDirection = subTextEditingTextBox.CanSwitchBoxDirection;
+                if (canSwitchBoxDirection)
                 {
                     c = SystemColors.Control;
                 }
@@ -476,10 +476,10 @@ namespace ObneVel
                 {
                     c = SystemColors.ControlDark;
                 }
-                switchBoxDirectionButton.Enabled = canSwitchItalic;
+                switchBoxDirectionButton.Enabled = canSwitchBoxDirection;
                 switchBoxDirectionButton.BackColor = c;
-                switchBoxDirectionContextToolStripMenuItem.Enabled = canSwitchItalic;
-                if (canSwitchItalic && subTextEditingTextBox.IsSelectionHorizontalBox)
+                switchBoxDirectionContextToolStripMenuItem.Enabled = canSwitchBoxDirection;
+                if (canSwitchBoxDirection && subTextEditingTextBox.IsSelectionHorizontalBox)
                 {
                     toolTipText = Properties.Resources.CancelHorizontalInVertical;
                     c = Color.Blue;
@@ -710,7 +710,7 @@ namespace ObneVel
         {
             try
             {
-                bool isVertical = directionComboBox.SelectedIndex == 1;
+                bool isVertical = directionComboBox.SelectedIndex == VerticalLineIndex;
                 subTextEditingTextBox.IsVertical = isVertical;
 
                 //縦文字内横組みのボタンの有効/無効を切り替える。
@@ -722,14 +722,14 @@ namespace ObneVel
                 {
                     alignmentComboBox.Items.Add(Properties.Resources.UpperRight);
                     alignmentComboBox.Items.Add(Properties.Resources.UpperLeft);
-                    alignmentComboBox.SelectedIndex = 0;
+                    alignmentComboBox.SelectedIndex = RightTopIndex;
                 }
                 else
                 {
                     alignmentComboBox.Items.Add(Properties.Resources.LowerLeft);
                     alignmentComboBox.Items.Add(Properties.Resources.LowerCenter);
                     alignmentComboBox.Items.Add(Properties.Resources.LowerRight);
-                    alignmentComboBox.SelectedIndex = 1;
+                    alignmentComboBox.SelectedIndex = BottomCenterIndex;
                 }
             }
             catch (Exception ex)
@@ -813,13 +813,13 @@ namespace ObneVel
                         {
                             switch (alignmentComboBox.SelectedIndex)
                             {
-                                case 0://左下
+                                case BottomLeftIndex://左下
                                     alignment = EnumAlignment.BOTTOM_LEFT;
                                     break;
-                                case 1://中央下
+                                case BottomCenterIndex://中央下
                                     alignment = EnumAlignment.BOTTOM_CENTER;
                                     break;
-                                case 2://右下
+                                case BottomRightIndex://右下
                                     alignment = EnumAlignment.BOTTOM_RIGHT;
                                     break;
                                 default://中央下
@@ -828,14 +828,14 @@ namespace ObneVel
                             }
                         }
                         break;
-                    case 1:
+                    case VerticalLineIndex:
                         {
                             switch (alignmentComboBox.SelectedIndex)
                             {
-                                case 0://右上
+                                case RightTopIndex://右上
                                     alignment = EnumAlignment.RIGHT_TOP;
                                     break;
-                                case 1://左上
+                                case LeftTopIndex://左上
                                     alignment = EnumAlignment.LEFT_TOP;
                                     break;
                                 default://右上
@@ -856,16 +856,16 @@ namespace ObneVel
                 // EnumArrangement. Index 0 and any unknown index both mean HEAD.
                 switch (arrangementComboBox.SelectedIndex)
                 {
-                    case 0://無し
+                    case HeadIndex://HEAD
                         arrangement = EnumArrangement.HEAD;
                         break;
-                    case 1://あいまい
+                    case CenterIndex://CENTER
                         arrangement = EnumArrangement.CENTER;
                         break;
-                    case 2://整理済み
+                    case FootIndex://FOOT
                         arrangement = EnumArrangement.FOOT;
                         break;
-                    default://無し
+                    default://HEAD
                         arrangement = EnumArrangement.HEAD;
                         break;
                 }
@@ -1088,7 +1088,7 @@ namespace ObneVel
                 // box, not from lineData, so uncommitted edits and direction survive a font
                 // change.
                 subTextEditingTextBox.Initialize(subTextEditingTextBox.TaggedText, font,
-                directionComboBox.SelectedIndex == 1);
+                directionComboBox.SelectedIndex == VerticalLineIndex);
             }
             catch (Exception ex)
             {
@@ -2107,7 +2107,7 @@ namespace ObneVel
             // The alignment entries come from Properties.Resources, as in
             // directionComboBox_SelectedIndexChanged, and the number written must match the list
             // built there: two entries when vertical, three when horizontal.
-            if (directionComboBox.SelectedIndex == 1)
+            if (directionComboBox.SelectedIndex == VerticalLineIndex)
             {
                 alignmentComboBox.Items[0] = Properties.Resources.UpperRight;
                 alignmentComboBox.Items[1] = Properties.Resources.UpperLeft;

@@ -593,7 +593,7 @@ namespace ObneVel
                             // the selection.
                             if (Mouse.OverrideCursor != Cursors.SizeWE)
                             {
-                                int[] unselectedIndices = viewModel.SubRectViewModels
+                                int[] hitIndices = viewModel.SubRectViewModels
                                     .Where(subViewModel =>
                                     {
                                         Rect subRect = new Rect(subViewModel.Left, 0, subViewModel.Width, viewModel.Height);
@@ -612,20 +612,20 @@ namespace ObneVel
                                         .ToArray();
                                     // With Ctrl, this is a symmetric difference: rects under the
                                     // cursor toggle, and the other selected rects stay selected.
-                                    unselectedIndices = unselectedIndices.Except(selectedIndices).Concat(selectedIndices.Except(unselectedIndices)).Distinct().ToArray();
+                                    hitIndices = hitIndices.Except(selectedIndices).Concat(selectedIndices.Except(hitIndices)).Distinct().ToArray();
                                 }
 
-                                if (unselectedIndices.Length > 0)
+                                if (hitIndices.Length > 0)
                                 {
                                     // 複数の字幕に対して後方のマウスの中心位置があるかもしれないので、最前面（の一つ）を選択する。
-                                    int index = unselectedIndices.OrderBy(i => CurrentTime - viewModel.SubRectViewModels[i].Start).First();
+                                    int index = hitIndices.OrderBy(i => CurrentTime - viewModel.SubRectViewModels[i].Start).First();
                                     viewModel.DataManager.SetCurrentRow(index);
 
                                     // Every row's selection is rewritten, keeping the rect flags
                                     // and DataManager's row selection in step.
                                     foreach (int i in Enumerable.Range(0, viewModel.SubRectViewModels.Count))
                                     {
-                                        bool isSelected = unselectedIndices.Contains(i);
+                                        bool isSelected = hitIndices.Contains(i);
                                         viewModel.SubRectViewModels[i].IsSelected = isSelected;
                                         viewModel.DataManager.SetRowSelect(i, isSelected);
                                     }
@@ -634,7 +634,7 @@ namespace ObneVel
                             // The one-second moveTimer turns a held press into a move of the
                             // selected rects. Shift presses never start it, because Shift means
                             // extending the range.
-                            if (!((ModifierKeys)Keyboard.Modifiers).HasFlag(ModifierKeys.Shift))
+                            if (!Keyboard.Modifiers.HasFlag(ModifierKeys.Shift))
                             {
                                 moveTimer.Start();
                             }
@@ -866,7 +866,7 @@ namespace ObneVel
                     if (mousePoint.X != originalOnLongMouseDown)
                     {
                         moveTimer.Stop();
-                        if (viewModel.IsSelectableMode && !viewModel.CanMove && !((ModifierKeys)Keyboard.Modifiers).HasFlag(ModifierKeys.Shift))
+                        if (viewModel.IsSelectableMode && !viewModel.CanMove && !Keyboard.Modifiers.HasFlag(ModifierKeys.Shift))
                         {
                             moveTimer.Start();
                         }
@@ -1009,7 +1009,7 @@ namespace ObneVel
                 if ((subViewModel.End - start).Value >= 0)
                 {
                     if (previousSubRights != null &&
-                        ((ModifierKeys)Keyboard.Modifiers).HasFlag(ModifierKeys.Control))
+                        Keyboard.Modifiers.HasFlag(ModifierKeys.Control))
                     {
                         if (previousSubRights.All(right => 
                                                   (new PlayTime((right.Value + dragDelta) / viewModel.SampleRate / viewModel.ScaleX) + viewModel.ShiftedSpan - right.Key.Start).Value >= 0))
@@ -1045,7 +1045,7 @@ namespace ObneVel
                 if ((end - subViewModel.Start).Value >= 0)
                 {
                     if (nextSubLefts != null &&
-                        ((ModifierKeys)Keyboard.Modifiers).HasFlag(ModifierKeys.Control))
+                        Keyboard.Modifiers.HasFlag(ModifierKeys.Control))
                     {
                         if (nextSubLefts.All(dic => 
                                              (dic.Key.End - (new PlayTime((dic.Value + dragDelta) / viewModel.SampleRate / viewModel.ScaleX) + viewModel.ShiftedSpan)).Value >= 0))
@@ -1075,7 +1075,7 @@ namespace ObneVel
         {
             if (previousSubRights != null)
             {
-                if (((ModifierKeys)Keyboard.Modifiers).HasFlag(ModifierKeys.Control))
+                if (Keyboard.Modifiers.HasFlag(ModifierKeys.Control))
                 {
                     if (dragRight - (dragLeft + dragDelta) >= 0 && 
                         previousSubRights.All(right => 
@@ -1098,7 +1098,7 @@ namespace ObneVel
             
             if (nextSubLefts != null)
             {
-                if (((ModifierKeys)Keyboard.Modifiers).HasFlag(ModifierKeys.Control))
+                if (Keyboard.Modifiers.HasFlag(ModifierKeys.Control))
                 {
                     if (dragRight + dragDelta - dragLeft >= 0 && 
                         nextSubLefts.All(dic => 
@@ -1142,7 +1142,7 @@ namespace ObneVel
                     // Neighbours are committed only if Ctrl is held at release. Otherwise their
                     // live positions stay in the view without reaching DataManager.
                     if (previousSubRights != null &&
-                        ((ModifierKeys)Keyboard.Modifiers).HasFlag(ModifierKeys.Control))
+                        Keyboard.Modifiers.HasFlag(ModifierKeys.Control))
                     {
                         foreach (KeyValuePair<WaveSubRectViewModel, double> right in previousSubRights)
                         {
@@ -1182,7 +1182,7 @@ namespace ObneVel
                 {
                     viewModel.DataManager.UpdateEndTime(index, subViewModel.End);
                     if (nextSubLefts != null &&
-                        ((ModifierKeys)Keyboard.Modifiers).HasFlag(ModifierKeys.Control))
+                        Keyboard.Modifiers.HasFlag(ModifierKeys.Control))
                     {
                         foreach (KeyValuePair<WaveSubRectViewModel, double> dic in nextSubLefts)
                         {
@@ -1336,8 +1336,8 @@ namespace ObneVel
         }
 
         /// <summary>
-        /// Approve mode disables all mouse and thumb interaction, and every other edition enables
-        /// it.
+        /// The BarriorFreeDvdPlayerForLibrary edition disables all mouse and thumb interaction,
+        /// and every other edition enables it.
         /// </summary>
         public void SetEdition(EnumEdition edition)
         {

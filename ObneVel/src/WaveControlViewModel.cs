@@ -399,9 +399,8 @@ namespace ObneVel
                     // previous block.
                     if (l > 1)
                     {
-						WaveFigureVirtualChild child = new WaveFigureVirtualChild(
-							new Rect(i * ScaleX, graphTop, (l - 1) * ScaleX, graphHeight), datas.GetRange(i, l));
-                        children.Add(child);
+						children.Add(new WaveFigureVirtualChild(
+							new Rect(i * ScaleX, graphTop, (l - 1) * ScaleX, graphHeight), datas.GetRange(i, l)));
                     }
                 }
                 WaveFigureCanvas.VirtualChildren =
@@ -421,61 +420,61 @@ namespace ObneVel
                     return;
                 }
                 List<WaveRulerVirtualChild> children = new List<WaveRulerVirtualChild>();
-                // hmsfMask is the tick step in whole seconds. It is 1 at 100% zoom or more, 2 from
-                // 50% up to 100%, and 5 below 50%. labelMask is handed unchanged to each ruler
+                // tickStepSeconds is the tick step in whole seconds. It is 1 at 100% zoom or more, 2 from
+                // 50% up to 100%, and 5 below 50%. divisionsCount is handed unchanged to each ruler
                 // child and varies with zoom, timecode and frame unit.
-                int hmsfMask;
-                int labelMask;
+                int tickStepSeconds;
+                int divisionsCount;
                 if (ExponentialScaleX >= 0.0)
                 {
-                    hmsfMask = 1;
+                    tickStepSeconds = 1;
 					if (TimeCode == TimeCode.MilliSeconds || TimeCode == TimeCode.DeciSeconds)
 					{
-						labelMask = 5;
+						divisionsCount = 5;
 					}
 					else switch(FrameUnit)
 					{
 						case FrameUnit.Second:
-							labelMask = 1;
+							divisionsCount = 1;
 							break;
 						case FrameUnit.HalfSecond:
-							labelMask = 2;
+							divisionsCount = 2;
 							break;
 						case FrameUnit.OneThirdSecond:
-							labelMask = 3;
+							divisionsCount = 3;
 						break;
 						default:
-							labelMask = 6;
+							divisionsCount = 6;
 						break;
 					}
                 }
                 else if (ExponentialScaleX >= -1.0)
                 {
-                    hmsfMask = 2;
+                    tickStepSeconds = 2;
 					if (TimeCode == TimeCode.MilliSeconds || TimeCode == TimeCode.DeciSeconds)
 					{
-						labelMask = 4;
+						divisionsCount = 4;
 					}
 					else
 					{
 						switch (FrameUnit)
 						{
 							case FrameUnit.HalfSecond:
-								labelMask = 4;
+								divisionsCount = 4;
 								break;
 							case FrameUnit.Second:
-								labelMask = 2;
+								divisionsCount = 2;
 								break;
 							default:
-								labelMask = 6;
+								divisionsCount = 6;
 								break;
 						}
 					}
                 }
                 else
                 {
-                    hmsfMask = 5;
-                    labelMask = 5;
+                    tickStepSeconds = 5;
+                    divisionsCount = 5;
                 }
                 byte h, m, s, f;
                 PlayTime t1 = PlayTime.Zero + ShiftedSpan;
@@ -503,7 +502,7 @@ namespace ObneVel
                         (TimeCode == TimeCode.MilliSeconds ? ".000" : TimeCode == TimeCode.DeciSeconds ? ".0" : ":00"), TimeCode);
                     // Advanced after the label text is built, so the label names the tick's start
                     // and t2 becomes its end.
-                    sec += hmsfMask;
+                    sec += tickStepSeconds;
 
                     sign = (sec < 0 ? "-" : "");
                     d = Math.Abs(sec);
@@ -521,8 +520,7 @@ namespace ObneVel
 
                     // Uses the ruler's height at build time; a later resize is not picked up until
                     // the next rebuild.
-                    WaveRulerVirtualChild child = new WaveRulerVirtualChild(new Rect(x, 0, w, RulerCanvas.ActualHeight), text, labelMask);
-                    children.Add(child);
+                    children.Add(new WaveRulerVirtualChild(new Rect(x, 0, w, RulerCanvas.ActualHeight), text, divisionsCount));
                 }
 
                 RulerCanvas.VirtualChildren = new ObservableCollection<IVirtualChild>(children);

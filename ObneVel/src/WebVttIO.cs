@@ -100,8 +100,8 @@ namespace ObneVel
 										{
 											var voiceTag = false;
 											var italicTag = false;
-											var rubyStart = false;
-											var rubyEnd = false;
+											var rubyVoiceTag = false;
+											var rubyItalicTag = false;
 											if (exportForm.OutputsRubyTag && word.HasRubyOrMark)
 											{
 												// A <ruby> element cannot straddle a change of voice
@@ -233,22 +233,22 @@ namespace ObneVel
 															sw.Write("<v " + voiceNames[character.Color] + ">");
 														}
 														currentColor = character.Color;
-														rubyStart = true;
+														rubyVoiceTag = true;
 													}
 													if (character.IsItalic != isItalic)
 													{
 														sw.Write(character.IsItalic ? "<i>" : "</i>");
 														isItalic = character.IsItalic;
-														rubyEnd = true;
+														rubyItalicTag = true;
 													}
 													sw.Write(Encode(character.Char.Replace("\\D", EditorConfig.Current.SubstituteForDashIntoText).Replace("\\,", ",").Replace("\\\\", "\\")));
 												}
-												if (rubyEnd && isItalic)
+												if (rubyItalicTag && isItalic)
 												{
 													sw.Write("</i>");
 													isItalic = false;
 												}
-												if (rubyStart)
+												if (rubyVoiceTag)
 												{
 													if (currentColor.ToArgb() != Color.White.ToArgb())
 													{
@@ -370,7 +370,7 @@ namespace ObneVel
 						EndTime = PlayTime.FromTimeString((cueIdentifierMatch.Groups["End"].Length > 9 ? "" : "00:") + cueIdentifierMatch.Groups["End"].Value, TimeCode.MilliSeconds),
 					};
 					// Only the first align: setting is used; any vertical: setting wins over align
-					// and always maps to VERTICAL_TRIM_LEFT, so VERTICAL_RIGHT does not survive a
+					// and always maps to LEFT_TOP, so RIGHT_TOP does not survive a
 					// round trip.
 					var settings = cueIdentifierMatch.Groups["Setting"].Captures.OfType<Capture>();
 					if (settings.Any(c => c.Value.StartsWith("vertical:")))

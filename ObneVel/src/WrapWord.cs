@@ -111,7 +111,7 @@ namespace ObneVel
                         {
                             fTermWidth = 0;
                             // 詰める
-                            fScale = (float)baseTextWidth / rubyTextWidth;
+                            fScale = baseTextWidth / rubyTextWidth;
                         }
                         else
                         {

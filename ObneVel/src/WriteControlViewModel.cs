@@ -351,7 +351,7 @@ namespace ObneVel
                     }
 
                     var ec = EditorConfig.Current;
-                    // The Dynamic edition marks nothing. Otherwise the row is magenta above the
+                    // The BarriorFreeEditorForLibrary edition marks nothing. Otherwise the row is magenta above the
                     // larger limit and yellow above the smaller one. For example, with limits 16
                     // and 13, a length of 14 gives yellow and 17 gives magenta.
                     if (ec.Edition == EnumEdition.BarriorFreeEditorForLibrary) { newLength.Background = null; }

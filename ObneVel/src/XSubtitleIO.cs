@@ -42,7 +42,7 @@ namespace ObneVel
 				int color;
 				ulong fontColor;
 				bool isItalic;
-				int itemalic;
+				int fontItalic;
 				int? h;
 				int v;
 				ZaltaLix.EnumAlignment alignment;
@@ -61,13 +61,13 @@ namespace ObneVel
 					// the 12 bits. The top field (the 0x0FFF written on export) is ignored.
 					color = Color.FromArgb((byte)(fontColor >> 36), (byte)(fontColor >> 20), (byte)(fontColor >> 4)).ToArgb();
 				}
-				isItalic = Int32.TryParse(item.Element("FontItalic").Value, NumberStyles.Integer, CultureInfo.InvariantCulture, out itemalic) && itemalic != 0;
+				isItalic = Int32.TryParse(item.Element("FontItalic").Value, NumberStyles.Integer, CultureInfo.InvariantCulture, out fontItalic) && fontItalic != 0;
 				h = Int32.TryParse(item.Element("HorizonAlign").Value, NumberStyles.Integer, CultureInfo.InvariantCulture, out v) ? v : default(int?);
-				// Vertical layouts become LeftTop when HorizonAlign is 0 and RightTop otherwise.
+				// Vertical layouts become LEFT_TOP when HorizonAlign is 0 and RIGHT_TOP otherwise.
 				// Horizontal layouts use 0 for left, 2 for right and anything else, including a
 				// missing value, for Bottom.
 				alignment = Int32.TryParse(item.Element("DirectionVertical").Value, NumberStyles.Integer, CultureInfo.InvariantCulture, out v) && v != 0 ? (h == 0 ? ZaltaLix.EnumAlignment.LEFT_TOP : ZaltaLix.EnumAlignment.RIGHT_TOP) : h == 0 ? ZaltaLix.EnumAlignment.BOTTOM_LEFT : h == 2 ? ZaltaLix.EnumAlignment.BOTTOM_RIGHT : ZaltaLix.EnumAlignment.BOTTOM_CENTER;
-				// Only TextAlign 0 gives Normal; any other or unparsable value becomes TopFixed,
+				// Only TextAlign 0 gives CENTER; any other or unparsable value becomes HEAD,
 				// matching the 1 written by CreateLayout.
 				arrangement = Int32.TryParse(item.Element("TextAlign").Value, NumberStyles.Integer, CultureInfo.InvariantCulture, out itextalign) && itextalign == 0 ? ZaltaLix.EnumArrangement.CENTER : ZaltaLix.EnumArrangement.HEAD;
 				return new { Index = index, Layout = new { Color = color, IsItalic = isItalic, Alignment = alignment, Arrangement = arrangement } };

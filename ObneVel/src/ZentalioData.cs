@@ -408,15 +408,15 @@ namespace ObneVel {
 		public int MaxSoundInfoId {
 			get {
 				try {
-					var maxGuideId = 0;
+					var maxId = 0;
 					foreach (var lineData in this.guideData) {
 						int tempId;
 						if (lineData.Kind != GuideKind.Info)
 							continue;
 						if (int.TryParse(lineData.Id, out tempId))
-							maxGuideId = Math.Max(maxGuideId, tempId);
+							maxId = Math.Max(maxId, tempId);
 					}
-					return maxGuideId;
+					return maxId;
 				} catch (Exception err) {
 					ErrMsg.Show(err, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
 					return 0;
@@ -428,13 +428,13 @@ namespace ObneVel {
 		public int MaxSignId {
 			get {
 				try {
-					var maxSubId = 0;
+					var maxId = 0;
 					foreach (var lineData in this.signData) {
 						int tempId;
 						if (int.TryParse(lineData.Id, out tempId))
-							maxSubId = Math.Max(maxSubId, tempId);
+							maxId = Math.Max(maxId, tempId);
 					}
-					return maxSubId;
+					return maxId;
 				} catch (Exception err) {
 					ErrMsg.Show(err, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
 					return 0;
@@ -446,13 +446,13 @@ namespace ObneVel {
 		public int MaxGuideMediaId {
 			get {
 				try {
-					var maxSubId = 0;
+					var maxId = 0;
 					foreach (var lineData in this.guideMediaData) {
 						int tempId;
 						if (int.TryParse(lineData.Id, out tempId))
-							maxSubId = Math.Max(maxSubId, tempId);
+							maxId = Math.Max(maxId, tempId);
 					}
-					return maxSubId;
+					return maxId;
 				} catch (Exception err) {
 					ErrMsg.Show(err, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
 					return 0;
@@ -1233,22 +1233,22 @@ namespace ObneVel {
 					if (this.subData[i].StartTime.IsEmpty() == false && this.subData[i].EndTime.IsEmpty() == false && ((currentTitle == this.subData[i].Title) || (this.subData[i].Title == 0)) && currentPosition >= this.subData[i].StartTime && currentPosition < this.subData[i].EndTime)
 						list.Add(i);
 				}
-				Boolean flag;
+				Boolean needsRedraw;
 				// Redraws only when the set of visible line indexes has changed since the last
 				// draw. This avoids clearing and flickering on every position update. Redraw()
 				// resets the cache to force the next draw.
 				if ((this.displayingSubIndexes != null) && (list.Count == this.displayingSubIndexes.Count)) {
-					flag = false;
+					needsRedraw = false;
 					for (var i = 0; i < list.Count; i++) {
 						if (list[i] != this.displayingSubIndexes[i]) {
-							flag = true;
+							needsRedraw = true;
 							break;
 						}
 					}
 				} else {
-					flag = true;
+					needsRedraw = true;
 				}
-				if (flag) {
+				if (needsRedraw) {
 					graphics.Clear(control.BackColor);
 					for (var i = 0; i < list.Count; i++)
 						this.subData[list[i]].DrawOriginalText(graphics, control.Width, font);
@@ -1275,19 +1275,19 @@ namespace ObneVel {
 					if (this.guideData[i].StartTime.IsEmpty() == false && this.guideData[i].EndTime.IsEmpty() == false && ((currentTitle == this.guideData[i].Title) || (this.guideData[i].Title == 0)) && currentPosition >= this.guideData[i].StartTime && currentPosition < this.guideData[i].EndTime)
 						list.Add(i);
 				}
-				Boolean flag;
+				Boolean needsRedraw;
 				if ((this.displayingGuideIndexes != null) && (list.Count == this.displayingGuideIndexes.Count)) {
-					flag = false;
+					needsRedraw = false;
 					for (var i = 0; i < list.Count; i++) {
 						if (list[i] != this.displayingGuideIndexes[i]) {
-							flag = true;
+							needsRedraw = true;
 							break;
 						}
 					}
 				} else {
-					flag = true;
+					needsRedraw = true;
 				}
-				if (flag) {
+				if (needsRedraw) {
 					graphics.Clear(control.BackColor);
 					for (var i = 0; i < list.Count; i++)
 						this.guideData[list[i]].Draw(graphics, control.Width, font);
