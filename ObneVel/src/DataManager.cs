@@ -16,7 +16,6 @@ using SyveRex;
 using BrariDex;
 using SeldaVex;
 using TimeSpan = SeldaVex.TimeSpan;
-using WindowsFormsHost = System.Windows.Forms.Integration.ElementHost;
 
 namespace ObneVel
 {
@@ -100,7 +99,7 @@ namespace ObneVel
 		protected String[] stringMemories;
 
 		protected Panel soundWavePanel;
-		protected WindowsFormsHost waveHost;
+		protected System.Windows.Forms.Integration.ElementHost waveHost;
 		protected WaveControl waveControl;
 
 		protected WritePanel writePanel;
@@ -164,7 +163,7 @@ namespace ObneVel
 				guideMediaCommentColumn = _guideMediaCommentColumn;
 				writePanel = _writePanel;
 				soundWavePanel = _soundWavePanel;
-				waveHost = new WindowsFormsHost();
+				waveHost = new System.Windows.Forms.Integration.ElementHost();
 				waveHost.Dock = DockStyle.Fill;
 				soundWavePanel.Controls.Add(waveHost);
 				waveControl = new WaveControl(this);
@@ -4067,7 +4066,7 @@ namespace ObneVel
 				waitMessageForm.BringToFront();
 				waitMessageForm.Refresh();
 
-				GridEditManager m = null;
+				GridEditManager newManager = null;
 				// Flushes pending grid edits into the current memento before the old manager is
 				// disposed, so the new manager's mementoes include the latest edits.
 				dataEditManager.UpdateMemento();
@@ -4076,7 +4075,7 @@ namespace ObneVel
 				{
 					// dataEditManager still points at the disposed manager here; only its memento
 					// and string-memory getters are used before it is replaced below.
-					m = new SubGridEditManager(dataEditManager.GetSubGridMementoes(), editor, this,
+					newManager = new SubGridEditManager(dataEditManager.GetSubGridMementoes(), editor, this,
 						subDataGridView, subLockedColumn, subIdColumn, subTitleColumn, subStartColumn,
 						subEndColumn, subDurationColumn, subLengthPerSecColumn, subLayoutColumn, subOriginalTextColumn, subTextColumn,
 						subCommentColumn, subEditingControl, backspaceSpan, defaultCellColor, currentCellColor, errorCellColor,
@@ -4086,7 +4085,7 @@ namespace ObneVel
 				}
 				else if (toolControl.SelectedEditingMode == EditingMode.Sign)
 				{
-					m = new SignGridEditManager(dataEditManager.GetSignGridMementoes(), editor, this,
+					newManager = new SignGridEditManager(dataEditManager.GetSignGridMementoes(), editor, this,
 						signDataGridView, signIdColumn, signTitleColumn, signStartColumn, signEndColumn,
 						signDurationColumn, signStartInSignVideoColumn, signFileNameColumn, signCommentColumn, backspaceSpan,
 						defaultCellColor, currentCellColor, errorCellColor,
@@ -4095,7 +4094,7 @@ namespace ObneVel
 				}
 				else if (toolControl.SelectedEditingMode == EditingMode.GuideMedia)
 				{
-					m = new GuideMediaGridEditManager(dataEditManager.GetGuideMediaGridMementoes(), editor, this,
+					newManager = new GuideMediaGridEditManager(dataEditManager.GetGuideMediaGridMementoes(), editor, this,
 						guideMediaDataGridView, guideMediaIdColumn, guideMediaTitleColumn, guideMediaStartColumn,
 						guideMediaFileNameColumn, guideMediaPhoneticColumn, guideMediaVoiceColumn, guideMediaSpeedColumn, guideMediaCommentColumn, backspaceSpan,
 						defaultCellColor, currentCellColor, errorCellColor,
@@ -4103,13 +4102,13 @@ namespace ObneVel
 						minDuration, maxDuration, isEnabledMaxDuration);
 				}
 
-				// If the mode is none of Sub, Writing, Sign or GuideMedia, m stays null and this
+				// If the mode is none of Sub, Writing, Sign or GuideMedia, newManager stays null and this
 				// line throws; the catch then leaves the wait form open.
-				m.SetLastEditingMode(toolControl.SelectedEditingMode);
+				newManager.SetLastEditingMode(toolControl.SelectedEditingMode);
 				// String memories are copied from the old manager before the swap because each
 				// manager keeps its own copy.
-				m.SetStringMemories(dataEditManager.GetStringMemories());
-				dataEditManager = m;
+				newManager.SetStringMemories(dataEditManager.GetStringMemories());
+				dataEditManager = newManager;
 				dataEditManager.ReflectMementoToControls();
 				dataEditManager.SetAssistant();
 				waitMessageForm.Close();
@@ -4648,10 +4647,10 @@ namespace ObneVel
 				}
 
 				// 最大行数を超えているページは無いかどうか調べる
-				var lines = text.Split(new[] { Environment.NewLine + Environment.NewLine, "\n\n", "\r\r" }, StringSplitOptions.RemoveEmptyEntries);
+				var pages = text.Split(new[] { Environment.NewLine + Environment.NewLine, "\n\n", "\r\r" }, StringSplitOptions.RemoveEmptyEntries);
 				// Counts non-empty lines per page. For example, with a limit of 2, a page holding
 				// "a", "b" and "c" on three lines is over the limit.
-				var overLinesPages = lines.Where(page => page.Split(new[] { Environment.NewLine, "\n", "\r" }, StringSplitOptions.RemoveEmptyEntries).Length > maxLinesCountAPage);
+				var overLinesPages = pages.Where(page => page.Split(new[] { Environment.NewLine, "\n", "\r" }, StringSplitOptions.RemoveEmptyEntries).Length > maxLinesCountAPage);
 
 				if (overLinesPages.Count() > 0)
 				{

@@ -254,7 +254,7 @@ namespace ObneVel
 						ToolStripMenuItem _openMediaFileWithoutSoundToolStripMenuItem  ,
 						//波形表示
 						ToolStripMenuItem _showWaveToolStripMenuItem , ToolStripMenuItem _hideWaveToolStripMenuItem ,
-						SplitContainer _splitContainer1 ,
+						SplitContainer _waveSplitContainer ,
 						Panel _soundWavePanel )
 		 : base ( _edition , _mainForm , _menuStrip , _openDvdToolStripMenuItem          , _openAudioCdToolStripMenuItem   , 
 				  _openMediaFileToolStripMenuItem , _openAssistantFileFromWebToolStripMenuItem   , new ToolStripMenuItem () ,  _openAssistantFileToolStripMenuItem , 
@@ -465,7 +465,7 @@ namespace ObneVel
 					//波形表示
 					showWaveToolStripMenuItem = _showWaveToolStripMenuItem ;
 					hideWaveToolStripMenuItem = _hideWaveToolStripMenuItem ;
-					waveSplitContainer = _splitContainer1 ;
+					waveSplitContainer = _waveSplitContainer ;
 					soundWavePanel = _soundWavePanel ;
 
 				//静的インスタンスに自分自身を登録
@@ -665,7 +665,7 @@ namespace ObneVel
 							dshow.SetFrameRate ( 29.97 ) ;
 						}
 
-						assistant.Initialize ( ( Player ) this , dshow , screen , captionPanel , signPanel , ScreenPanel.AUDIO_COMPLETE_WINDOW_MSG , SubScreenPanel.SIGN_COMPLETE_WINDOW_MSG , config );
+						assistant.Initialize ( this , dshow , screen , captionPanel , signPanel , ScreenPanel.AUDIO_COMPLETE_WINDOW_MSG , SubScreenPanel.SIGN_COMPLETE_WINDOW_MSG , config );
 
 						( ( EditorConfig ) config ).Initialize ( edition , this , dshow , assistant , dataManager , timeShiftForm , 
 																fontSizeForm , volumeForm , toolControl , speedRatioForm ) ;
@@ -963,7 +963,7 @@ namespace ObneVel
 						// The screen is always 16:9, with its height scaled from the caption
 						// panel. Integer division cuts off the fraction: a 500-pixel-high caption
 						// panel with ratio 1.0 gives 500 high and 500*16/9 = 888 wide.
-						screen.Width = ( int ) ( screen.Height * 16 / 9 ) ;
+						screen.Width = screen.Height * 16 / 9 ;
 						screenSize = screen.Size ;
 						captionPanelSize = captionPanel.Size ;
 

@@ -289,7 +289,7 @@ namespace ObneVel
 			try
 			{
 				var timeCode = data.TimeCode;
-				Grid rowCollection;
+				Grid grid;
 				int startColumnIndex;
 				bool includesLockedRows;
 				PlayTime playTime;
@@ -298,15 +298,15 @@ namespace ObneVel
 				{
 					case EditingMode.Sub:
 					default:
-						rowCollection = subDataGridView;
+						grid = subDataGridView;
 						startColumnIndex = subStartColumn.Index;
 						break;
 					case EditingMode.Sign:
-						rowCollection = signDataGridView;
+						grid = signDataGridView;
 						startColumnIndex = signStartColumn.Index;
 						break;
 					case EditingMode.GuideMedia:
-						rowCollection = guideMediaDataGridView;
+						grid = guideMediaDataGridView;
 						startColumnIndex = guideMediaStartColumn.Index;
 						break;
 				}
@@ -314,17 +314,17 @@ namespace ObneVel
 				// With a selection, the earliest selected row by index supplies the start time and
 				// locked rows are offered. Without one, the current cell's row is used; this
 				// throws when CurrentCell is null or the start cell is empty.
-				if(rowCollection.SelectedRows.Count > 0)
+				if(grid.SelectedRows.Count > 0)
 				{
 					includesLockedRows = true;
-					var rows = rowCollection.SelectedRows.Cast<DataGridViewRow>().ToList();
+					var rows = grid.SelectedRows.Cast<DataGridViewRow>().ToList();
 					rows.Sort((r1, r2) => r1.Index.CompareTo(r2.Index));
 					playTime = PlayTime.FromTimeString(rows.First().Cells[startColumnIndex].Value.ToString(), timeCode);
 				}
 				else
 				{
 					includesLockedRows = false;
-					playTime = PlayTime.FromTimeString(rowCollection[startColumnIndex, rowCollection.CurrentCell.RowIndex].Value.ToString(), timeCode);
+					playTime = PlayTime.FromTimeString(grid[startColumnIndex, grid.CurrentCell.RowIndex].Value.ToString(), timeCode);
 				}
 				
 				using(var frm = new TimeShiftForm(timeCode, includesLockedRows, playTime, dshow))

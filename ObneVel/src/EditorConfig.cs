@@ -314,7 +314,7 @@ namespace ObneVel
 				maxLengthAVerticalLine = 13.5f;
 				lengthDictionary = new SerializableDictionary<string, float>(); // 保持用
 				maxLinesCountAPage = 3;
-				learnedGrade = 8;
+				learnedGrade = (int)KanjiLearningGrade.AllKanji;
 				
 				// 自動保存
 				isAutoBackupEnabled = true;
@@ -540,7 +540,7 @@ namespace ObneVel
 				maxLengthAVerticalLine = 13.5f;
 				lengthDictionary = new SerializableDictionary<string, float>(); // 保持用
 				maxLinesCountAPage = 3;
-				learnedGrade = 8;
+				learnedGrade = (int)KanjiLearningGrade.AllKanji;
 				
 				// 自動保存
 				isAutoBackupEnabled = true;
@@ -990,7 +990,7 @@ namespace ObneVel
 			{
 				try
 				{
-					// Tako is forced to DeciSeconds and WebVTT to MilliSeconds. They return before
+					// Tako is forced to DeciSeconds and BarriorFreeEditorForLibrary to MilliSeconds. They return before
 					// any rescaling, so no listener is told and the frame-count settings stay as
 					// they are.
 					if (edition == EnumEdition.OkosukeCommunity)
@@ -1129,7 +1129,7 @@ namespace ObneVel
 			{
 				try
 				{
-					// As with TimeCode, the Tako and WebVTT editions ignore the requested unit and
+					// As with TimeCode, the Tako and BarriorFreeEditorForLibrary editions ignore the requested unit and
 					// keep a fixed one.
 					if (edition == EnumEdition.OkosukeCommunity)
 					{
@@ -1293,8 +1293,7 @@ namespace ObneVel
 			{
 				try
 				{
-					TimeSpan timeSpan = SkipSpan;
-					return timeSpan.Value;
+					return SkipSpan.Value;
 				}
 				catch (Exception exception)
 				{
@@ -2421,8 +2420,7 @@ namespace ObneVel
 			{
 				try
 				{
-					SecondsAndFrames timeSpan = MoveUpSpan;
-					return timeSpan.Seconds;
+					return MoveUpSpan.Seconds;
 				}
 				catch (Exception exception)
 				{
@@ -2455,8 +2453,7 @@ namespace ObneVel
 			{
 				try
 				{
-					SecondsAndFrames timeSpan = MoveUpSpan;
-					return timeSpan.Frames;
+					return MoveUpSpan.Frames;
 				}
 				catch (Exception exception)
 				{
@@ -2521,8 +2518,7 @@ namespace ObneVel
 			{
 				try
 				{
-					SecondsAndFrames timeSpan = AutoInsertInterval;
-					return timeSpan.Seconds;
+					return AutoInsertInterval.Seconds;
 				}
 				catch (Exception exception)
 				{
@@ -2554,8 +2550,7 @@ namespace ObneVel
 			{
 				try
 				{
-					SecondsAndFrames timeSpan = AutoInsertInterval;
-					return timeSpan.Frames;
+					return AutoInsertInterval.Frames;
 				}
 				catch (Exception exception)
 				{
@@ -2622,8 +2617,7 @@ namespace ObneVel
 			{
 				try
 				{
-					SecondsAndFrames timeSpan = MinPageInterval;
-					return timeSpan.Seconds;
+					return MinPageInterval.Seconds;
 				}
 				catch (Exception exception)
 				{
@@ -2654,8 +2648,7 @@ namespace ObneVel
 			{
 				try
 				{
-					SecondsAndFrames timeSpan = MinPageInterval;
-					return timeSpan.Frames;
+					return MinPageInterval.Frames;
 				}
 				catch (Exception exception)
 				{
@@ -2751,8 +2744,7 @@ namespace ObneVel
 			{
 				try
 				{
-					SecondsAndFrames timeSpan = MinDuration;
-					return timeSpan.Seconds;
+					return MinDuration.Seconds;
 				}
 				catch (Exception exception)
 				{
@@ -2783,8 +2775,7 @@ namespace ObneVel
 			{
 				try
 				{
-					SecondsAndFrames timeSpan = MinDuration;
-					return timeSpan.Frames;
+					return MinDuration.Frames;
 				}
 				catch (Exception exception)
 				{
@@ -2849,8 +2840,7 @@ namespace ObneVel
 			{
 				try
 				{
-					SecondsAndFrames timeSpan = MaxDuration;
-					return timeSpan.Seconds;
+					return MaxDuration.Seconds;
 				}
 				catch (Exception exception)
 				{
@@ -2881,8 +2871,7 @@ namespace ObneVel
 			{
 				try
 				{
-					SecondsAndFrames timeSpan = MaxDuration;
-					return timeSpan.Frames;
+					return MaxDuration.Frames;
 				}
 				catch (Exception exception)
 				{
@@ -3203,8 +3192,7 @@ namespace ObneVel
 			{
 				try
 				{
-					TimeSpan timeSpan = AutoBackupInterval;
-					return timeSpan.Value;
+					return AutoBackupInterval.Value;
 				}
 				catch (Exception exception)
 				{

@@ -286,7 +286,7 @@ namespace ObneVel {
                 // except MilliSeconds and DeciSeconds as frames. When false, the fraction in the
                 // seconds box is scaled back into the frames field. For example, 2.5 with 3
                 // decimal places gives 2 seconds and 0.5 × 1000 = 500 frames.
-                bool isEachFrameOfViewer = (config.TimeCode != TimeCode.MilliSeconds && config.TimeCode != TimeCode.DeciSeconds);
+                bool displaysFrames = (config.TimeCode != TimeCode.MilliSeconds && config.TimeCode != TimeCode.DeciSeconds);
                 config.SubEnabled = !subHiddenRadioButton.Checked;  // こういう不自由な真偽値は直ぐバグ入れてくる(真と偽が、ぐるんぐるん逆回転)
                 // This flag is written even when subtitles are hidden. LoadConfig checks
                 // SubEnabled first, so hidden takes precedence over overlay.
@@ -321,23 +321,23 @@ namespace ObneVel {
                 // 複合データ入力
                 config.AutoInsertInterval = new SecondsAndFrames(
                     (int)autoInsertIntervalSecNumericUpDown.Value,
-                    isEachFrameOfViewer ? (int)autoInsertIntervalFrmNumericUpDown.Value
+                    displaysFrames ? (int)autoInsertIntervalFrmNumericUpDown.Value
                     : (int)(autoInsertIntervalSecNumericUpDown.Value
                         % 1 * (decimal)Math.Pow(10, autoInsertIntervalSecNumericUpDown.DecimalPlaces)));
                 config.MinPageInterval = new SecondsAndFrames(
                     (int)minPageIntervalSecNumericUpDown.Value,
-                    isEachFrameOfViewer ? (int)minPageIntervalFrmNumericUpDown.Value
+                    displaysFrames ? (int)minPageIntervalFrmNumericUpDown.Value
                     : (int)(minPageIntervalSecNumericUpDown.Value
                         % 1 * (decimal)Math.Pow(10, minPageIntervalSecNumericUpDown.DecimalPlaces)));
                 config.AllowZeroInPageInterval = allowZeroInPageIntervalCheckBox.Checked;
                 config.MinDuration = new SecondsAndFrames(
                     (int)minDurationSecNumericUpDown.Value,
-                    isEachFrameOfViewer ? (int)minDurationFrmNumericUpDown.Value
+                    displaysFrames ? (int)minDurationFrmNumericUpDown.Value
                     : (int)(minDurationSecNumericUpDown.Value
                         % 1 * (decimal)Math.Pow(10, minDurationSecNumericUpDown.DecimalPlaces)));
                 config.MaxDuration = new SecondsAndFrames(
                     (int)maxDurationSecNumericUpDown.Value,
-                    isEachFrameOfViewer ? (int)maxDurationFrmNumericUpDown.Value
+                    displaysFrames ? (int)maxDurationFrmNumericUpDown.Value
                     : (int)(maxDurationSecNumericUpDown.Value
                         % 1 * (decimal)Math.Pow(10, maxDurationSecNumericUpDown.DecimalPlaces)));
                 config.IsEnabledMaxDuration = isEnabledMaxDurationCheckBox.Checked;
@@ -500,9 +500,9 @@ namespace ObneVel {
             try {
                 // The dialog is given the dictionary held in the field. On any result but OK, the
                 // field keeps its previous reference.
-                LengthConfigForm participantForm = new LengthConfigForm(lengthDictionary);
-                if (participantForm.ShowDialog() == DialogResult.OK) {
-                    lengthDictionary = participantForm.LengthDictionary;
+                LengthConfigForm lengthConfigForm = new LengthConfigForm(lengthDictionary);
+                if (lengthConfigForm.ShowDialog() == DialogResult.OK) {
+                    lengthDictionary = lengthConfigForm.LengthDictionary;
                 }
             }
             catch (Exception ex) {

@@ -726,8 +726,8 @@ namespace ObneVel
                 {
                     AddMemento();
                     //選択されていたセル強調表示しなおす
-                    for (int iclmn = 0; iclmn < Points.Count; iclmn++)
-                        grid[Points[iclmn].X, Points[iclmn].Y].Selected = true;
+                    for (int i = 0; i < Points.Count; i++)
+                        grid[Points[i].X, Points[i].Y].Selected = true;
                 }
             }
             catch (Exception ex)
@@ -819,8 +819,8 @@ namespace ObneVel
                     //貼り付け処理の歴史を記録する
                     AddMemento();
                     //選択されていたセル強調表示しなおす
-                    for (int iclmn = 0; iclmn < Points.Count; iclmn++)
-                        grid[Points[iclmn].X, Points[iclmn].Y].Selected = true;
+                    for (int i = 0; i < Points.Count; i++)
+                        grid[Points[i].X, Points[i].Y].Selected = true;
                 }
             }
             catch (Exception ex)
@@ -857,8 +857,8 @@ namespace ObneVel
                 // is empty.
                 AddMemento();
                 //選択されていたセルを強調表示しなおす
-                for (int iclmn = 0; iclmn < Points.Count; iclmn++)
-                    grid[Points[iclmn].X, Points[iclmn].Y].Selected = true;
+                for (int i = 0; i < Points.Count; i++)
+                    grid[Points[i].X, Points[i].Y].Selected = true;
             }
             catch (Exception ex)
             {

@@ -472,14 +472,14 @@ namespace ObneVel
                 }
                 else
                 {
-                    SeldaVex.PlayTime _startTime = SeldaVex.PlayTime.FromTimeString((string)this.grid[this.endColumn.Index, _thisIndex - 1].Value, this.data.TimeCode);
-                    if (_startTime.IsEmpty())
+                    SeldaVex.PlayTime prevEndTime = SeldaVex.PlayTime.FromTimeString((string)this.grid[this.endColumn.Index, _thisIndex - 1].Value, this.data.TimeCode);
+                    if (prevEndTime.IsEmpty())
                     {
                         guideLineData.StartTime = SeldaVex.PlayTime.Empty;
                     }
                     else
                     {
-                        guideLineData.StartTime = _startTime.AddSecondsAndFrames(this.autoInsertInterval.Seconds, this.autoInsertInterval.Frames, this.data.TimeCode, this.data.FrameUnit, this.data.ShiftedSpan);
+                        guideLineData.StartTime = prevEndTime.AddSecondsAndFrames(this.autoInsertInterval.Seconds, this.autoInsertInterval.Frames, this.data.TimeCode, this.data.FrameUnit, this.data.ShiftedSpan);
                     }
                 }
                 // When the new row is appended after the last row, there is no following row to
@@ -490,8 +490,8 @@ namespace ObneVel
                 }
                 else
                 {
-                    SeldaVex.PlayTime _endTime = SeldaVex.PlayTime.FromTimeString((string)this.grid[this.startColumn.Index, _thisIndex].Value, this.data.TimeCode);
-                    if (_endTime.IsEmpty())
+                    SeldaVex.PlayTime nextStartTime = SeldaVex.PlayTime.FromTimeString((string)this.grid[this.startColumn.Index, _thisIndex].Value, this.data.TimeCode);
+                    if (nextStartTime.IsEmpty())
                     {
                         guideLineData.EndTime = SeldaVex.PlayTime.Empty;
                     }
@@ -500,7 +500,7 @@ namespace ObneVel
                         // The out point is one auto-insert interval before the next row's in point
                         // and is clamped at zero, so a next row starting at 0.2s with a 0.5s
                         // interval gives an end of 0 rather than −0.3s.
-                        guideLineData.EndTime = _endTime.AddSecondsAndFrames(-this.autoInsertInterval.Seconds, -this.autoInsertInterval.Frames, this.data.TimeCode, this.data.FrameUnit, this.data.ShiftedSpan);
+                        guideLineData.EndTime = nextStartTime.AddSecondsAndFrames(-this.autoInsertInterval.Seconds, -this.autoInsertInterval.Frames, this.data.TimeCode, this.data.FrameUnit, this.data.ShiftedSpan);
                         if (guideLineData.EndTime < SeldaVex.PlayTime.Zero)
                         {
                             guideLineData.EndTime = SeldaVex.PlayTime.Zero;
@@ -809,7 +809,7 @@ namespace ObneVel
             try
             {
                 int _index = -1;
-                SeldaVex.TimeSpan _coef = SeldaVex.TimeSpan.Zero;
+                SeldaVex.TimeSpan _minDiff = SeldaVex.TimeSpan.Zero;
 
                 // 再生位置に最も近い項目のインデックスを探す
                 for (int i = 0; i < this.grid.RowCount; i++)
@@ -840,10 +840,10 @@ namespace ObneVel
                                 _diff = position - guideLineData.EndTime;
                             }
 
-                            if (_index < 0 || _diff < _coef)
+                            if (_index < 0 || _diff < _minDiff)
                             {
                                 _index = i;
-                                _coef = _diff;
+                                _minDiff = _diff;
                             }
                         }
 

@@ -492,61 +492,61 @@ namespace ObneVel
                 try
                 {
                     StringBuilder builder = new StringBuilder();
-                    var N = new System.Text.RegularExpressions.Regex(@"^\\N");
-                    var D = new System.Text.RegularExpressions.Regex(@"^\\D");
-                    var s = new System.Text.RegularExpressions.Regex(@"^\\,");
-                    var Yen = new System.Text.RegularExpressions.Regex(@"^\\\\");
+                    var regN = new System.Text.RegularExpressions.Regex(@"^\\N");
+                    var regD = new System.Text.RegularExpressions.Regex(@"^\\D");
+                    var regComma = new System.Text.RegularExpressions.Regex(@"^\\,");
+                    var regBackSlash = new System.Text.RegularExpressions.Regex(@"^\\\\");
                     var i = new System.Text.RegularExpressions.Regex(@"^\{\\i(0|1)\}");
                     var c = new System.Text.RegularExpressions.Regex(@"^\{\\c(0x[0-9A-Fa-f]+|\-?[0-9]+)\}");
                     var r = new System.Text.RegularExpressions.Regex(@"^\{\\r(0|1|2)\}");
-                    System.Text.RegularExpressions.Match m1, m2, m3, m4;
+                    System.Text.RegularExpressions.Match mN, mD, mComma, mBackSlash;
                     System.Text.RegularExpressions.Match mi, mc, mr;
-                    bool comment = false;
+                    bool rubiFlag = false;
                     // Renders the memo as plain text. Line breaks and escapes are expanded, {\i}
                     // and {\c} tags are dropped, and anything after {\r2} is hidden until a {\r0}
                     // or {\r1} tag.
                     for (int j = 0; j < this.memo.Length; j++)
                     {
                         string target = this.memo.Substring(j);
-                        m1 = N.Match(target);
-                        m2 = D.Match(target);
-                        m3 = s.Match(target);
-                        m4 = Yen.Match(target);
+                        mN = regN.Match(target);
+                        mD = regD.Match(target);
+                        mComma = regComma.Match(target);
+                        mBackSlash = regBackSlash.Match(target);
                         mi = i.Match(target);
                         mc = c.Match(target);
                         mr = r.Match(target);
-                        if (m1.Success)
+                        if (mN.Success)
                         {
-                            if (!comment)
+                            if (!rubiFlag)
                             {
                                 builder.Append(Environment.NewLine);
                             }
                             // A hidden "\N" is skipped too, so hidden text adds no blank lines.
-                            j += m1.Length - 1;
+                            j += mN.Length - 1;
                         }
-                        else if (m2.Success)
+                        else if (mD.Success)
                         {
-                            if (!comment)
+                            if (!rubiFlag)
                             {
                                 builder.Append(EditorConfig.Current.SubstituteForDashIntoText);
                             }
-                            j += m2.Length - 1;
+                            j += mD.Length - 1;
                         }
-                        else if (m3.Success)
+                        else if (mComma.Success)
                         {
-                            if (!comment)
+                            if (!rubiFlag)
                             {
                                 builder.Append(",");
                             }
-                            j += m3.Length - 1;
+                            j += mComma.Length - 1;
                         }
-                        else if (m4.Success)
+                        else if (mBackSlash.Success)
                         {
-                            if (!comment)
+                            if (!rubiFlag)
                             {
                                 builder.Append("\\");
                             }
-                            j += m4.Length - 1;
+                            j += mBackSlash.Length - 1;
                         }
                         else if (mi.Success)
                         {
@@ -561,17 +561,17 @@ namespace ObneVel
                             // Only {\r2} starts hiding. Both {\r0} and {\r1} show text again.
                             if (mr.Groups[1].Value == "2")
                             {
-                                comment = true;
+                                rubiFlag = true;
                             }
                             else
                             {
-                                comment = false;
+                                rubiFlag = false;
                             }
                             j += mr.Length - 1;
                         }
                         else
                         {
-                            if (!comment)
+                            if (!rubiFlag)
                             {
                                 builder.Append(target[0]);
                             }
@@ -614,19 +614,19 @@ namespace ObneVel
                     }
                     this.text = value;
                     this.lines.Clear();
-                    var N = new System.Text.RegularExpressions.Regex(@"^\\N");
-                    var D = new System.Text.RegularExpressions.Regex(@"^\\D");
-                    var s = new System.Text.RegularExpressions.Regex(@"^\\,");
-                    var Yen = new System.Text.RegularExpressions.Regex(@"^\\\\");
+                    var regN = new System.Text.RegularExpressions.Regex(@"^\\N");
+                    var regD = new System.Text.RegularExpressions.Regex(@"^\\D");
+                    var regComma = new System.Text.RegularExpressions.Regex(@"^\\,");
+                    var regBackSlash = new System.Text.RegularExpressions.Regex(@"^\\\\");
                     var i = new System.Text.RegularExpressions.Regex(@"^\{\\i(0|1)\}");
                     var c = new System.Text.RegularExpressions.Regex(@"^\{\\c(0x[0-9A-Fa-f]+|\-?[0-9]+)\}");
                     var r = new System.Text.RegularExpressions.Regex(@"^\{\\r(0|1|2)\}");
-                    System.Text.RegularExpressions.Match m1, m2, m3, m4, mi, mc, mr;
+                    System.Text.RegularExpressions.Match mN, mD, mComma, mBackSlash, mi, mc, mr;
                     int italic = 0;
                     // A colour of -1 passed to Color.FromArgb sets every bit, which gives opaque
                     // white until a {\c} tag appears.
-                    int colorIndex = -1;
-                    int commentInfo = 0;
+                    int currentColor = -1;
+                    int currentRuby = 0;
                     float topRuby = 0;
                     // ruby1 and ruby2 stay at -1 while no ruby is open. topRuby is never changed,
                     // so {\r1} and {\r2} set them to 0, and "at least 0" means open.
@@ -642,32 +642,32 @@ namespace ObneVel
                     for (int j = 0; j < value.Length; j++)
                     {
                         string target = value.Substring(j);
-                        m1 = N.Match(target);
-                        m2 = D.Match(target);
-                        m3 = s.Match(target);
-                        m4 = Yen.Match(target);
+                        mN = regN.Match(target);
+                        mD = regD.Match(target);
+                        mComma = regComma.Match(target);
+                        mBackSlash = regBackSlash.Match(target);
                         mi = i.Match(target);
                         mc = c.Match(target);
                         mr = r.Match(target);
                         // "\N" closes the current line. An empty-text Charactor is appended first,
                         // so every line ends with one word that carries the italic and colour
                         // state in force at the break.
-                        if (m1.Success)
+                        if (mN.Success)
                         {
-                            ZaltaLix.Charactor ch = new ZaltaLix.Charactor(string.Empty, italic > 0, false, Color.FromArgb(colorIndex));
+                            ZaltaLix.Charactor ch = new ZaltaLix.Charactor(string.Empty, italic > 0, false, Color.FromArgb(currentColor));
                             words.Text.Add(ch);
                             line.Words.Add(words);
                             lines.Add(line);
                             line = new WrapLine();
                             words = new WrapWord();
-                            j += m1.Length - 1;
+                            j += mN.Length - 1;
                             continue;
                         }
-                        else if (m2.Success)
+                        else if (mD.Success)
                         {
                             // The escape sequence itself is stored as the character. StrippedText
                             // turns it back into the dash substitute, the comma or the backslash.
-                            ZaltaLix.Charactor ch = new ZaltaLix.Charactor("\\D", italic > 0, false, Color.FromArgb(colorIndex));
+                            ZaltaLix.Charactor ch = new ZaltaLix.Charactor("\\D", italic > 0, false, Color.FromArgb(currentColor));
                             if (ruby1 >= 0 && ruby2 >= 0)
                             {
                                 words.Ruby.Add(ch);
@@ -682,11 +682,11 @@ namespace ObneVel
                                 line.Words.Add(words);
                                 words = new WrapWord();
                             }
-                            j += m2.Length - 1;
+                            j += mD.Length - 1;
                         }
-                        else if (m3.Success)
+                        else if (mComma.Success)
                         {
-                            ZaltaLix.Charactor ch = new ZaltaLix.Charactor("\\,", italic > 0, false, Color.FromArgb(colorIndex));
+                            ZaltaLix.Charactor ch = new ZaltaLix.Charactor("\\,", italic > 0, false, Color.FromArgb(currentColor));
                             if (ruby1 >= 0 && ruby2 >= 0)
                             {
                                 words.Ruby.Add(ch);
@@ -701,11 +701,11 @@ namespace ObneVel
                                 line.Words.Add(words);
                                 words = new WrapWord();
                             }
-                            j += m3.Length - 1;
+                            j += mComma.Length - 1;
                         }
-                        else if (m4.Success)
+                        else if (mBackSlash.Success)
                         {
-                            ZaltaLix.Charactor ch = new ZaltaLix.Charactor("\\\\", italic > 0, false, Color.FromArgb(colorIndex));
+                            ZaltaLix.Charactor ch = new ZaltaLix.Charactor("\\\\", italic > 0, false, Color.FromArgb(currentColor));
                             if (ruby1 >= 0 && ruby2 >= 0)
                             {
                                 words.Ruby.Add(ch);
@@ -720,7 +720,7 @@ namespace ObneVel
                                 line.Words.Add(words);
                                 words = new WrapWord();
                             }
-                            j += m4.Length - 1;
+                            j += mBackSlash.Length - 1;
                         }
                         else if (mi.Success)
                         {
@@ -734,16 +734,16 @@ namespace ObneVel
                             // Decimal values, including negative ones, are parsed directly. The
                             // "0x" form fails TryParse and is read as hex after the prefix; for
                             // example, "0xFF" gives 255.
-                            if (!int.TryParse(mc.Groups[1].Value, out colorIndex))
+                            if (!int.TryParse(mc.Groups[1].Value, out currentColor))
                             {
-                                colorIndex = int.Parse(mc.Groups[1].Value.Substring(2), System.Globalization.NumberStyles.HexNumber);
+                                currentColor = int.Parse(mc.Groups[1].Value.Substring(2), System.Globalization.NumberStyles.HexNumber);
                             }
                             j += mc.Length - 1;
                         }
                         else if (mr.Success)
                         {
-                            commentInfo = int.Parse(mr.Groups[1].Value);
-                            switch (commentInfo)
+                            currentRuby = int.Parse(mr.Groups[1].Value);
+                            switch (currentRuby)
                             {
                                 case 1:
                                     ruby1 = topRuby;
@@ -767,7 +767,7 @@ namespace ObneVel
                         }
                         else
                         {
-                            ZaltaLix.Charactor ch = new ZaltaLix.Charactor(target[0].ToString(), italic > 0, false, Color.FromArgb(colorIndex));
+                            ZaltaLix.Charactor ch = new ZaltaLix.Charactor(target[0].ToString(), italic > 0, false, Color.FromArgb(currentColor));
                             // Ruby handling: after {\r1} only, characters join one base word.
                             // After {\r2} as well, they go into that word's Ruby list. With
                             // neither open, each character becomes a word of its own, which lets
@@ -789,7 +789,7 @@ namespace ObneVel
                         }
                     }
                     {
-                        ZaltaLix.Charactor ch = new ZaltaLix.Charactor(string.Empty, italic > 0, false, Color.FromArgb(colorIndex));
+                        ZaltaLix.Charactor ch = new ZaltaLix.Charactor(string.Empty, italic > 0, false, Color.FromArgb(currentColor));
                         words.Text.Add(ch);
                         line.Words.Add(words);
                         lines.Add(line);
@@ -918,58 +918,58 @@ namespace ObneVel
                 try
                 {
                     StringBuilder builder = new StringBuilder();
-                    var N = new System.Text.RegularExpressions.Regex(@"^\\N");
-                    var D = new System.Text.RegularExpressions.Regex(@"^\\D");
-                    var s = new System.Text.RegularExpressions.Regex(@"^\\,");
-                    var Yen = new System.Text.RegularExpressions.Regex(@"^\\\\");
+                    var regN = new System.Text.RegularExpressions.Regex(@"^\\N");
+                    var regD = new System.Text.RegularExpressions.Regex(@"^\\D");
+                    var regComma = new System.Text.RegularExpressions.Regex(@"^\\,");
+                    var regBackSlash = new System.Text.RegularExpressions.Regex(@"^\\\\");
                     var i = new System.Text.RegularExpressions.Regex(@"^\{\\i(0|1)\}");
                     var c = new System.Text.RegularExpressions.Regex(@"^\{\\c(0x[0-9A-Fa-f]+|\-?[0-9]+)\}");
                     var r = new System.Text.RegularExpressions.Regex(@"^\{\\r(0|1|2)\}");
-                    System.Text.RegularExpressions.Match m1, m2, m3, m4;
+                    System.Text.RegularExpressions.Match mN, mD, mComma, mBackSlash;
                     System.Text.RegularExpressions.Match mi, mc, mr;
-                    bool comment = false;
+                    bool rubiFlag = false;
                     // Same stripping rules as StrippedMemo, applied to the comment field.
                     for (int j = 0; j < this.comment.Length; j++)
                     {
                         string target = this.comment.Substring(j);
-                        m1 = N.Match(target);
-                        m2 = D.Match(target);
-                        m3 = s.Match(target);
-                        m4 = Yen.Match(target);
+                        mN = regN.Match(target);
+                        mD = regD.Match(target);
+                        mComma = regComma.Match(target);
+                        mBackSlash = regBackSlash.Match(target);
                         mi = i.Match(target);
                         mc = c.Match(target);
                         mr = r.Match(target);
-                        if (m1.Success)
+                        if (mN.Success)
                         {
-                            if (!comment)
+                            if (!rubiFlag)
                             {
                                 builder.Append(Environment.NewLine);
                             }
-                            j += m1.Length - 1;
+                            j += mN.Length - 1;
                         }
-                        else if (m2.Success)
+                        else if (mD.Success)
                         {
-                            if (!comment)
+                            if (!rubiFlag)
                             {
                                 builder.Append(EditorConfig.Current.SubstituteForDashIntoText);
                             }
-                            j += m2.Length - 1;
+                            j += mD.Length - 1;
                         }
-                        else if (m3.Success)
+                        else if (mComma.Success)
                         {
-                            if (!comment)
+                            if (!rubiFlag)
                             {
                                 builder.Append(",");
                             }
-                            j += m3.Length - 1;
+                            j += mComma.Length - 1;
                         }
-                        else if (m4.Success)
+                        else if (mBackSlash.Success)
                         {
-                            if (!comment)
+                            if (!rubiFlag)
                             {
                                 builder.Append("\\");
                             }
-                            j += m4.Length - 1;
+                            j += mBackSlash.Length - 1;
                         }
                         else if (mi.Success)
                         {
@@ -983,17 +983,17 @@ namespace ObneVel
                         {
                             if (mr.Groups[1].Value == "2")
                             {
-                                comment = true;
+                                rubiFlag = true;
                             }
                             else
                             {
-                                comment = false;
+                                rubiFlag = false;
                             }
                             j += mr.Length - 1;
                         }
                         else
                         {
-                            if (!comment)
+                            if (!rubiFlag)
                             {
                                 builder.Append(target[0]);
                             }
