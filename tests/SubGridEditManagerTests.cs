@@ -13,7 +13,7 @@ using TimeSpan = SeldaVex.TimeSpan;
 namespace Tests
 {
     /// <summary>
-    /// The subtitle grid manager (issue 7), built as DataManager.Initialize builds it, on a real grid laid
+    /// The subtitle grid manager, built as DataManager.Initialize builds it, on a real grid laid
     /// out like the Community main form: the title column is passed but not in the grid. There is no
     /// DataManager (it does not load under Mono, README) and the editor is a bare instance (its
     /// constructor builds the whole window), so their own updates fail quietly in the try/catch.
