@@ -330,9 +330,9 @@ namespace ObneVel
 			// "00:" prepended below; "1:01:02.345" is longer and is kept as is.
 			var cueIdentifierRegex = new Regex("\\A(?:(?<Id>.+?)\\n)?(?<Start>(?:\\d{2,}:)?\\d{2}:\\d{2}\\.\\d{3})\\s+-->\\s+(?<End>(?:\\d{2,}:)?\\d{2}:\\d{2}\\.\\d{3})(\\s+(?<Setting>.+?))*?\\n");
 			var basicTagRegex = new Regex("<(.+?)>");
-			// Matches ::cue(v[voice=...]) rules with quoted or unquoted names and takes the first
-			// color value up to ";" or "}". Newlines are replaced with spaces before matching
-			// because "." does not cross lines.
+			// Matches ::cue(v[voice=...]) rules with quoted or unquoted names and takes the value of
+			// the rule's first color property (not background-color) up to ";" or "}". Newlines are
+			// replaced with spaces before matching because "." does not cross lines.
 			var cssCueRegex = new Regex("::cue\\(v\\[voice=(?<Q>[\"']?)(?<Name>.+?)\\k<Q>\\]\\)\\s*\\{[^}]*?(?<![-\\w])color\\s*:\\s*(?<Color>.+?)\\s*[;\\}]");
 			var voiceColors = new Dictionary<string, Color>();
 			if (!string.IsNullOrWhiteSpace(cssFileName))
