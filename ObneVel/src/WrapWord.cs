@@ -130,19 +130,9 @@ namespace ObneVel
                             true, fScale);
                         drawPointer.X += this.Ruby[i].GetSize(graphics, rubyFont, false, false).Width * fScale + fLeftMargin;
                     }
-                    if (!isTopLine)
-                    {
-                        // Undoes the below-line offset so only wrapping done while drawing
-                        // characters changes the returned Y.
-                        drawPointer.Y -= (int)textHeight;
-                    }
                 }
-                else if (hasRubyLine & isTopLine)
-                {
-                    drawPointer.Y -= (int)rubyHeight;
-                }
-                // Only Y is returned to the caller; the line advances X itself by the word's
-                // measured width.
+                // Only Y is returned to the caller, moved by the wrapping done while drawing the
+                // characters; the line advances X itself by the word's measured width.
                 point.Y += wrapOffset;
 
             }
