@@ -253,13 +253,13 @@ namespace ObneVel
 							var oldShiftedSpan = dshow.ShiftedSpan;
 							
 							var rate = 29.97;
-							// The frame rate comes from the current timecode, not the one just
-							// chosen. Any timecode not listed falls back to 29.97.
-							if(data.TimeCode == TimeCode.NonDropFrames23_976)
+							// The frame rate comes from the timecode just chosen. Any timecode not
+							// listed falls back to 29.97.
+							if(frm.TimeCode == TimeCode.NonDropFrames23_976)
 								rate = 23.976;
-							else if(data.TimeCode == TimeCode.NonDropFrames24_0)
+							else if(frm.TimeCode == TimeCode.NonDropFrames24_0)
 								rate = 24;
-							else if(data.TimeCode == TimeCode.NonDropFrames25_0)
+							else if(frm.TimeCode == TimeCode.NonDropFrames25_0)
 								rate = 25;
 							dshow.SetFrameRate(rate);
 													
