@@ -47,7 +47,7 @@ namespace ObneVel
 					
 					// All update, paint and scroll handlers are suppressed while the wave is
 					// built, so timers cannot redraw half-built state. Every exit path must clear
-					// these flags again; an exception caught below leaves them set.
+					// these flags again, the catch below included.
 					isForbiddenUpdatePosition = true;
 					isForbiddenUpdateSub = true;
 					isForbiddenUpdateSub2 = true;
@@ -171,6 +171,16 @@ namespace ObneVel
 				// Errors are reported and reported as false, so callers treat this the same as a
 				// cancelled extraction.
 				ErrMsg.Show(ex, Assembly.GetExecutingAssembly(), MethodBase.GetCurrentMethod());
+				isForbiddenUpdatePosition = false;
+				isForbiddenUpdateSub = false;
+				isForbiddenUpdateSub2 = false;
+				isForbiddenUpdateGuide = false;
+				isForbiddenUpdateSign = false;
+				isForbiddenUpdateMemento = false;
+				isForbiddenDrawGuide = false;
+				isForbiddenPaint = false;
+				isForbiddenScroll = false;
+				isForbiddenScrollWave = false;
 				return false;
 			}
 		}
