@@ -228,7 +228,8 @@ namespace Tests
             Assert.Null(dshow.OpenedDvdPath);
         }
 
-        // J18's sound extraction reports its progress up to 100 %, and a cancel request ends it as
+        // J18's sound extraction reports its progress up to 100 %, keeps one cache WAV per media
+        // path, and a cancel request ends it as
         // cancelled (its outcome in the wait dialog: FormsTests.WaitProgressClosesWithTheOutcomeOfItsWork).
         [Fact]
         public void SoundWaveConversionReportsProgressAndStopsOnRequest()
@@ -248,8 +249,12 @@ namespace Tests
             Assert.Null(result.Error);
             lock (progress) Assert.Contains(100, progress);
             // The cache WAV (the waveform view's source) lasts as long as the media: data bytes / byte rate.
-            byte[] cached = File.ReadAllBytes(Path.Combine(cache, "movie.wav"));
+            byte[] cached = File.ReadAllBytes(Directory.GetFiles(cache, "movie_*.wav").Single());
             Assert.Equal(1.5, BitConverter.ToInt32(cached, 40) / (double)BitConverter.ToInt32(cached, 28), 3);
+            // A media file of the same name in another folder gets a cache WAV of its own.
+            Directory.CreateDirectory(Path.Combine(dir, "other"));
+            dshow.ConvertSoundWaveFile(cache, Wave(Path.Combine("other", "movie.wav"), 0.5), new BackgroundWorker(), new DoWorkEventArgs(null));
+            Assert.Equal(2, Directory.GetFiles(cache, "movie_*.wav").Length);
 
             var cancelling = new BackgroundWorker { WorkerSupportsCancellation = true };
             cancelling.CancelAsync();

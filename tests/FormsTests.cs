@@ -304,7 +304,7 @@ namespace Tests
             DoWorkEventHandler Extract(string file) => (sender, e) => dshow.ConvertSoundWaveFile(cache, file, (BackgroundWorker)sender, e);
             using (var form = new WaitProgressForm("音声データを取り出しています", Extract(media)))
                 Assert.Equal(DialogResult.OK, ShowModal(form));
-            Assert.True(File.Exists(Path.Combine(cache, "media.wav")));
+            Assert.Single(Directory.GetFiles(cache, "media_*.wav"));
             using (var form = new WaitProgressForm("音声データを取り出しています", Extract(text)))
                 Assert.Equal(DialogResult.Cancel, ShowModal(form));
 

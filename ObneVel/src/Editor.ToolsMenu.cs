@@ -88,11 +88,11 @@ namespace ObneVel
 							string waveFileName;//音声データを抽出するファイルの名前
 							if(!string.IsNullOrEmpty(dshow.OpenedFileName))
 							{
-								waveFileName = Path.GetFileNameWithoutExtension(dshow.OpenedFileName) + ".wav";//ファイル名の拡張子を.wavに変える　例）GW2.mp4→GW2.wav
+								waveFileName = Path.GetFileNameWithoutExtension(dshow.OpenedFileName) + "_" + Path.GetFullPath(dshow.OpenedFileName).GetHashCode().ToString("X8") + ".wav";//ファイル名の拡張子を.wavに変え、フルパスの値を付ける　例）GW2.mp4→GW2_1A2B3C4D.wav
 								// The wave is extracted only when no cached file of that name
-								// exists, so a second open of the same media reuses it. Two media
-								// files with the same base name but different folders or
-								// extensions share one cache entry.
+								// exists, so a second open of the same media reuses it. The full
+								// path's hash keeps media files with the same base name but
+								// different folders or extensions apart.
 								if(Directory.GetFiles(workDir, waveFileName).Length == 0)// 音声を抜き出す
 								{
 									using(var waitProgressForm = new WaitProgressForm(Resources.ExtractingAudioData, (sender, e) => dshow.ConvertSoundWaveFile(workDir, dshow.OpenedFileName, (BackgroundWorker)sender, e)))

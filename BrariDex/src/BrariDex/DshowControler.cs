@@ -153,7 +153,7 @@ namespace BrariDex
         }
 
         /// <summary>
-        /// 音声の波形変換（メディアの音声を、作業フォルダの「元のファイル名.wav」に8ビットのWAVで書き出す）
+        /// 音声の波形変換（メディアの音声を、作業フォルダの「元のファイル名_フルパスの値.wav」に8ビットのWAVで書き出す）
         /// </summary>
         /// <param name="directoryName">作業フォルダ</param>
         /// <param name="fileName">メディアファイル名</param>
@@ -168,7 +168,7 @@ namespace BrariDex
             IMediaEventEx* pEvent = null;
             try
             {
-                var waveFileName = Path.Combine(directoryName, Path.GetFileNameWithoutExtension(fileName) + ".wav");
+                var waveFileName = Path.Combine(directoryName, Path.GetFileNameWithoutExtension(fileName) + "_" + Path.GetFullPath(fileName).GetHashCode().ToString("X8") + ".wav");
 
                 ThrowIfFailed(Ole32.CoCreateInstance(CLSID.FilterGraph, out pGraph), FAILED_TO_CREATE_FILTER_GRAPH);
                 ThrowIfFailed(Ole32.CoCreateInstance(CLSID.ZentalioWRendererDst, out pRendererDst), FAILED_TO_CREATE_WAVE_RENDERER);
