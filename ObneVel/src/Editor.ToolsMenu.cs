@@ -819,8 +819,8 @@ namespace ObneVel
 
 				equalizerButton.Enabled = enabled;
 
-				// Frame stepping and speed control are enabled only for audio media without cdas.
-				// The chapter buttons take their place otherwise.
+				// Frame stepping and speed control are enabled only for a video or audio file
+				// that is not a CD track (cdas). The chapter buttons take their place otherwise.
 				if (dshow.MediaKind == EnumMediaKind.MediaFile && cdas == null)
 				{
 					enabled = true;
