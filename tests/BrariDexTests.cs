@@ -229,8 +229,8 @@ namespace Tests
         }
 
         // J18's sound extraction reports its progress up to 100 %, keeps one cache WAV per media
-        // path, and a cancel request ends it as
-        // cancelled (its outcome in the wait dialog: FormsTests.WaitProgressClosesWithTheOutcomeOfItsWork).
+        // path, and a cancel request ends it as cancelled (its outcome in the wait dialog:
+        // FormsTests.WaitProgressClosesWithTheOutcomeOfItsWork).
         [Fact]
         public void SoundWaveConversionReportsProgressAndStopsOnRequest()
         {
